@@ -1,0 +1,65 @@
+using System;
+
+namespace EmailExtractor
+{
+    /// <summary>
+    /// Настройки веб-запроса
+    /// </summary>
+    public class WebSettings
+    {
+        /// <summary>
+        /// Стоит ставить куки, или нет
+        /// </summary>
+        public bool useCookies;
+        /// <summary>
+        /// Обратный адрес
+        /// </summary>
+        public string reffer;
+        /// <summary>
+        /// Куки
+        /// </summary>
+        public System.Net.CookieContainer Cookies;
+        /// <summary>
+        /// Юзер агент
+        /// </summary>
+        public string HttpUserAgent;
+        /// <summary>
+        /// Веб-прокси
+        /// </summary>
+        public System.Net.WebProxy webproxy;
+
+        /// <summary>
+        /// WebSettings
+        /// </summary>
+        /// <param name="_reffer">Обратный адрес</param>
+        /// <param name="_useCookies">Стоит ставить куки, или нет</param>
+        /// <param name="seName">Поисковая система</param>
+        public WebSettings(string _reffer = "", bool _useCookies = false, string seName = "")
+        {
+
+            this.useCookies = _useCookies;
+            this.reffer = _reffer;
+            // юзер агент устанавлевается случайно
+            int numOfHttp = Random.GetNumber(m.UserAgents.Length);
+            this.HttpUserAgent = m.UserAgents[numOfHttp];
+
+
+
+            if (useCookies)
+            {
+                Cookies = new System.Net.CookieContainer();
+
+                if (seName.Length > 0 && seName == "Bing")
+                {
+                    Cookies.Add(new Uri("http://www.bing.com/"), new System.Net.Cookie("SRCHHPGUSR", "NEWWND=0&NRSLT=50&SRCHLANG=&AS=1&ADLT=DEMOTE&NRSPH=2"));
+                }
+                if (seName.Length > 0 && seName == "Yandex")
+                {
+                    Cookies.Add(new Uri("http://www.yandex.ru/"), new System.Net.Cookie("yp", "1678636980.sp.nd%3A50%3Alang%3A%21%3Aisnp%3A0"));
+                }
+            }
+
+            
+        }
+    }
+}

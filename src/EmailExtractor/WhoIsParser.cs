@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Forms;
+
+namespace EmailExtractor
+{
+    class WhoIsParser
+    {
+
+        // Скан домена
+        public static string ScanDomen(string domain, WhoIs wi)
+        {
+            string result = string.Empty;
+
+            try
+            {
+                wi.Lookup(domain, "");
+                result = wi.result;
+                string res = "";
+                int _begin = result.IndexOf("Whois Server:");
+                if (_begin >= 0)
+                {
+                    int _end = result.IndexOf("\n", _begin);
+                    res = result.Substring(_begin + 13, _end - _begin - 13).Trim();
+                }
+                wi.Lookup(domain, res);
+                result = wi.result;
+
+            }
+            catch { }
+
+            return result;
+        }
+    }
+}
