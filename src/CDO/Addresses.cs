@@ -81,7 +81,7 @@ namespace CDO
             int sep = straddr.IndexOf(":");
             if (sep != -1)
             {
-                Message.ExtractName_and_Email(straddr.Substring(0, sep), out dname, out demaddr);
+                Message.ExtractName_and_Email(straddr.Substring(0, sep), ref dname, ref demaddr);
                 if ((demaddr != null) && (demaddr.Trim() != null))
                     if (demaddr.Trim().Length != 0)
                     {
@@ -110,7 +110,7 @@ namespace CDO
             for (int i = 0; i < mailparts.Length; i++)
             {
                 // Every part is added, even one from which no mailbox was extracted.
-                Message.ExtractName_and_Email(mailparts[i].Trim(), out dname, out demaddr);
+                Message.ExtractName_and_Email(mailparts[i].Trim(), ref dname, ref demaddr);
                 addrarr.Add(new Address(dname, demaddr));
             }
         }

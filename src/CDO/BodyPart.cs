@@ -887,7 +887,7 @@ namespace CDO
 			}
 
 			// insert importance header
-			if(Message.Priority == cdoPriorityValues.cdoPriorityLow)
+			if(Message.Priority == cdoPriorityValues.cdoPriorityNonUrgent)
 			{
 				mimeB.Append("X-Priority: 5"+ '\r'+'\n');
 			}
@@ -1057,7 +1057,7 @@ namespace CDO
 							string NameHeader = header.Substring(0,pos);
 							NameHeader = NameHeader.Trim();
 							NameHeader = NameHeader.ToLower();
-							string TransferEncoding="";
+							string TransferEncoding="7bit";
 							// Lines without ':' and header names not handled below are skipped.
 							// Content-ID loses its angle brackets, so "<img1>" is stored as img1.
 							if(NameHeader.Equals("content-id") )
@@ -1074,7 +1074,7 @@ namespace CDO
 							{
 								// The transfer encoding is looked up in the whole header block
 								// rather than this line, so it applies whatever the header order;
-								// without such a header the value stays blank.
+								// without such a header it stays 7bit, the MIME default.
 								int transferPos = headersPart.ToLower().IndexOf("content-transfer-encoding");
 								if(transferPos!=-1)
 								{

@@ -126,6 +126,7 @@ namespace CDO
 	{
 		all,
 		content_encoded,
-		content_decoded
+		content_decoded,
+		entire_bodypart
 	}
 }

@@ -458,9 +458,9 @@ namespace CDO
 								}
 								else if(mh=="subject")
 								{
-									// Skips the colon and the one character after it, expecting a
-									// single space there, then decodes any base64 encoded word.
-									string mHv=mHeader.Substring(mHeader.IndexOf(':')+2);
+									// Takes the trimmed text after the colon, which may be empty,
+									// then decodes any base64 encoded word.
+									string mHv=mHeader.Substring(mHeader.IndexOf(':')+1).Trim();
 									Subject=CDO.Message.DecodeMailHeader(mHv);
 								}
 								else if(mh=="disposition-notification-to")

@@ -272,7 +272,7 @@ namespace CDO
 		/// Fills the buffer from bodyPartt according to forwhat, rewinds to 0, and makes the stream
 		/// read-write with CRLF.
 		/// </summary>
-		internal void InitializeWithRef(BodyPart bodyPartt,StreamFor forwhat,bool binary)
+		internal void InitializeWithRef(BodyPart bodyPartt,StreamFor forwhat,bool binary=false)
 		{
 			ForWhat = forwhat;
 			this.bodyPart = bodyPartt;

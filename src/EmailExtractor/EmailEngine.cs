@@ -144,7 +144,7 @@ namespace EmailExtractor
 							email.Parse(account_mime);
 
 							// Parsing email body, getting emails
-							System.Text.RegularExpressions.MatchCollection mc = EmailExtractor.Settings.regexEmail.Matches(email.Body);
+							System.Text.RegularExpressions.MatchCollection mc = EmailExtractor.m.Settings.regexEmail.Matches(email.Body);
 
 							foreach (System.Text.RegularExpressions.Match m in mc)
 							{

@@ -163,6 +163,7 @@ namespace EmailExtractor
 
 		private void buttonException_Click(object sender, System.EventArgs e)
 		{
+			ErrorDescriptionDlg.Instance.Open(ex.ToString());
 		}
 
         private void buttonSendBugReport_Click(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 /*
- * Lists the six sources results can be saved from, numbered zero to five in declared order.
+ * Lists the six sources results can be saved from, numbered zero to five in declared order,
+ * and All (six), which stands for every source.
  */
 namespace EmailExtractor
 {
@@ -10,6 +11,7 @@ namespace EmailExtractor
 		UrlsList,
 		PC,
 		WhoIs,
-		EmailAccounts
+		EmailAccounts,
+		All
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Edits the application's shared settings object. On load, the editors are filled from
- * MainForm.Settings, with the three exclusion lists joined into one entry per line. On save, every
+ * m.Settings, with the three exclusion lists joined into one entry per line. On save, every
  * editor is written back, the exclusion memos are split into arrays with regexLine, and the
  * numbers are parsed. Saving may also test the active proxies before persisting the settings and
  * closing with OK. Cancel writes nothing back, because its button only sets the dialog result.
@@ -114,34 +114,34 @@ namespace EmailExtractor
 		
 		private void SettingsForm_Load(object sender, EventArgs e)
 		{
-			memoEditExcludedNames.Text = GetString(MainForm.Settings.ExcludeNames);
-			memoEditExcludedDomains.Text = GetString(MainForm.Settings.ExcludeDomains);
-			memoEditExcludedUrls.Text = GetString(MainForm.Settings.ExcludeUrls);
-			checkBoxAdvancedSearch.Checked = MainForm.Settings.MagicRequests;
-			checkBoxSearchWhoIS.Checked = MainForm.Settings.SearchWhoIS;
-			checkboxSearchWebsite.Checked = MainForm.Settings.SearchWebsite;
-			textEditEmailRegex.Text = MainForm.Settings.RegularEmail;
-			textEditPhoneRegex.Text = MainForm.Settings.RegularPhoneNumber;
-			textEditSkypeRegex.Text = MainForm.Settings.RegularSkype;
-			textEditCustomRegex.Text = MainForm.Settings.RegularCustom;
-			textEditPageLength.Text = Convert.ToString(MainForm.Settings.MaxContentLength);
-			checkEditAutosave.Checked = MainForm.Settings.isAutoSave;
+			memoEditExcludedNames.Text = GetString(m.Settings.ExcludeNames);
+			memoEditExcludedDomains.Text = GetString(m.Settings.ExcludeDomains);
+			memoEditExcludedUrls.Text = GetString(m.Settings.ExcludeUrls);
+			checkBoxAdvancedSearch.Checked = m.Settings.MagicRequests;
+			checkBoxSearchWhoIS.Checked = m.Settings.SearchWhoIS;
+			checkboxSearchWebsite.Checked = m.Settings.SearchWebsite;
+			textEditEmailRegex.Text = m.Settings.RegularEmail;
+			textEditPhoneRegex.Text = m.Settings.RegularPhoneNumber;
+			textEditSkypeRegex.Text = m.Settings.RegularSkype;
+			textEditCustomRegex.Text = m.Settings.RegularCustom;
+			textEditPageLength.Text = Convert.ToString(m.Settings.MaxContentLength);
+			checkEditAutosave.Checked = m.Settings.isAutoSave;
 			// Trial registrations can see the autosave flag but cannot change it.
-			checkEditAutosave.Enabled = !MainForm.Registration.IsTrial;
-			textEditAutoSaveNumber.Text = Convert.ToString(MainForm.Settings.autoSaveNumber);
-		    checkEditEmail.Checked = MainForm.Settings.parseEmails;
-		    checkEditPhone.Checked = MainForm.Settings.parsePhones;
-		    checkEditSkype.Checked = MainForm.Settings.parseSkype;
-            checkEditCustomItem.Checked = MainForm.Settings.parseCustomItem;
+			checkEditAutosave.Enabled = !m.Registration.IsTrial;
+			textEditAutoSaveNumber.Text = Convert.ToString(m.Settings.autoSaveNumber);
+		    checkEditEmail.Checked = m.Settings.parseEmails;
+		    checkEditPhone.Checked = m.Settings.parsePhones;
+		    checkEditSkype.Checked = m.Settings.parseSkype;
+            checkEditCustomItem.Checked = m.Settings.parseCustomItem;
 
-		    checkEditUseProxy.Checked = MainForm.Settings.useProxy;			
+		    checkEditUseProxy.Checked = m.Settings.useProxy;			
 
 			// Gives the Save button initial focus instead of the first editor.
 			simpleButtonSave.Select();
 			
 			// Bound last, so the proxy list shows the stored proxies whether or not the use-proxy
 			// box enabled it.
-			proxyBox.Bind(MainForm.Settings.proxyList);
+			proxyBox.Bind(m.Settings.proxyList);
 		}
 
 		/// <summary>
@@ -191,48 +191,48 @@ namespace EmailExtractor
 		}
 
 		/// <summary>
-		/// Copies every editor back to MainForm.Settings before calling Save, so anything the proxy
+		/// Copies every editor back to m.Settings before calling Save, so anything the proxy
 		/// test changes is persisted as well.
 		/// </summary>
 		private void buttonSave_Click(object sender, EventArgs e)
 		{
-			MainForm.Settings.ExcludeNames = GetArray(memoEditExcludedNames.Text);
-			MainForm.Settings.ExcludeDomains = GetArray(memoEditExcludedDomains.Text);
-			MainForm.Settings.ExcludeUrls = GetArray(memoEditExcludedUrls.Text);
-			MainForm.Settings.MagicRequests = checkBoxAdvancedSearch.Checked;
-			MainForm.Settings.SearchWhoIS = checkBoxSearchWhoIS.Checked;
-			MainForm.Settings.SearchWebsite = checkboxSearchWebsite.Checked;
-			MainForm.Settings.RegularEmail = textEditEmailRegex.Text;
-			MainForm.Settings.RegularPhoneNumber = textEditPhoneRegex.Text;
-			MainForm.Settings.RegularSkype = textEditSkypeRegex.Text;
-			MainForm.Settings.RegularCustom = textEditCustomRegex.Text;
-			MainForm.Settings.useProxy = checkEditUseProxy.Checked;
+			m.Settings.ExcludeNames = GetArray(memoEditExcludedNames.Text);
+			m.Settings.ExcludeDomains = GetArray(memoEditExcludedDomains.Text);
+			m.Settings.ExcludeUrls = GetArray(memoEditExcludedUrls.Text);
+			m.Settings.MagicRequests = checkBoxAdvancedSearch.Checked;
+			m.Settings.SearchWhoIS = checkBoxSearchWhoIS.Checked;
+			m.Settings.SearchWebsite = checkboxSearchWebsite.Checked;
+			m.Settings.RegularEmail = textEditEmailRegex.Text;
+			m.Settings.RegularPhoneNumber = textEditPhoneRegex.Text;
+			m.Settings.RegularSkype = textEditSkypeRegex.Text;
+			m.Settings.RegularCustom = textEditCustomRegex.Text;
+			m.Settings.useProxy = checkEditUseProxy.Checked;
 			
 			try
 			{
 				// Text that is not a valid Int32, such as "abc" or "99999999999", leaves the
 				// previous MaxContentLength in place.
-				MainForm.Settings.MaxContentLength = Convert.ToInt32(textEditPageLength.Text);
+				m.Settings.MaxContentLength = Convert.ToInt32(textEditPageLength.Text);
 			} 
 			catch
 			{
 
 			}
-			MainForm.Settings.isAutoSave = checkEditAutosave.Checked;
+			m.Settings.isAutoSave = checkEditAutosave.Checked;
 			try
 			{
 				// Same rule as the page length: input that fails to parse keeps the old autosave
 				// count.
-				MainForm.Settings.autoSaveNumber = Convert.ToInt32(textEditAutoSaveNumber.Text);
+				m.Settings.autoSaveNumber = Convert.ToInt32(textEditAutoSaveNumber.Text);
 			} 
 			catch{}
-            MainForm.Settings.parseEmails = checkEditEmail.Checked;
-            MainForm.Settings.parsePhones = checkEditPhone.Checked;
-            MainForm.Settings.parseSkype = checkEditSkype.Checked;
-            MainForm.Settings.parseCustomItem = checkEditCustomItem.Checked;
+            m.Settings.parseEmails = checkEditEmail.Checked;
+            m.Settings.parsePhones = checkEditPhone.Checked;
+            m.Settings.parseSkype = checkEditSkype.Checked;
+            m.Settings.parseCustomItem = checkEditCustomItem.Checked;
 			
             // The proxy test runs only when proxies are enabled and at least one proxy is active.
-            if (MainForm.Settings.useProxy)
+            if (m.Settings.useProxy)
             {
                 var activeProxyList = proxyBox.proxyList.GetActiveProxy();
                 if (activeProxyList.Count > 0)
@@ -241,7 +241,7 @@ namespace EmailExtractor
                 }
             }
 
-			MainForm.Settings.Save();
+			m.Settings.Save();
 			// Setting DialogResult closes the modal dialog and reports OK to the caller.
 			DialogResult = DialogResult.OK;
 		}

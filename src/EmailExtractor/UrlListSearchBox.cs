@@ -166,10 +166,10 @@ namespace EmailExtractor
             // Integer division picks one save per threshold. With autoSaveNumber 100: at 100 rows,
             // 100/(100*1)=1, so it saves and the multiplier becomes 2. Rows 101 to 199 give 0
             // against 200. At 200 rows, 200/200=1 saves again.
-            if ((this.m.Settings.isAutoSave && !this.m.Registration.IsTrial) && ((this.dtUrlListEmails.Rows.Count / (this.m.Settings.autoSaveNumber * this.countAutoSaving)) == 1))
+            if ((m.Settings.isAutoSave && !m.Registration.IsTrial) && ((this.dtUrlListEmails.Rows.Count / (m.Settings.autoSaveNumber * this.countAutoSaving)) == 1))
             {
                 this.countAutoSaving++;
-                TextFile.SaveDataTableToFile(this.files.AutoSavingFile, this.dtUrlListEmails, 5);
+                TextFile.SaveDataTableToFile(files.AutoSavingFile, this.dtUrlListEmails, 5);
             }
         }
 
@@ -195,7 +195,7 @@ namespace EmailExtractor
 
         private void barButtonItemSettings_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.m.ShowSettings();
+            m.ShowSettings();
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace EmailExtractor
         {
             try
             {
-                if (this.barButtonItemStart.Caption.Trim() == this.m.strStartSearch.Trim())
+                if (this.barButtonItemStart.Caption.Trim() == m.strStartSearch.Trim())
                 {
                     // Start clears the data and counters before the worker begins, so results from
                     // a previous run never mix with the new ones.
@@ -244,13 +244,13 @@ namespace EmailExtractor
         /// </summary>
         private void ClearData()
         {
-            this.m.EmailsUrlList.Clear();
+            m.EmailsUrlList.Clear();
             this.number = 0;
             this.processedUrlsCount = 0;
             this.dtUrlListEmails.Rows.Clear();
             this.countAutoSaving = 1;
-            TextFile.SaveToFile(this.files.SettingsLogFile, "urllist");
-            TextFile.SaveToFile(this.files.AutoSavingFile, "");
+            TextFile.SaveToFile(files.SettingsLogFile, "urllist");
+            TextFile.SaveToFile(files.AutoSavingFile, "");
             this.barEditItemFoundEmailsCount.EditValue = 0;
             this.barEditItemProcessedUrlsCount.EditValue = 0;
             this.barEditItemTotalUrlsCount.EditValue = 0;
@@ -581,7 +581,7 @@ namespace EmailExtractor
         /// </summary>
         private void Save(ExportType type)
         {
-            ExportWizard wizard = new ExportWizard(this.m.columnsUrl);
+            ExportWizard wizard = new ExportWizard(m.columnsUrl);
             ArrayList list = new ArrayList();
             foreach (DataRow row in this.dtUrlListEmails.Rows)
             {
@@ -607,7 +607,7 @@ namespace EmailExtractor
         /// </summary>
         public void ScanUrlList()
         {
-            string[] strArray = this.memoEditUrls.Text.Split(this.m.delimArray);
+            string[] strArray = this.memoEditUrls.Text.Split(m.delimArray);
             // The total count is set through Invoke because the status bar belongs to the UI
             // thread.
             this.Invoke(new VoidIntegerDelegate(this.InitTotalCount), new object[] { StringTools.CalculateArrayCount(strArray) });
@@ -639,7 +639,7 @@ namespace EmailExtractor
         public void Stop()
         {
             this.barStaticItemState.Caption = "";
-            this.barButtonItemStart.Caption = this.m.strStartSearch;
+            this.barButtonItemStart.Caption = m.strStartSearch;
             this.barButtonItemStart.LargeGlyph = Resources.Start;
             this.barButtonItemSave.Enabled = true;
         }

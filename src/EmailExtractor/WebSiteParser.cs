@@ -121,7 +121,7 @@ namespace EmailExtractor
             Init();
 
             // search in WhoIS
-            if (program.Settings.SearchWhoIS) {
+            if (m.Settings.SearchWhoIS) {
                 // WHOIS results are reported with depth 1, using the start page as their source.
                 string strDomenInfo = WhoIsParser.ScanDomen(DomainUrl, new WhoIs());
                 WebPage Page = new WebPage(_startPage, this.Results, null);
@@ -134,7 +134,7 @@ namespace EmailExtractor
             }
 
             // search in website
-            if (program.Settings.SearchWebsite)
+            if (m.Settings.SearchWebsite)
             {
                 ScanWebPage(_startPage, 1);
             }
@@ -154,7 +154,7 @@ namespace EmailExtractor
             WebSettings conf = new WebSettings(UrlTools.GetDomain(pageUrl), false, "");
             // Each page request takes the next proxy in turn, so successive pages rotate through
             // the list.
-            if (program.Settings.useProxy) conf.webproxy = GetProxy();
+            if (m.Settings.useProxy) conf.webproxy = GetProxy();
 
             // скачать HTML
             WebPage Page = new WebPage(pageUrl, Results, null);
@@ -227,7 +227,7 @@ namespace EmailExtractor
         /// </summary>
         private WebProxy GetProxy()
         {
-            WebProxy prx = program.Settings.proxyList.GetProxy(ActiveProxyList, ProxyIndex);
+            WebProxy prx = m.Settings.proxyList.GetProxy(ActiveProxyList, ProxyIndex);
             ProxyIndex++;
             if (ProxyIndex >= ActiveProxyList.Count) ProxyIndex = 0;
             return prx;

@@ -1,0 +1,263 @@
+/*
+ * Tests of Email.Parse and Email.FillFieldsIn, the rules the e-mail account job rests on: the
+ * header fields, the dates, the text and HTML bodies of single-part and multipart messages, and
+ * the [field] tags filled in from a parsed message.
+ */
+using System;
+using EmailExtractor;
+using Xunit;
+
+namespace EmailExtractor.Tests
+{
+    public class EmailTests
+    {
+        /// <summary>
+        /// Joins the lines with CRLF, as a message comes from a POP3 server.
+        /// </summary>
+        private static Email Parse(params string[] lines)
+        {
+            Email email = new Email();
+            email.Parse(string.Join("\r\n", lines));
+            return email;
+        }
+
+        private static Email ParseAlternative()
+        {
+            return Parse(
+                "From: Shop <news@shop.example>",
+                "To: \"Customer\" <cust@example.org>",
+                "Subject: Spring offers",
+                "Date: Wed, 6 Mar 2024 08:00:00 +0000",
+                "MIME-Version: 1.0",
+                "Content-Type: multipart/alternative; boundary=\"b1\"",
+                "",
+                "This is a multi-part message in MIME format.",
+                "",
+                "--b1",
+                "Content-Type: text/plain; charset=utf-8",
+                "Content-Transfer-Encoding: quoted-printable",
+                "",
+                "Gr=C3=BC=C3=9Fe, write to sales@shop.example",
+                "--b1",
+                "Content-Type: text/html; charset=utf-8",
+                "Content-Transfer-Encoding: base64",
+                "",
+                "PGh0bWw+PGJvZHk+PHA+V3JpdGUgdG8gPGEgaHJlZj0ibWFpbHRvOnNhbGVzQHNob3AuZXhhbXBsZSI+",
+                "c2FsZXM8L2E+PC9wPjwvYm9keT48L2h0bWw+",
+                "--b1--",
+                "");
+        }
+
+        #region Parse: headers
+
+        [Fact]
+        public void Parse_ReadsTheAddressAndSubjectHeaders()
+        {
+            Email email = Parse(
+                "Return-Path: <alice@example.com>",
+                "From: \"Alice Smith\" <alice@example.com>",
+                "To: Bob Jones <bob@example.org>, carol@example.net",
+                "Cc: dave@example.com",
+                "Subject: Quarterly report",
+                "Content-Type: text/plain; charset=\"us-ascii\"",
+                "Content-Transfer-Encoding: 7bit",
+                "",
+                "Hello Bob");
+
+            Assert.Equal("\"Alice Smith\" <alice@example.com>", email.From);
+            Assert.Equal("Bob Jones <bob@example.org>, carol@example.net", email.To);
+            Assert.Equal("dave@example.com", email.Message.CC);
+            Assert.Equal("Quarterly report", email.Subject);
+            Assert.Equal("alice@example.com", email.Message.Sender);
+        }
+
+        [Fact]
+        public void Parse_DecodesBase64EncodedWordsInFromAndSubject()
+        {
+            Email email = Parse(
+                "From: =?utf-8?B?SsO2cmc=?= <joerg@example.de>",
+                "To: bob@example.org",
+                "Subject: Re: =?utf-8?B?R3LDvMOfZSBhdXMgS8O2bG4=?=",
+                "Content-Type: text/plain; charset=utf-8",
+                "",
+                "Hallo");
+
+            Assert.Equal("J\u00f6rg <joerg@example.de>", email.From);
+            Assert.Equal("Re: Gr\u00fc\u00dfe aus K\u00f6ln", email.Subject);
+        }
+
+        [Fact]
+        public void Parse_ReadsTheHeadersAndBodyAfterAnEmptySubject()
+        {
+            Email email = Parse(
+                "From: alice@example.com",
+                "Subject:",
+                "Date: Tue, 5 Mar 2024 10:15:02 +0100",
+                "To: bob@example.org",
+                "Content-Type: text/plain; charset=us-ascii",
+                "Content-Transfer-Encoding: 7bit",
+                "",
+                "Body with carol@example.net.");
+
+            Assert.Equal("", email.Subject);
+            Assert.Equal("bob@example.org", email.To);
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 15, 2), email.Message.Date);
+            Assert.Equal("Body with carol@example.net.", email.Body);
+        }
+
+        [Fact]
+        public void Parse_TakesDateFromTheDateHeaderAndReceivedFromTheTopmostDatedReceivedHeader()
+        {
+            Email email = Parse(
+                "Received: from localhost by mx.example.org with LMTP id 77",
+                "Received: from mail.example.com (mail.example.com [192.0.2.1])",
+                "\tby mx.example.org with ESMTP id abc123",
+                "\tfor <bob@example.org>; Tue, 5 Mar 2024 10:15:30 +0100",
+                "Received: from client by mail.example.com; Tue, 5 Mar 2024 09:15:00 +0000",
+                "From: alice@example.com",
+                "To: bob@example.org",
+                "Subject: dates",
+                "Date: Tue, 5 Mar 2024 10:15:02 +0100",
+                "Content-Type: text/plain; charset=us-ascii",
+                "",
+                "x");
+
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 15, 2), email.Message.Date);
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 15, 30), email.Received);
+        }
+
+        #endregion
+
+        #region Parse: bodies
+
+        [Fact]
+        public void Parse_DecodesThePlainTextBodyFromItsTransferEncodingAndCharset()
+        {
+            Email email = Parse(
+                "From: bob@example.org",
+                "To: alice@example.com",
+                "Subject: lunch",
+                "Content-Type: text/plain; charset=\"iso-8859-1\"",
+                "Content-Transfer-Encoding: quoted-printable",
+                "",
+                "Caf=E9 at noon, or mail info@example.com",
+                "");
+
+            Assert.Equal("Caf\u00e9 at noon, or mail info@example.com", email.Message.TextBody);
+            Assert.Null(email.Message.HTMLBody);
+        }
+
+        [Fact]
+        public void Parse_ReadsATextPartWithoutTransferEncodingHeaderAs7bit()
+        {
+            Email email = Parse(
+                "From: alice@example.com",
+                "To: bob@example.org",
+                "Subject: hi",
+                "MIME-Version: 1.0",
+                "Content-Type: text/plain; charset=us-ascii",
+                "",
+                "Call me, or mail carol@example.net.");
+
+            Assert.Equal("Call me, or mail carol@example.net.", email.Message.TextBody);
+        }
+
+        [Fact]
+        public void Parse_TakesTextAndHtmlBodiesFromTheirPartsOfAMultipartAlternativeMessage()
+        {
+            Email email = ParseAlternative();
+
+            Assert.Equal("Gr\u00fc\u00dfe, write to sales@shop.example", email.Message.TextBody);
+            Assert.Equal("<html><body><p>Write to <a href=\"mailto:sales@shop.example\">sales</a></p></body></html>", email.Message.HTMLBody);
+        }
+
+        [Fact]
+        public void Parse_FindsTheBodiesInsideNestedMultipartsAndKeepsAttachmentsApart()
+        {
+            Email email = Parse(
+                "From: bob@example.org",
+                "To: alice@example.com",
+                "Subject: files",
+                "MIME-Version: 1.0",
+                "Content-Type: multipart/mixed;",
+                "\tboundary=\"outer\"",
+                "",
+                "--outer",
+                "Content-Type: multipart/alternative; boundary=\"inner\"",
+                "",
+                "--inner",
+                "Content-Type: text/plain; charset=\"us-ascii\"",
+                "Content-Transfer-Encoding: 7bit",
+                "",
+                "See the notes.",
+                "--inner",
+                "Content-Type: text/html; charset=\"us-ascii\"",
+                "Content-Transfer-Encoding: 7bit",
+                "",
+                "<p>See the notes.</p>",
+                "--inner--",
+                "",
+                "--outer",
+                "Content-Type: text/plain; name=\"notes.txt\"",
+                "Content-Transfer-Encoding: 7bit",
+                "Content-Disposition: attachment; filename=\"notes.txt\"",
+                "",
+                "Attached notes, write to notes@example.com",
+                "--outer--",
+                "");
+
+            Assert.Equal("See the notes.", email.Message.TextBody);
+            Assert.Equal("<p>See the notes.</p>", email.Message.HTMLBody);
+            Assert.Equal(1, email.Message.Attachments.Count);
+        }
+
+        #endregion
+
+        #region FillFieldsIn
+
+        [Fact]
+        public void FillFieldsIn_ReplacesEachTagWithTheFieldIgnoringCaseAndGivesAddressesWithoutNames()
+        {
+            Email email = ParseAlternative();
+            email.Account = "pop.example.org";
+
+            string text = email.FillFieldsIn("Dear [to], [FROM] wrote about [Subject] to [account].");
+
+            Assert.Equal("Dear cust@example.org, news@shop.example wrote about Spring offers to pop.example.org.", text);
+        }
+
+        [Fact]
+        public void FillFieldsIn_GivesTheHtmlPartForBodyAndHtmlbodyAndThePlainTextForTextbody()
+        {
+            Email email = ParseAlternative();
+            string html = "<html><body><p>Write to <a href=\"mailto:sales@shop.example\">sales</a></p></body></html>";
+
+            Assert.Equal(html + "|" + html + "|Gr\u00fc\u00dfe, write to sales@shop.example",
+                email.FillFieldsIn("[body]|[htmlbody]|[textbody]"));
+        }
+
+        [Theory]
+        [InlineData("Hi [nickname]!", "Hi ?!")]
+        [InlineData("Hi []!", "Hi ?!")]
+        [InlineData("Hi [smtpmessage]!", "Hi ?!")]
+        public void FillFieldsIn_GivesAQuestionMarkForAnUnknownEmptyOrMissingField(string template, string expected)
+        {
+            Email email = ParseAlternative();
+
+            Assert.Equal(expected, email.FillFieldsIn(template));
+        }
+
+        [Theory]
+        [InlineData("No tags here.", "No tags here.")]
+        [InlineData("To [to] and [unclosed", "To cust@example.org and [unclosed")]
+        [InlineData("] stray [subject]", "] stray Spring offers")]
+        public void FillFieldsIn_CopiesTheTextOutsideClosedTagsUnchanged(string template, string expected)
+        {
+            Email email = ParseAlternative();
+
+            Assert.Equal(expected, email.FillFieldsIn(template));
+        }
+
+        #endregion
+    }
+}
