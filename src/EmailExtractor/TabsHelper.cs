@@ -13,6 +13,8 @@ using System.Windows.Forms;
 
 namespace EmailExtractor
 {
+	public partial class WizardBase
+	{
 	public class TabsHelper
 	{
 		/// <summary>
@@ -148,4 +150,5 @@ namespace EmailExtractor
 			}
 		}
 	}
+}
 }

@@ -13,23 +13,13 @@ using EmailExtractor.Properties;
 
 namespace EmailExtractor
 {
-	public class WizardBase : DialogBase
+	public partial class WizardBase : DialogBase
 	{
 		public enum ActionType
 		{
 			Activate,
 			Back,
 			Next
-		}
-
-		/// <summary>
-		/// The TabsHelper of TabsHelper.cs under the name the wizards use.
-		/// </summary>
-		public class TabsHelper : EmailExtractor.TabsHelper
-		{
-			public TabsHelper( Form form, TabControl tabControl, Panel panel ) : base( form, tabControl, panel )
-			{
-			}
 		}
 
 		/// <summary>
