@@ -24,7 +24,8 @@ namespace EmailExtractor
             string name = header.Substring(0, match.Index).Trim().TrimEnd('<').Trim().Trim('"');
             try
             {
-                return new MailAddress(match.Value, name);
+                // an encoded name (=?utf-8?B?...?=) is decoded as CDO decodes the From of a whole message
+                return new MailAddress(match.Value, CDO.Message.DecodeMailHeader(name));
             }
             catch (FormatException)
             {

@@ -314,11 +314,11 @@ namespace EmailExtractor
 
 					// Releases the COM objects from the innermost outward, after Quit, so the
 					// Excel process can end.
-					Marshal.ReleaseComObject( excelWorksheet );
-					Marshal.ReleaseComObject( excelSheets );
-					Marshal.ReleaseComObject( excelWorkbook );
-					Marshal.ReleaseComObject( workbooks );
-					Marshal.ReleaseComObject( excel );
+					Tools.ReleaseComObject( excelWorksheet );
+					Tools.ReleaseComObject( excelSheets );
+					Tools.ReleaseComObject( excelWorkbook );
+					Tools.ReleaseComObject( workbooks );
+					Tools.ReleaseComObject( excel );
 
 					excelWorksheet = null;
 					excelSheets = null;
@@ -348,7 +348,7 @@ namespace EmailExtractor
 		{
 			Microsoft.Office.Interop.Excel.Range range = (Microsoft.Office.Interop.Excel.Range)sheet.Cells[RowIndex, ColIndex];
 			range.set_Value(System.Reflection.Missing.Value, value);
-			Marshal.ReleaseComObject( range );
+			Tools.ReleaseComObject( range );
 			range = null;
 		}
 

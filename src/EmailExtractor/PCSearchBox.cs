@@ -405,7 +405,7 @@ namespace EmailExtractor
         /// </summary>
         private string[] FileMasks = new string[] 
         { 
-            "*.txt", "*.csv", "*.xls", "*.doc", "*.htm", "*.html", "*.xml", "*.eml" 
+            "*.txt", "*.csv", "*.xls", "*.doc", "*.htm", "*.html", "*.xml", "*.eml", "*.docx" 
         };
 
         /// <summary>
@@ -673,9 +673,9 @@ namespace EmailExtractor
         {
             DirectoryInfo dir = new DirectoryInfo(folder);
 
-            // Files are collected one mask at a time. A three-letter extension mask also matches
-            // longer extensions that begin with it, so "*.doc" returns .docx files as well, and
-            // GetEmailsFromFile sends those to DocxParser.
+            // Files are collected one mask at a time. Under Mono, unlike Windows, a three-letter
+            // extension mask does not match longer extensions that begin with it, so .docx files
+            // come from their own mask, and GetEmailsFromFile sends those to DocxParser.
             foreach (string FileMask in FileMasks)
             {
                 #region Getting files

@@ -112,6 +112,7 @@ namespace EmailExtractor
                 }
 
                 barEditItemFoundEmailsCount.EditValue = number;
+                barEditItemFoundUrlCount.EditValue = m.SEResults.Urls.Count;
                 
             }
             else
@@ -162,7 +163,7 @@ namespace EmailExtractor
 
                 this.Invoke(onAddItemDelegate, new object[] { item, name, source, depth, searchEngineName, i });
             }
-            catch { }
+            catch (Exception ex) { System.Console.WriteLine("DBG TCI " + ex.GetType().Name + " " + Thread.CurrentThread.ThreadState); }
             #endregion
         }
 
@@ -374,7 +375,7 @@ namespace EmailExtractor
                 string keyword = keywords[i].Trim();
                 if (keyword.Length > 0)
                 {
-                    Search.Start(keyword, (radioGroupScan.SelectedIndex == 2), checkEditUniqueDomains.Checked);
+                    try { Search.Start(keyword, (radioGroupScan.SelectedIndex == 2), checkEditUniqueDomains.Checked); } catch (Exception ex) { System.Console.WriteLine("DBG START " + ex.GetType().Name); throw; } finally { System.Console.WriteLine("DBG START finally " + Thread.CurrentThread.ThreadState); }
                 }
             }
             
@@ -459,7 +460,9 @@ namespace EmailExtractor
                     thread.Resume();
                 }
 
+                System.Console.WriteLine("DBG before " + thread.ThreadState);
                 thread.Abort();
+                System.Console.WriteLine("DBG after " + thread.ThreadState);
             }
             #endregion
         }

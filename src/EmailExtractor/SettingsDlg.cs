@@ -135,6 +135,7 @@ namespace EmailExtractor
             checkEditCustomItem.Checked = m.Settings.parseCustomItem;
 
 		    checkEditUseProxy.Checked = m.Settings.useProxy;			
+		    proxyBox.Enabled = checkEditUseProxy.Checked;
 
 			// Gives the Save button initial focus instead of the first editor.
 			simpleButtonSave.Select();

@@ -40,6 +40,8 @@ namespace EmailExtractor
         }
 
         private string url = "";
+        /// <summary> Each page takes the next active proxy in turn </summary>
+        private static int ProxyIndex;
 
         public UrlListSearch(string _url)
         {
@@ -59,6 +61,8 @@ namespace EmailExtractor
 
 
                 WebSettings webSettings = new WebSettings(UrlTools.GetDomain(url), false, "");
+                if (m.Settings.useProxy)
+                    webSettings.webproxy = m.Settings.proxyList.GetProxy(m.Settings.proxyList.GetActiveProxy(), ProxyIndex++);
 
                 webpage.DownloadUrl(webSettings);
 

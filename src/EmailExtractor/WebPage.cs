@@ -156,14 +156,14 @@ namespace EmailExtractor
                         curl = curl.Remove(0, 2);
 
                     // scan relative url links
-                    if (curl.IndexOf("http://") >= 0)
+                    if (curl.IndexOf("http://") >= 0 || curl.IndexOf("https://") >= 0)
                         url = curl;
                     else if (curl[0] == '/')
                         // inside url
                         url = curl.Insert(0, DomainUrl);
                     else if (curl[0] == '?')
                     {
-                        string homepage = this.url;
+                        string homepage = this.url.Split('?')[0];
 
                         url = curl.Insert(0, homepage);
                     }
@@ -171,7 +171,7 @@ namespace EmailExtractor
                     {
                         string newFolder = folderUrl;
 
-                        while (curl.Substring(0, 3) == "../")
+                        while (curl.StartsWith("../"))
                         {
                             curl = curl.Remove(0, 3);
                             newFolder = UrlTools.GetSubFolder(newFolder);

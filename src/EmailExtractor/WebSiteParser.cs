@@ -86,8 +86,8 @@ namespace EmailExtractor
         public int ScanDepth;
 
         /// <summary>
-        /// Reset to 0 by Init and incremented once for each page that downloads, whether directly
-        /// or from the cache.
+        /// Reset to 0 by the websites tool before a run (or by Init), so it counts the pages of every
+        /// listed site, and incremented once for each page that downloads, directly or from the cache.
         /// </summary>
         public int ParsedUrlsCount;
         public string SearchEngineName;
@@ -117,8 +117,6 @@ namespace EmailExtractor
 
             DomainUrl = UrlTools.GetDomain(_startPage);
             FolderUrl = UrlTools.GetFolder(_startPage);
-
-            Init();
 
             // search in WhoIS
             if (m.Settings.SearchWhoIS) {
@@ -192,7 +190,7 @@ namespace EmailExtractor
             // анализ ссылок на странице
             if (curDepth < ScanDepth)
             {
-                Page.FindUrls(DomainUrl);
+                Page.FindUrls(UrlTools.GetDomain(pageUrl));
 
                 foreach (string url in Page.Urls)
                 {

@@ -171,7 +171,7 @@ namespace EmailExtractor
                 {
                 }
 
-                emailsCount += dtWhoIsEmails.Rows.Count;
+                emailsCount += (contact_emails.Length > 0) ? contact_emails.Split(',').Length : 0;
                 barEditItemFoundEmailsCount.EditValue = emailsCount;
 
                 barEditItemProcessedSiteCount.EditValue = sitesCount += 1;

@@ -100,7 +100,8 @@ namespace EmailExtractor.Controls
 		/// </summary>
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
-			accountBox.Save();
+			if (!accountBox.Save())
+				DialogResult = DialogResult.None;
 		}
 	}
 }

@@ -101,7 +101,7 @@ namespace Network.POP3
                 try
                 {
                     remoteIPAddress = Dns.Resolve(target).AddressList[0];
-                    remoteEP = new IPEndPoint(remoteIPAddress, 110);
+                    remoteEP = new IPEndPoint(remoteIPAddress, targetPort);
                     s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 60000);
                     s.Connect(remoteEP);

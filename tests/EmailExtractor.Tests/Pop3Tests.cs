@@ -1,0 +1,155 @@
+/*
+ * The e-mail accounts job: EmailEngine.Open signs in to each checked account, retrieves every
+ * message (RETR, or TOP for the From header only), deletes it unless told to keep it, and announces
+ * each address; a refused password ends in the login error state. The POP3 server is a small
+ * responder on 127.0.0.1 serving the messages the test holds.
+ */
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using EmailExtractor.Network;
+using Xunit;
+
+namespace EmailExtractor.Tests
+{
+    public class Pop3Tests
+    {
+        private static readonly string[] Mailbox =
+        {
+            "From: \"Ann Lee\" <ann@site.example>\r\nTo: me@pop.example\r\nSubject: hello\r\n\r\n" +
+            "Please write to eve@corp.example.\r\n",
+
+            "From: =?UTF-8?B?R2luYSBNw7xsbGVy?= <gina@mail.example>\r\nTo: me@pop.example\r\nSubject: offer\r\n" +
+            "MIME-Version: 1.0\r\nContent-Type: multipart/alternative; boundary=\"XYZ\"\r\n\r\n" +
+            "--XYZ\r\nContent-Type: text/plain; charset=us-ascii\r\n\r\nAsk hans@mail.example.\r\n" +
+            "--XYZ\r\nContent-Type: text/html; charset=us-ascii\r\n\r\n<p>Ask <b>hans@mail.example</b>.</p>\r\n" +
+            "--XYZ--\r\n"
+        };
+
+        [Fact]
+        public void WholeMessagesGiveBodyAndSenderAddressesAndStayOnTheServer()
+        {
+            List<string> commands = new List<string>();
+            List<string> states = new List<string>();
+            List<string> found = Scan("secret", true, true, commands, states);
+
+            Assert.Equal(new[] { "eve@corp.example <>", "ann@site.example <Ann Lee>",
+                "hans@mail.example <>", "gina@mail.example <Gina Müller>" }, found);
+            Assert.Contains("RETR 1", commands);
+            Assert.Contains("RETR 2", commands);
+            Assert.DoesNotContain(commands, c => c.StartsWith("TOP") || c.StartsWith("DELE"));
+            Assert.Equal("Account done: tester", states[states.Count - 1]);
+        }
+
+        [Fact]
+        public void HeadersOnlyGiveTheSendersAndDeleteTheMessages()
+        {
+            List<string> commands = new List<string>();
+            List<string> found = Scan("secret", false, false, commands, new List<string>());
+
+            Assert.Equal(new[] { "ann@site.example <Ann Lee>", "gina@mail.example <Gina Müller>" }, found);
+            Assert.Equal(new[] { "TOP 1 0", "DELE 1", "TOP 2 0", "DELE 2" },
+                commands.FindAll(c => c.StartsWith("TOP") || c.StartsWith("DELE") || c.StartsWith("RETR")));
+        }
+
+        [Fact]
+        public void WrongPasswordEndsInLoginError()
+        {
+            List<string> commands = new List<string>();
+            List<string> states = new List<string>();
+            List<string> found = Scan("wrong", true, false, commands, states);
+
+            Assert.Empty(found);
+            Assert.Equal("Login error", states[states.Count - 1]);
+            Assert.DoesNotContain(commands, c => c.StartsWith("RETR") || c.StartsWith("DELE"));
+        }
+
+        /// <summary>
+        /// Scans one checked account (user tester) on a responder whose password is "secret";
+        /// gives the addresses announced as "address &lt;name&gt;".
+        /// </summary>
+        private static List<string> Scan(string password, bool scanTotal, bool leave, List<string> commands, List<string> states)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Thread server = new Thread(() => { try { Serve(listener, commands); } catch (SocketException) { } });
+            server.IsBackground = true;
+            server.Start();
+
+            Account account = new Account(true, "127.0.0.1", "tester", password, ((IPEndPoint)listener.LocalEndpoint).Port, false);
+            account.ScanTotal = scanTotal;
+            account.LeaveMessagesOnServer = leave;
+            Accounts accounts = new Accounts();
+            ((ArrayList)accounts).Add(account); // Accounts.Add would write Accounts.bin
+
+            List<string> found = new List<string>();
+            bool completed = false;
+            EmailEngine engine = new EmailEngine();
+            engine.ThreadUpdateList += a => found.Add(a.Address + " <" + a.DisplayName + ">");
+            engine.ThreadUpdateProgressState += s => states.Add(s);
+            engine.Completed += (s, e) => completed = true;
+            engine.Open(accounts, false);
+
+            server.Join(5000);
+            listener.Stop();
+            Assert.True(completed);
+            return found;
+        }
+
+        private static void Serve(TcpListener listener, List<string> commands)
+        {
+            using (TcpClient client = listener.AcceptTcpClient())
+            {
+                NetworkStream stream = client.GetStream();
+                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                Send(stream, "+OK ready\r\n");
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    commands.Add(line);
+                    string[] arg = line.Split(' ');
+                    int n;
+                    int.TryParse(arg.Length > 1 ? arg[1] : "", out n);
+                    switch (arg[0])
+                    {
+                        case "PASS":
+                            Send(stream, arg[1] == "secret" ? "+OK\r\n" : "-ERR [AUTH] Authentication failed.\r\n");
+                            break;
+                        case "STAT":
+                            Send(stream, "+OK " + Mailbox.Length + " 999\r\n");
+                            break;
+                        case "LIST":
+                            Send(stream, "+OK " + n + " " + Encoding.UTF8.GetByteCount(Mailbox[n - 1]) + "\r\n");
+                            break;
+                        case "UIDL":
+                            Send(stream, "+OK\r\n1 uid-0001\r\n2 uid-0002\r\n.\r\n");
+                            break;
+                        case "RETR":
+                            Send(stream, "+OK\r\n" + Mailbox[n - 1] + ".\r\n");
+                            break;
+                        case "TOP":
+                            string mime = Mailbox[n - 1];
+                            Send(stream, "+OK\r\n" + mime.Substring(0, mime.IndexOf("\r\n\r\n") + 4) + ".\r\n");
+                            break;
+                        case "QUIT":
+                            Send(stream, "+OK\r\n");
+                            return;
+                        default:
+                            Send(stream, "+OK\r\n");
+                            break;
+                    }
+                }
+            }
+        }
+
+        private static void Send(NetworkStream stream, string text)
+        {
+            byte[] bytes = Encoding.ASCII.GetBytes(text);
+            stream.Write(bytes, 0, bytes.Length);
+        }
+    }
+}

@@ -1,0 +1,149 @@
+/*
+ * The websites tool's crawl (m.WebSiteParser) and the URL list tool's scan (UrlListSearch), each
+ * against pages served on 127.0.0.1 and "localhost" by a listener the test starts: the depth
+ * limit, the only-this-domain filter, an excluded address and a page over the size limit.
+ */
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using EmailExtractor;
+using Xunit;
+
+namespace EmailExtractor.Tests
+{
+    public class WebCrawlTests
+    {
+        int port;
+
+        /// <summary> Pages by host and path; a page not listed is answered with 404 </summary>
+        Dictionary<string, string> Pages()
+        {
+            return new Dictionary<string, string>
+            {
+                { "127.0.0.1/", "ann@site.test <a href=\"./a.html\"> <a href=\"big.html\"> <a href=\"http://localhost:" + port + "/other.html\">" },
+                { "127.0.0.1/a.html", "noreply@site.test bob@site.test <a href=\"sub/b.html\">" },
+                { "127.0.0.1/sub/b.html", "carol@site.test" },
+                { "127.0.0.1/big.html", "eve@big.test " + new string(' ', 3000) },
+                { "localhost/other.html", "frank@other.test <a href=\"/more.html\">" },
+                { "localhost/more.html", "gina@other.test" }
+            };
+        }
+
+        HttpListener Serve()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+
+            Dictionary<string, string> pages = Pages();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Prefixes.Add("http://localhost:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        string html;
+                        if (pages.TryGetValue(context.Request.Url.Host + context.Request.Url.AbsolutePath, out html))
+                        {
+                            byte[] body = Encoding.UTF8.GetBytes("<html><body>" + html + "</body></html>");
+                            context.Response.ContentLength64 = body.Length;
+                            context.Response.OutputStream.Write(body, 0, body.Length);
+                        }
+                        else
+                            context.Response.StatusCode = 404;
+                        context.Response.Close();
+                    }
+                }
+                catch (HttpListenerException) { }
+                catch (System.ObjectDisposedException) { }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        static Settings TestSettings()
+        {
+            Settings settings = new Settings();
+            settings.ExcludeNames = new string[] { "noreply" };
+            settings.MaxContentLength = 2000;
+            return settings;
+        }
+
+        [Fact]
+        public void WebsiteCrawlKeepsToDepthAndDomainAndDropsExcludedAndOversizedPages()
+        {
+            m.Settings = TestSettings();
+            Dictionary<string, int> found = new Dictionary<string, int>();
+            WebSiteParser.DelegateEmail onItem = (item, name, source, depth, se, i) => found[item] = depth;
+            m.WebSiteParser.ThreadChangedItem += onItem;
+            HttpListener listener = Serve();
+            try
+            {
+                // As WebSiteSearchBox.ClearData and Run do for each run
+                m.WebSiteParser.Results.Clear();
+                m.WebSiteParser.ParsedUrlsCount = 0;
+                m.WebSiteParser.ScanWebsite("http://127.0.0.1:" + port + "/", "", 2, true, false);
+
+                Assert.Equal(new Dictionary<string, int> { { "ann@site.test", 1 }, { "bob@site.test", 2 } }, found);
+                Assert.Equal(2, m.WebSiteParser.ParsedUrlsCount);
+
+                // Deeper and to other hosts (a root-relative link there is resolved on that host),
+                // with a second listed site: the parsed count is the whole run's
+                found.Clear();
+                m.WebSiteParser.Results.Clear();
+                m.WebSiteParser.ParsedUrlsCount = 0;
+                m.WebSiteParser.ScanWebsite("http://127.0.0.1:" + port + "/", "", 3, false, false);
+                m.WebSiteParser.ScanWebsite("http://localhost:" + port + "/other.html", "", 1, false, false);
+
+                Assert.Equal(3, found["carol@site.test"]);
+                Assert.Equal(2, found["frank@other.test"]);
+                Assert.Equal(3, found["gina@other.test"]);
+                Assert.Equal(5, found.Count);
+                Assert.Equal(6, m.WebSiteParser.ParsedUrlsCount);
+            }
+            finally
+            {
+                m.WebSiteParser.ThreadChangedItem -= onItem;
+                listener.Close();
+                m.Settings = new Settings();
+            }
+        }
+
+        [Fact]
+        public void UrlListScansEachListedPageOnceAndDropsExcludedAndOversizedPages()
+        {
+            m.Settings = TestSettings();
+            List<string> found = new List<string>();
+            int processed = 0;
+            WebSiteParser.DelegateEmail onItem = (item, name, source, depth, se, i) => found.Add(item + " " + source + " " + depth);
+            WebSiteParser.DelegateProcessedUrl onProcessed = () => processed++;
+            UrlListSearch.ThreadChanged += onItem;
+            UrlListSearch.ThreadChangedProcessedUrl += onProcessed;
+            HttpListener listener = Serve();
+            try
+            {
+                string site = "http://127.0.0.1:" + port;
+                // As UrlListSearchBox.ScanUrlList does for each line of the list
+                foreach (string url in new string[] { site + "/", site + "/a.html", site + "/big.html", site + "/missing.html" })
+                    new UrlListSearch(url).ParseSingleUrl();
+
+                Assert.Equal(new List<string> { "ann@site.test " + site + "/ 1", "bob@site.test " + site + "/a.html 1" }, found);
+                Assert.Equal(2, processed);
+            }
+            finally
+            {
+                UrlListSearch.ThreadChanged -= onItem;
+                UrlListSearch.ThreadChangedProcessedUrl -= onProcessed;
+                listener.Close();
+                m.Settings = new Settings();
+            }
+        }
+    }
+}

@@ -1,0 +1,82 @@
+/*
+ * The WHOIS job: a domain looked up through WhoIs.Lookup on a loopback server (port 43, as Lookup
+ * connects there), the "Whois Server:" referral followed as WhoIsBox.ScanDomen follows it, and the
+ * row's role e-mails, all e-mails and phones taken out of the referred reply as the tool takes them.
+ */
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using EmailExtractor;
+using Xunit;
+
+namespace EmailExtractor.Tests
+{
+    public class WhoIsTests
+    {
+        [Fact]
+        public void LookupFollowsTheReferralAndTheRowIsTakenFromTheReferredReply()
+        {
+            m.Settings = new Settings();
+            string[] replies = new string[]
+            {
+                "   Domain Name: EXAMPLE.COM\r\n   Whois Server: 127.0.0.1\r\n   Referral URL: http://registrar.example\r\n",
+                "Registrant:\r\n   Example Holdings\r\n   owner@example.com\r\n\r\n" +
+                "Administrative Contact:\r\n   Lee, Ann   ann.lee@example.com\r\n   +1 217 555 0142\r\n\r\n" +
+                "Technical Contact:\r\n   hostmaster@example.net\r\n   +1 217 555 0199\r\n\r\n" +
+                "Billing Contact:\r\n   billing@example.com\r\n"
+            };
+            List<string> queries = new List<string>();
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 43);
+            listener.Start();
+            Thread server = new Thread(() =>
+            {
+                foreach (string reply in replies)
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    {
+                        NetworkStream ns = client.GetStream();
+                        queries.Add(new StreamReader(ns, Encoding.ASCII).ReadLine());
+                        byte[] bytes = Encoding.ASCII.GetBytes(reply);
+                        ns.Write(bytes, 0, bytes.Length);
+                    }
+            });
+            server.IsBackground = true;
+            server.Start();
+            try
+            {
+                WhoIs wi = new WhoIs();
+                wi.Lookup("http://www.example.com/contact", "127.0.0.1");
+                int pos = wi.result.IndexOf("Whois Server:");
+                string whois_root = wi.result.Substring(pos + 13, (wi.result.IndexOf("\n", pos) - pos - 13)).Trim();
+                wi.Lookup("http://www.example.com/contact", whois_root);
+                string info = wi.result;
+
+                Assert.True(server.Join(5000));
+                Assert.Equal(new string[] { "example.com", "example.com" }, queries.ToArray());
+                Assert.Equal("example.com", wi.Domain);
+                Assert.Equal("127.0.0.1", wi.WhoisServer);
+                Assert.Equal("owner@example.com", WhoIs.LookupExactEmails(info, WhoIsBox.registant));
+                Assert.Equal("ann.lee@example.com", WhoIs.LookupExactEmails(info, WhoIsBox.admin));
+                Assert.Equal("hostmaster@example.net", WhoIs.LookupExactEmails(info, WhoIsBox.tech));
+                Assert.Equal("billing@example.com", WhoIs.LookupExactEmails(info, WhoIsBox.billing));
+                Assert.Equal("owner@example.com,ann.lee@example.com,hostmaster@example.net,billing@example.com", WhoIs.LookupEmails(info));
+                Assert.Equal("+1 217 555 0142,+1 217 555 0199", WhoIs.LookupPhones(info));
+            }
+            finally
+            {
+                listener.Stop();
+                m.Settings = new Settings();
+            }
+        }
+
+        [Fact]
+        public void LookupOfANameWithoutAZoneAsksNoServer()
+        {
+            WhoIs wi = new WhoIs();
+            wi.Lookup("", "127.0.0.1");
+            Assert.Equal("Please enter a valid domain name.", wi.result);
+        }
+    }
+}
