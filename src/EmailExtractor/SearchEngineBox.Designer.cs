@@ -357,6 +357,7 @@ namespace EmailExtractor
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemClearKw);
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemSE, true);
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemRegister);
+            this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemSettings, true);
             this.ribbonPageGroup1.Name = "ribbonPageGroup1";
             // 
             // repositoryItemButtonEdit1

@@ -163,7 +163,7 @@ namespace EmailExtractor
 
                 this.Invoke(onAddItemDelegate, new object[] { item, name, source, depth, searchEngineName, i });
             }
-            catch (Exception ex) { System.Console.WriteLine("DBG TCI " + ex.GetType().Name + " " + Thread.CurrentThread.ThreadState); }
+            catch { }
             #endregion
         }
 
@@ -375,7 +375,7 @@ namespace EmailExtractor
                 string keyword = keywords[i].Trim();
                 if (keyword.Length > 0)
                 {
-                    try { Search.Start(keyword, (radioGroupScan.SelectedIndex == 2), checkEditUniqueDomains.Checked); } catch (Exception ex) { System.Console.WriteLine("DBG START " + ex.GetType().Name); throw; } finally { System.Console.WriteLine("DBG START finally " + Thread.CurrentThread.ThreadState); }
+                    Search.Start(keyword, (radioGroupScan.SelectedIndex == 2), checkEditUniqueDomains.Checked);
                 }
             }
             
@@ -460,9 +460,7 @@ namespace EmailExtractor
                     thread.Resume();
                 }
 
-                System.Console.WriteLine("DBG before " + thread.ThreadState);
                 thread.Abort();
-                System.Console.WriteLine("DBG after " + thread.ThreadState);
             }
             #endregion
         }

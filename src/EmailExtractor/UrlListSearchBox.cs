@@ -464,6 +464,7 @@ namespace EmailExtractor
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemClear);
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemLoadUrl, true);
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemClearUrl);
+            this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemSettings, true);
             this.ribbonPageGroup1.Name = "ribbonPageGroup1";
             this.repositoryItemButtonEdit1.AllowFocused = false;
             resources.ApplyResources(this.repositoryItemButtonEdit1, "repositoryItemButtonEdit1");

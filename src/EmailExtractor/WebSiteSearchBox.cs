@@ -876,6 +876,7 @@ namespace EmailExtractor
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemClear);
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemLoadSites, true);
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemClearSites);
+            this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemSettings, true);
             this.ribbonPageGroup1.Name = "ribbonPageGroup1";
             // 
             // repositoryItemButtonEdit1

@@ -22,7 +22,7 @@ namespace EmailExtractor.Tests
         {
             return new Dictionary<string, string>
             {
-                { "127.0.0.1/", "ann@site.test <a href=\"./a.html\"> <a href=\"big.html\"> <a href=\"http://localhost:" + port + "/other.html\">" },
+                { "127.0.0.1/", "ann@site.test <a href=\"./a.html\"> <a href=\"?p=2\"> <a href=\"big.html\"> <a href=\"http://localhost:" + port + "/other.html\">" },
                 { "127.0.0.1/a.html", "noreply@site.test bob@site.test <a href=\"sub/b.html\">" },
                 { "127.0.0.1/sub/b.html", "carol@site.test" },
                 { "127.0.0.1/big.html", "eve@big.test " + new string(' ', 3000) },
@@ -92,7 +92,8 @@ namespace EmailExtractor.Tests
                 m.WebSiteParser.ScanWebsite("http://127.0.0.1:" + port + "/", "", 2, true, false);
 
                 Assert.Equal(new Dictionary<string, int> { { "ann@site.test", 1 }, { "bob@site.test", 2 } }, found);
-                Assert.Equal(2, m.WebSiteParser.ParsedUrlsCount);
+                // "/", "/?p=2" (whose own "?p=2" is the same page) and "/a.html"
+                Assert.Equal(3, m.WebSiteParser.ParsedUrlsCount);
 
                 // Deeper and to other hosts (a root-relative link there is resolved on that host),
                 // with a second listed site: the parsed count is the whole run's
@@ -106,7 +107,7 @@ namespace EmailExtractor.Tests
                 Assert.Equal(2, found["frank@other.test"]);
                 Assert.Equal(3, found["gina@other.test"]);
                 Assert.Equal(5, found.Count);
-                Assert.Equal(6, m.WebSiteParser.ParsedUrlsCount);
+                Assert.Equal(7, m.WebSiteParser.ParsedUrlsCount);
             }
             finally
             {

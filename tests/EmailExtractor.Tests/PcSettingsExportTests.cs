@@ -1,0 +1,202 @@
+/*
+ * The PC tool's scan of a folder tree as its Start button runs it, the settings saved through the
+ * settings dialog and read back, with their exclusions applied by a parser, and the export refused
+ * in a trial copy.
+ */
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using EmailExtractor;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+namespace EmailExtractor.Tests
+{
+    public class PcSettingsExportTests
+    {
+        [Fact]
+        public void PcScanReadsTextEmlAndDocxInTheTreeAndListsEachAllowedAddressOnce()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "pcscan-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "sub", "deeper"));
+            File.WriteAllText(Path.Combine(dir, "a.txt"), "alice@example.com, bob@example.org, noreply@spam.test");
+            File.WriteAllText(Path.Combine(dir, "sub", "msg.eml"), "From: Dave <dave@mail.example.com>\r\nTo: alice@example.com\r\n\r\nHi");
+            WriteDocx(Path.Combine(dir, "sub", "deeper", "doc.docx"),
+                "<w:p><w:r><w:t>heidi@</w:t></w:r><w:r><w:t>example.com</w:t></w:r></w:p><w:p><w:r><w:t>bob@example.org</w:t></w:r></w:p>");
+            File.WriteAllText(Path.Combine(dir, "sub", "skip.bin"), "skip@example.com");
+            m.Settings = new Settings();
+            m.Settings.ExcludeDomains = new string[] { "spam.test" };
+            // a trial copy never auto-saves, even with auto-save on
+            m.Settings.isAutoSave = true;
+            m.Settings.autoSaveNumber = 1;
+            try
+            {
+                using (Form host = new Form())
+                {
+                    PCSearchBox box = new PCSearchBox();
+                    host.Controls.Add(box);
+                    box.Init();
+                    host.Show();
+                    Field<TextEdit>(box, "textEditPath").Text = dir;
+
+                    Call(box, "barButtonItemStart_ItemClick");
+                    CloseMessageBox(host);
+                    WaitFor(() => !m.threadPC.IsAlive);
+                    Application.DoEvents();
+
+                    DataTable rows = Field<DataTable>(box, "dtPCEmails");
+                    Assert.Equal(new[] { "alice@example.com", "bob@example.org", "dave@mail.example.com", "heidi@example.com" },
+                        Column(rows, "Email"));
+                    Assert.EndsWith("doc.docx", (string)rows.Rows[3]["File"]);
+                    Assert.Equal(3, Field<int>(box, "processedFilesCount"));
+                    Assert.Equal("", File.ReadAllText(files.AutoSavingFile));
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+                File.Delete(files.SettingsLogFile);
+                File.Delete(files.AutoSavingFile);
+                m.Settings = new Settings();
+            }
+        }
+
+        [Fact]
+        public void SettingsSavedInTheDialogLastAndTheirExclusionsApply()
+        {
+            m.Settings = new Settings();
+            try
+            {
+                using (SettingsDlg dlg = new SettingsDlg())
+                {
+                    dlg.Show();
+                    Assert.False(Field<Control>(dlg, "proxyBox").Enabled);
+                    Field<MemoEdit>(dlg, "memoEditExcludedDomains").Text = "spam.test\r\nab\r\n";
+                    Field<MemoEdit>(dlg, "memoEditExcludedNames").Text = "noreply";
+                    Field<CheckEdit>(dlg, "checkEditPhone").Checked = true;
+                    Field<TextEdit>(dlg, "textEditPageLength").Text = "abc";
+                    Field<TextEdit>(dlg, "textEditAutoSaveNumber").Text = "50";
+                    Call(dlg, "buttonSave_Click");
+                }
+
+                m.Settings = Settings.Load();
+                Assert.Equal(new[] { "spam.test" }, m.Settings.ExcludeDomains);
+                Assert.Equal(new Settings().MaxContentLength, m.Settings.MaxContentLength);
+                Assert.Equal(50, m.Settings.autoSaveNumber);
+
+                WebPage page = new WebPage("http://site.example/", new ScanResults());
+                page.FindItems("ann@site.example noreply@site.example bob@spam.test call +1 555 123 45 67");
+                Assert.Equal(new object[] { "ann@site.example", "+1 555 123 45 67" }, page.Items.ToArray());
+            }
+            finally
+            {
+                File.Delete(Path.Combine(Application.StartupPath, "Settings.xml"));
+                m.Settings = new Settings();
+            }
+        }
+
+        [Fact]
+        public void ATrialCopyIsToldItCantSaveAndNoWizardOpens()
+        {
+            Assert.True(m.Registration.IsTrial);
+            System.Collections.ArrayList rows = new System.Collections.ArrayList();
+            rows.Add(new string[] { "ann@site.example", "", "/home/ann/a.txt" });
+
+            using (Form host = new Form())
+            using (ExportWizard wizard = new ExportWizard(m.columnsPC))
+            {
+                host.Show();
+                bool told = false, wizardShown = false;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    Form box = OtherForm(host);
+                    if (box == null)
+                        return;
+                    told = !(box is ExportWizard);
+                    wizardShown |= box is ExportWizard;
+                    box.Close();
+                };
+                timer.Start();
+
+                Assert.Equal(DialogResult.Cancel, wizard.Open(rows, SaveSource.PC, ExportType.Text));
+                timer.Stop();
+                Assert.True(told);
+                Assert.False(wizardShown);
+            }
+        }
+
+        /// <summary> A minimal Word package: the content types and the body part </summary>
+        private static void WriteDocx(string path, string paragraphs)
+        {
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(path)))
+            {
+                AddEntry(zip, "[Content_Types].xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\">" +
+                    "<Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/word/document.xml\" " +
+                    "ContentType=\"application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml\"/></Types>");
+                AddEntry(zip, "word/document.xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\">" +
+                    "<w:body>" + paragraphs + "</w:body></w:document>");
+            }
+        }
+
+        private static void AddEntry(ZipOutputStream zip, string name, string text)
+        {
+            byte[] data = Encoding.UTF8.GetBytes(text);
+            zip.PutNextEntry(new ZipEntry(name));
+            zip.Write(data, 0, data.Length);
+            zip.CloseEntry();
+        }
+
+        /// <summary> Waits, pumping the UI thread, for the worker's "search is completed" box and closes it </summary>
+        private static void CloseMessageBox(Form host)
+        {
+            Form box = null;
+            WaitFor(() => (box = OtherForm(host)) != null);
+            box.Invoke(new MethodInvoker(box.Close));
+        }
+
+        private static Form OtherForm(Form host)
+        {
+            foreach (Form form in Application.OpenForms)
+                if (form != host)
+                    return form;
+            return null;
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static string[] Column(DataTable table, string column)
+        {
+            string[] values = new string[table.Rows.Count];
+            for (int i = 0; i < values.Length; i++)
+                values[i] = (string)table.Rows[i][column];
+            return values;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary> Runs a button handler as its click does </summary>
+        private static void Call(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, null });
+        }
+    }
+}
