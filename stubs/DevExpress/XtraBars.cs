@@ -8,10 +8,10 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors.Repository;
 
@@ -57,7 +57,7 @@ namespace DevExpress.XtraBars
 	/// An item shown by the links that point at it. Changes to what it shows raise Changed, which
 	/// the ribbon and the status bar use to refresh their buttons and labels.
 	/// </summary>
-	public class BarItem : Component
+	public class BarItem : NotifyingComponent
 	{
 		private string caption = "";
 		private bool enabled = true;
@@ -65,8 +65,6 @@ namespace DevExpress.XtraBars
 		private Image largeGlyph;
 
 		public event ItemClickEventHandler ItemClick;
-
-		internal event EventHandler Changed;
 
 		public int Id { get; set; }
 
@@ -114,25 +112,11 @@ namespace DevExpress.XtraBars
 			}
 		}
 
-		protected void OnChanged()
-		{
-			EventHandler handler = Changed;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
-		}
-
 		internal void PerformClick()
 		{
-			if (!enabled)
+			if (enabled)
 			{
-				return;
-			}
-			ItemClickEventHandler handler = ItemClick;
-			if (handler != null)
-			{
-				handler(this, new ItemClickEventArgs(this));
+				ItemClick?.Invoke(this, new ItemClickEventArgs(this));
 			}
 		}
 	}
@@ -152,13 +136,13 @@ namespace DevExpress.XtraBars
 
 	public class BarStaticItem : BarItem
 	{
-		private DevExpress.Utils.AppearanceObject appearance = new DevExpress.Utils.AppearanceObject();
+		private AppearanceObject appearance = new AppearanceObject();
 
 		public BarStaticItemSize AutoSize { get; set; }
 
 		public StringAlignment TextAlignment { get; set; }
 
-		public DevExpress.Utils.AppearanceObject Appearance
+		public AppearanceObject Appearance
 		{
 			get { return appearance; }
 		}
@@ -216,10 +200,8 @@ namespace DevExpress.XtraBars
 		}
 	}
 
-	public class BarItemLinkCollection : Collection<BarItemLink>
+	public class BarItemLinkCollection : NotifyingCollection<BarItemLink>
 	{
-		internal event EventHandler Changed;
-
 		public BarItemLink Add(BarItem item)
 		{
 			return Add(item, false);
@@ -230,39 +212,6 @@ namespace DevExpress.XtraBars
 			BarItemLink link = new BarItemLink(item, beginGroup);
 			Add(link);
 			return link;
-		}
-
-		protected override void InsertItem(int index, BarItemLink item)
-		{
-			base.InsertItem(index, item);
-			OnChanged();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			base.RemoveItem(index);
-			OnChanged();
-		}
-
-		protected override void SetItem(int index, BarItemLink item)
-		{
-			base.SetItem(index, item);
-			OnChanged();
-		}
-
-		protected override void ClearItems()
-		{
-			base.ClearItems();
-			OnChanged();
-		}
-
-		private void OnChanged()
-		{
-			EventHandler handler = Changed;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
 		}
 	}
 
@@ -342,15 +291,8 @@ namespace DevExpress.XtraBars.Ribbon
 		Hidden
 	}
 
-	public class RibbonBarItems : Collection<BarItem>
+	public class RibbonBarItems : NotifyingCollection<BarItem>
 	{
-		public void AddRange(BarItem[] items)
-		{
-			foreach (BarItem item in items)
-			{
-				Add(item);
-			}
-		}
 	}
 
 	public class RibbonPageCategory : Component
@@ -360,22 +302,13 @@ namespace DevExpress.XtraBars.Ribbon
 		public string Caption { get; set; }
 	}
 
-	public class RibbonPageCategoryCollection : Collection<RibbonPageCategory>
+	public class RibbonPageCategoryCollection : NotifyingCollection<RibbonPageCategory>
 	{
-		public void AddRange(RibbonPageCategory[] categories)
-		{
-			foreach (RibbonPageCategory category in categories)
-			{
-				Add(category);
-			}
-		}
 	}
 
-	public class RibbonPageGroup : Component
+	public class RibbonPageGroup : NotifyingComponent
 	{
 		private readonly BarItemLinkCollection itemLinks = new BarItemLinkCollection();
-
-		internal event EventHandler Changed;
 
 		public RibbonPageGroup()
 		{
@@ -390,84 +323,16 @@ namespace DevExpress.XtraBars.Ribbon
 		{
 			get { return itemLinks; }
 		}
-
-		private void OnChanged()
-		{
-			EventHandler handler = Changed;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
-		}
 	}
 
-	public class RibbonPageGroupCollection : Collection<RibbonPageGroup>
+	public class RibbonPageGroupCollection : NotifyingCollection<RibbonPageGroup>
 	{
-		private readonly EventHandler groupChanged;
-
-		internal event EventHandler Changed;
-
-		public RibbonPageGroupCollection()
-		{
-			groupChanged = delegate { OnChanged(); };
-		}
-
-		public void AddRange(RibbonPageGroup[] groups)
-		{
-			foreach (RibbonPageGroup group in groups)
-			{
-				Add(group);
-			}
-		}
-
-		protected override void InsertItem(int index, RibbonPageGroup item)
-		{
-			base.InsertItem(index, item);
-			item.Changed += groupChanged;
-			OnChanged();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			this[index].Changed -= groupChanged;
-			base.RemoveItem(index);
-			OnChanged();
-		}
-
-		protected override void SetItem(int index, RibbonPageGroup item)
-		{
-			this[index].Changed -= groupChanged;
-			base.SetItem(index, item);
-			item.Changed += groupChanged;
-			OnChanged();
-		}
-
-		protected override void ClearItems()
-		{
-			foreach (RibbonPageGroup group in this)
-			{
-				group.Changed -= groupChanged;
-			}
-			base.ClearItems();
-			OnChanged();
-		}
-
-		private void OnChanged()
-		{
-			EventHandler handler = Changed;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
-		}
 	}
 
-	public class RibbonPage : Component
+	public class RibbonPage : NotifyingComponent
 	{
 		private readonly RibbonPageGroupCollection groups = new RibbonPageGroupCollection();
 		private string caption = "";
-
-		internal event EventHandler Changed;
 
 		public RibbonPage()
 		{
@@ -490,76 +355,10 @@ namespace DevExpress.XtraBars.Ribbon
 		{
 			get { return groups; }
 		}
-
-		private void OnChanged()
-		{
-			EventHandler handler = Changed;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
-		}
 	}
 
-	public class RibbonPageCollection : Collection<RibbonPage>
+	public class RibbonPageCollection : NotifyingCollection<RibbonPage>
 	{
-		private readonly EventHandler pageChanged;
-
-		internal event EventHandler Changed;
-
-		public RibbonPageCollection()
-		{
-			pageChanged = delegate { OnChanged(); };
-		}
-
-		public void AddRange(RibbonPage[] pages)
-		{
-			foreach (RibbonPage page in pages)
-			{
-				Add(page);
-			}
-		}
-
-		protected override void InsertItem(int index, RibbonPage item)
-		{
-			base.InsertItem(index, item);
-			item.Changed += pageChanged;
-			OnChanged();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			this[index].Changed -= pageChanged;
-			base.RemoveItem(index);
-			OnChanged();
-		}
-
-		protected override void SetItem(int index, RibbonPage item)
-		{
-			this[index].Changed -= pageChanged;
-			base.SetItem(index, item);
-			item.Changed += pageChanged;
-			OnChanged();
-		}
-
-		protected override void ClearItems()
-		{
-			foreach (RibbonPage page in this)
-			{
-				page.Changed -= pageChanged;
-			}
-			base.ClearItems();
-			OnChanged();
-		}
-
-		private void OnChanged()
-		{
-			EventHandler handler = Changed;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
-		}
 	}
 
 	/// <summary>

@@ -903,23 +903,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		/// <summary>
 		/// A click on a check box is a whole edit: the new value goes to the row at once instead
-		/// of when the cell is left.
+		/// of when the cell is left. Windows Forms marks the cell dirty on the click; Mono neither
+		/// marks it nor raises CurrentCellDirtyStateChanged, so the content click (raised by both,
+		/// after the box has toggled) ends the edit too.
 		/// </summary>
 		private void Grid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
 		{
-			CommitCheckBox((DataGridView)sender);
+			DataGridView grid = (DataGridView)sender;
+			if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
+			{
+				grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+			}
 		}
 
 		private void Grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
-			CommitCheckBox((DataGridView)sender);
-		}
-
-		private static void CommitCheckBox(DataGridView grid)
-		{
-			if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
+			DataGridView grid = (DataGridView)sender;
+			if (grid.IsCurrentCellInEditMode && grid.CurrentCell is DataGridViewCheckBoxCell)
 			{
-				grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+				grid.EndEdit();
 			}
 		}
 
