@@ -362,6 +362,51 @@ namespace DevExpress.XtraBars.Ribbon
 	}
 
 	/// <summary>
+	/// The bar items a bar shows. A change to one of them is handed to the bar's show callback,
+	/// on the thread that owns the bar.
+	/// </summary>
+	internal sealed class ShownItems
+	{
+		private readonly Control bar;
+		private readonly Action<BarItem> show;
+		private readonly List<BarItem> items = new List<BarItem>();
+
+		internal ShownItems(Control bar, Action<BarItem> show)
+		{
+			this.bar = bar;
+			this.show = show;
+		}
+
+		internal void Add(BarItem item)
+		{
+			if (!items.Contains(item))
+			{
+				items.Add(item);
+				item.Changed += Item_Changed;
+			}
+		}
+
+		internal void Clear()
+		{
+			foreach (BarItem item in items)
+			{
+				item.Changed -= Item_Changed;
+			}
+			items.Clear();
+		}
+
+		private void Item_Changed(object sender, EventArgs e)
+		{
+			if (bar.InvokeRequired)
+			{
+				bar.BeginInvoke(new EventHandler(Item_Changed), sender, e);
+				return;
+			}
+			show((BarItem)sender);
+		}
+	}
+
+	/// <summary>
 	/// Docked at the top: a strip of page tabs (shown as ShowPageHeadersMode asks; by default when
 	/// there is more than one page) over a row of large buttons for the selected page's groups,
 	/// one per item link, groups and BeginGroup links parted by separators. Its height follows its
@@ -378,7 +423,7 @@ namespace DevExpress.XtraBars.Ribbon
 		private readonly BarButtonItem expandCollapseItem = new BarButtonItem();
 		private readonly ToolStrip headerStrip = new ToolStrip();
 		private readonly FlowLayoutPanel itemPanel = new FlowLayoutPanel();
-		private readonly List<BarItem> shownItems = new List<BarItem>();
+		private readonly ShownItems shownItems;
 		private readonly Dictionary<Image, Image> scaledGlyphs = new Dictionary<Image, Image>();
 		private ShowPageHeadersMode showPageHeadersMode;
 		private RibbonPage selectedPage;
@@ -387,6 +432,7 @@ namespace DevExpress.XtraBars.Ribbon
 
 		public RibbonControl()
 		{
+			shownItems = new ShownItems(this, ShowChangedItem);
 			headerStrip.GripStyle = ToolStripGripStyle.Hidden;
 			headerStrip.Dock = DockStyle.Top;
 			itemPanel.Dock = DockStyle.Top;
@@ -497,10 +543,6 @@ namespace DevExpress.XtraBars.Ribbon
 			headersShown = HeadersVisible;
 			headerStrip.Visible = headersShown;
 
-			foreach (BarItem item in shownItems)
-			{
-				item.Changed -= Item_Changed;
-			}
 			shownItems.Clear();
 			itemPanel.SuspendLayout();
 			while (itemPanel.Controls.Count > 0)
@@ -524,11 +566,7 @@ namespace DevExpress.XtraBars.Ribbon
 						}
 						firstInGroup = false;
 						AddButtons(link);
-						if (!shownItems.Contains(link.Item))
-						{
-							shownItems.Add(link.Item);
-							link.Item.Changed += Item_Changed;
-						}
+						shownItems.Add(link.Item);
 					}
 				}
 			}
@@ -616,17 +654,12 @@ namespace DevExpress.XtraBars.Ribbon
 			return scaled;
 		}
 
-		private void Item_Changed(object sender, EventArgs e)
+		private void ShowChangedItem(BarItem item)
 		{
-			if (InvokeRequired)
-			{
-				BeginInvoke(new EventHandler(Item_Changed), sender, e);
-				return;
-			}
 			foreach (Control control in itemPanel.Controls)
 			{
 				BarItemLink link = control.Tag as BarItemLink;
-				if (link != null && link.Item == sender)
+				if (link != null && link.Item == item)
 				{
 					ShowItem((Button)control, link.Item);
 				}
@@ -671,10 +704,6 @@ namespace DevExpress.XtraBars.Ribbon
 		{
 			if (disposing)
 			{
-				foreach (BarItem item in shownItems)
-				{
-					item.Changed -= Item_Changed;
-				}
 				shownItems.Clear();
 				foreach (Image scaled in scaledGlyphs.Values)
 				{
@@ -695,10 +724,11 @@ namespace DevExpress.XtraBars.Ribbon
 	public class RibbonStatusBar : StatusStrip
 	{
 		private readonly BarItemLinkCollection itemLinks = new BarItemLinkCollection();
-		private readonly List<BarItem> shownItems = new List<BarItem>();
+		private readonly ShownItems shownItems;
 
 		public RibbonStatusBar()
 		{
+			shownItems = new ShownItems(this, ShowItem);
 			SizingGrip = false;
 			itemLinks.Changed += delegate { Rebuild(); };
 		}
@@ -712,10 +742,6 @@ namespace DevExpress.XtraBars.Ribbon
 
 		private void Rebuild()
 		{
-			foreach (BarItem item in shownItems)
-			{
-				item.Changed -= Item_Changed;
-			}
 			shownItems.Clear();
 			Items.Clear();
 
@@ -782,11 +808,7 @@ namespace DevExpress.XtraBars.Ribbon
 				Items.Add(value);
 			}
 
-			if (!shownItems.Contains(link.Item))
-			{
-				shownItems.Add(link.Item);
-				link.Item.Changed += Item_Changed;
-			}
+			shownItems.Add(link.Item);
 			ShowItem(link.Item);
 		}
 
@@ -828,24 +850,10 @@ namespace DevExpress.XtraBars.Ribbon
 			}
 		}
 
-		private void Item_Changed(object sender, EventArgs e)
-		{
-			if (InvokeRequired)
-			{
-				BeginInvoke(new EventHandler(Item_Changed), sender, e);
-				return;
-			}
-			ShowItem((BarItem)sender);
-		}
-
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
-				foreach (BarItem item in shownItems)
-				{
-					item.Changed -= Item_Changed;
-				}
 				shownItems.Clear();
 			}
 			base.Dispose(disposing);

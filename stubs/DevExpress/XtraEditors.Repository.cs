@@ -5,8 +5,6 @@
  * items; the editor applies what it shows (caption, items, range, read-only, password char) as
  * soon as it changes. Masks, borders and appearances are plain stored values.
  */
-using System;
-using System.Collections;
 using System.ComponentModel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -17,7 +15,7 @@ namespace DevExpress.XtraEditors.Repository
 	/// <summary>
 	/// Settings shared by every editor; a bar edit item or a ribbon keeps them on their own.
 	/// </summary>
-	public class RepositoryItem : Component, ISupportInitialize
+	public class RepositoryItem : NotifyingComponent, ISupportInitialize
 	{
 		private readonly AppearanceObject appearance = new AppearanceObject();
 		private readonly AppearanceObject appearanceDisabled = new AppearanceObject();
@@ -32,11 +30,6 @@ namespace DevExpress.XtraEditors.Repository
 			AllowFocused = true;
 		}
 
-		/// <summary>
-		/// Raised when a setting the owning editor shows has changed.
-		/// </summary>
-		internal event EventHandler PropertiesChanged;
-
 		public string Name
 		{
 			get { return name; }
@@ -49,7 +42,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				readOnly = value;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 
@@ -91,13 +84,6 @@ namespace DevExpress.XtraEditors.Repository
 		public void EndInit()
 		{
 		}
-
-		internal void OnPropertiesChanged()
-		{
-			EventHandler handler = PropertiesChanged;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
-		}
 	}
 
 	/// <summary>
@@ -122,7 +108,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				passwordChar = value;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 
@@ -156,7 +142,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				textEditStyle = value;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 	}
@@ -170,7 +156,8 @@ namespace DevExpress.XtraEditors.Repository
 
 		public RepositoryItemComboBox()
 		{
-			items = new ComboBoxItemCollection(this);
+			items = new ComboBoxItemCollection();
+			items.Changed += delegate { OnChanged(); };
 		}
 
 		public ComboBoxItemCollection Items
@@ -198,7 +185,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				minValue = value;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 
@@ -208,7 +195,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				maxValue = value;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 
@@ -229,7 +216,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				caption = value ?? string.Empty;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 
@@ -242,7 +229,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				autoWidth = value;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 
@@ -270,7 +257,8 @@ namespace DevExpress.XtraEditors.Repository
 
 		public RepositoryItemRadioGroup()
 		{
-			items = new RadioGroupItemCollection(this);
+			items = new RadioGroupItemCollection();
+			items.Changed += delegate { OnChanged(); };
 		}
 
 		public RadioGroupItemCollection Items
@@ -284,7 +272,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				columns = value;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 	}
@@ -303,7 +291,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				minimum = value;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 
@@ -313,7 +301,7 @@ namespace DevExpress.XtraEditors.Repository
 			set
 			{
 				maximum = value;
-				OnPropertiesChanged();
+				OnChanged();
 			}
 		}
 
@@ -326,20 +314,13 @@ namespace DevExpress.XtraEditors.Repository
 	/// <summary>
 	/// The repository items a ribbon or grid keeps.
 	/// </summary>
-	public class RepositoryItemCollection : CollectionBase
+	public class RepositoryItemCollection : NotifyingCollection<RepositoryItem>
 	{
-		public void AddRange(RepositoryItem[] items)
-		{
-			foreach (RepositoryItem item in items)
-				List.Add(item);
-		}
 	}
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
-	using DevExpress.XtraEditors.Repository;
-
 	public enum BorderStyles
 	{
 		Default,
@@ -380,52 +361,17 @@ namespace DevExpress.XtraEditors.Controls
 		public ButtonPredefines Kind { get; set; }
 	}
 
-	public class EditorButtonCollection : CollectionBase
+	public class EditorButtonCollection : NotifyingCollection<EditorButton>
 	{
-		public void AddRange(EditorButton[] buttons)
-		{
-			foreach (EditorButton button in buttons)
-				List.Add(button);
-		}
 	}
 
 	/// <summary>
 	/// The items of a combo box editor; the editor lists them as they change.
 	/// </summary>
-	public class ComboBoxItemCollection : CollectionBase
+	public class ComboBoxItemCollection : NotifyingCollection<object>
 	{
-		private readonly RepositoryItem owner;
-
-		internal ComboBoxItemCollection(RepositoryItem owner)
+		internal ComboBoxItemCollection()
 		{
-			this.owner = owner;
-		}
-
-		public int Add(object item)
-		{
-			return List.Add(item);
-		}
-
-		public void AddRange(object[] items)
-		{
-			foreach (object item in items)
-				InnerList.Add(item);
-			owner.OnPropertiesChanged();
-		}
-
-		protected override void OnInsertComplete(int index, object value)
-		{
-			owner.OnPropertiesChanged();
-		}
-
-		protected override void OnRemoveComplete(int index, object value)
-		{
-			owner.OnPropertiesChanged();
-		}
-
-		protected override void OnClearComplete()
-		{
-			owner.OnPropertiesChanged();
 		}
 	}
 
@@ -448,25 +394,10 @@ namespace DevExpress.XtraEditors.Controls
 	/// <summary>
 	/// The items of a radio group; the group shows a radio button for each as they change.
 	/// </summary>
-	public class RadioGroupItemCollection : CollectionBase
+	public class RadioGroupItemCollection : NotifyingCollection<RadioGroupItem>
 	{
-		private readonly RepositoryItem owner;
-
-		internal RadioGroupItemCollection(RepositoryItem owner)
+		internal RadioGroupItemCollection()
 		{
-			this.owner = owner;
-		}
-
-		internal RadioGroupItem this[int index]
-		{
-			get { return (RadioGroupItem)List[index]; }
-		}
-
-		public void AddRange(RadioGroupItem[] items)
-		{
-			foreach (RadioGroupItem item in items)
-				InnerList.Add(item);
-			owner.OnPropertiesChanged();
 		}
 
 		/// <summary>
@@ -480,21 +411,6 @@ namespace DevExpress.XtraEditors.Controls
 					return i;
 			}
 			return -1;
-		}
-
-		protected override void OnInsertComplete(int index, object value)
-		{
-			owner.OnPropertiesChanged();
-		}
-
-		protected override void OnRemoveComplete(int index, object value)
-		{
-			owner.OnPropertiesChanged();
-		}
-
-		protected override void OnClearComplete()
-		{
-			owner.OnPropertiesChanged();
 		}
 	}
 }

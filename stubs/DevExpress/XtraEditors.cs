@@ -74,7 +74,7 @@ namespace DevExpress.XtraEditors
 
 		public TextEdit()
 		{
-			properties.PropertiesChanged += new EventHandler(OnPropertiesChanged);
+			properties.Changed += new EventHandler(OnPropertiesChanged);
 		}
 
 		public event EventHandler EditValueChanged;
@@ -98,9 +98,7 @@ namespace DevExpress.XtraEditors
 		protected override void OnTextChanged(EventArgs e)
 		{
 			base.OnTextChanged(e);
-			EventHandler handler = EditValueChanged;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
+			EditValueChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		private void OnPropertiesChanged(object sender, EventArgs e)
@@ -133,7 +131,7 @@ namespace DevExpress.XtraEditors
 
 		public CheckEdit()
 		{
-			properties.PropertiesChanged += new EventHandler(OnPropertiesChanged);
+			properties.Changed += new EventHandler(OnPropertiesChanged);
 		}
 
 		public event EventHandler EditValueChanged;
@@ -167,9 +165,7 @@ namespace DevExpress.XtraEditors
 		protected override void OnCheckedChanged(EventArgs e)
 		{
 			base.OnCheckedChanged(e);
-			EventHandler handler = EditValueChanged;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
+			EditValueChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		private void OnPropertiesChanged(object sender, EventArgs e)
@@ -192,7 +188,7 @@ namespace DevExpress.XtraEditors
 
 		public SpinEdit()
 		{
-			properties.PropertiesChanged += new EventHandler(OnPropertiesChanged);
+			properties.Changed += new EventHandler(OnPropertiesChanged);
 			OnPropertiesChanged(properties, EventArgs.Empty);
 		}
 
@@ -226,9 +222,7 @@ namespace DevExpress.XtraEditors
 		protected override void OnValueChanged(EventArgs e)
 		{
 			base.OnValueChanged(e);
-			EventHandler handler = EditValueChanged;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
+			EditValueChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		private void OnPropertiesChanged(object sender, EventArgs e)
@@ -260,7 +254,7 @@ namespace DevExpress.XtraEditors
 
 		public ComboBoxEdit()
 		{
-			properties.PropertiesChanged += new EventHandler(OnPropertiesChanged);
+			properties.Changed += new EventHandler(OnPropertiesChanged);
 		}
 
 		public event EventHandler EditValueChanged;
@@ -291,18 +285,14 @@ namespace DevExpress.XtraEditors
 		protected override void OnTextChanged(EventArgs e)
 		{
 			base.OnTextChanged(e);
-			EventHandler handler = EditValueChanged;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
+			EditValueChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
 			base.OnSelectedIndexChanged(e);
 			// A pick from the list does not always change Text first, so tell of it here too.
-			EventHandler handler = EditValueChanged;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
+			EditValueChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		private void OnPropertiesChanged(object sender, EventArgs e)
@@ -355,7 +345,7 @@ namespace DevExpress.XtraEditors
 
 		public RadioGroup()
 		{
-			properties.PropertiesChanged += new EventHandler(OnPropertiesChanged);
+			properties.Changed += new EventHandler(OnPropertiesChanged);
 		}
 
 		public event EventHandler SelectedIndexChanged;
@@ -523,12 +513,8 @@ namespace DevExpress.XtraEditors
 
 		private void RaiseChanged()
 		{
-			EventHandler handler = SelectedIndexChanged;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
-			handler = EditValueChanged;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
+			SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+			EditValueChanged?.Invoke(this, EventArgs.Empty);
 		}
 	}
 
@@ -541,7 +527,7 @@ namespace DevExpress.XtraEditors
 
 		public ProgressBarControl()
 		{
-			properties.PropertiesChanged += new EventHandler(OnPropertiesChanged);
+			properties.Changed += new EventHandler(OnPropertiesChanged);
 		}
 
 		public event EventHandler EditValueChanged;
@@ -560,9 +546,7 @@ namespace DevExpress.XtraEditors
 				if (position == Value)
 					return;
 				Value = position;
-				EventHandler handler = EditValueChanged;
-				if (handler != null)
-					handler(this, EventArgs.Empty);
+				EditValueChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 

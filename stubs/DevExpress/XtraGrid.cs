@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -23,15 +22,8 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid
 {
-	public class ViewRepositoryCollection : Collection<BaseView>
+	public class ViewRepositoryCollection : NotifyingCollection<BaseView>
 	{
-		public void AddRange(BaseView[] views)
-		{
-			foreach (BaseView view in views)
-			{
-				Add(view);
-			}
-		}
 	}
 
 	/// <summary>
@@ -227,7 +219,7 @@ namespace DevExpress.XtraGrid.Columns
 		}
 	}
 
-	public class GridColumn : Component
+	public class GridColumn : NotifyingComponent
 	{
 		private readonly OptionsColumn optionsColumn;
 		private string fieldName = "";
@@ -235,8 +227,6 @@ namespace DevExpress.XtraGrid.Columns
 		private bool visible = true;
 		private int visibleIndex = -1;
 		private int width = 75;
-
-		internal event EventHandler Changed;
 
 		public GridColumn()
 		{
@@ -315,76 +305,10 @@ namespace DevExpress.XtraGrid.Columns
 		{
 			get { return optionsColumn; }
 		}
-
-		internal void OnChanged()
-		{
-			EventHandler handler = Changed;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
-		}
 	}
 
-	public class GridColumnCollection : Collection<GridColumn>
+	public class GridColumnCollection : NotifyingCollection<GridColumn>
 	{
-		private readonly EventHandler columnChanged;
-
-		internal event EventHandler Changed;
-
-		public GridColumnCollection()
-		{
-			columnChanged = delegate { OnChanged(); };
-		}
-
-		public void AddRange(GridColumn[] columns)
-		{
-			foreach (GridColumn column in columns)
-			{
-				Add(column);
-			}
-		}
-
-		protected override void InsertItem(int index, GridColumn item)
-		{
-			base.InsertItem(index, item);
-			item.Changed += columnChanged;
-			OnChanged();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			this[index].Changed -= columnChanged;
-			base.RemoveItem(index);
-			OnChanged();
-		}
-
-		protected override void SetItem(int index, GridColumn item)
-		{
-			this[index].Changed -= columnChanged;
-			base.SetItem(index, item);
-			item.Changed += columnChanged;
-			OnChanged();
-		}
-
-		protected override void ClearItems()
-		{
-			foreach (GridColumn column in this)
-			{
-				column.Changed -= columnChanged;
-			}
-			base.ClearItems();
-			OnChanged();
-		}
-
-		private void OnChanged()
-		{
-			EventHandler handler = Changed;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
-		}
 	}
 }
 
@@ -503,11 +427,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		private void Grid_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
-			EventHandler handler = DoubleClick;
-			if (handler != null)
-			{
-				handler(this, EventArgs.Empty);
-			}
+			DoubleClick?.Invoke(this, EventArgs.Empty);
 		}
 
 		/// <summary>
@@ -863,11 +783,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			}
 			int prev = focusedRowHandle;
 			focusedRowHandle = handle;
-			FocusedRowChangedEventHandler handler = FocusedRowChanged;
-			if (handler != null)
-			{
-				handler(this, new FocusedRowChangedEventArgs(prev, handle));
-			}
+			FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, handle));
 		}
 
 		private void Grid_CurrentCellChanged(object sender, EventArgs e)
@@ -935,11 +851,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			{
 				return;
 			}
-			CellValueChangedEventHandler handler = CellValueChanging;
-			if (handler != null)
-			{
-				handler(this, new CellValueChangedEventArgs(e.RowIndex, grid[e.ColumnIndex, e.RowIndex].Value));
-			}
+			CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, grid[e.ColumnIndex, e.RowIndex].Value));
 		}
 	}
 }
