@@ -6,9 +6,6 @@
  */
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using EmailExtractor;
 using Xunit;
 
@@ -26,11 +23,7 @@ namespace EmailExtractor.Tests
 
         HttpListener Serve()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-
+            port = LoopbackWeb.FreePort();
             string site = "http://127.0.0.1:" + port;
             Dictionary<string, string> pages = new Dictionary<string, string>
             {
@@ -42,29 +35,8 @@ namespace EmailExtractor.Tests
                 { "/c.html", "cat@c.test" },
                 { "/d.html", "dan@a.test" }
             };
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add(site + "/");
-            listener.Prefixes.Add("http://localhost:" + port + "/");
-            listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        HttpListenerContext context = listener.GetContext();
-                        string html;
-                        if (!pages.TryGetValue(context.Request.Url.PathAndQuery, out html))
-                            html = "no results";
-                        byte[] body = Encoding.UTF8.GetBytes("<html><body>" + html + "</body></html>");
-                        context.Response.ContentLength64 = body.Length;
-                        context.Response.OutputStream.Write(body, 0, body.Length);
-                        context.Response.Close();
-                    }
-                }
-                catch (HttpListenerException) { }
-                catch (System.ObjectDisposedException) { }
-            }) { IsBackground = true }.Start();
+            string found;
+            HttpListener listener = LoopbackWeb.Serve(port, url => pages.TryGetValue(url.PathAndQuery, out found) ? found : "no results");
 
             SearchEngine engine = new SearchEngine();
             engine.Name = "Local";

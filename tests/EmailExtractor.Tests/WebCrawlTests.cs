@@ -5,9 +5,6 @@
  */
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using EmailExtractor;
 using Xunit;
 
@@ -33,39 +30,10 @@ namespace EmailExtractor.Tests
 
         HttpListener Serve()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-
+            port = LoopbackWeb.FreePort();
             Dictionary<string, string> pages = Pages();
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Prefixes.Add("http://localhost:" + port + "/");
-            listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        HttpListenerContext context = listener.GetContext();
-                        string html;
-                        if (pages.TryGetValue(context.Request.Url.Host + context.Request.Url.AbsolutePath, out html))
-                        {
-                            byte[] body = Encoding.UTF8.GetBytes("<html><body>" + html + "</body></html>");
-                            context.Response.ContentLength64 = body.Length;
-                            context.Response.OutputStream.Write(body, 0, body.Length);
-                        }
-                        else
-                            context.Response.StatusCode = 404;
-                        context.Response.Close();
-                    }
-                }
-                catch (HttpListenerException) { }
-                catch (System.ObjectDisposedException) { }
-            }) { IsBackground = true }.Start();
-            return listener;
+            string found;
+            return LoopbackWeb.Serve(port, url => pages.TryGetValue(url.Host + url.AbsolutePath, out found) ? found : null);
         }
 
         static Settings TestSettings()
