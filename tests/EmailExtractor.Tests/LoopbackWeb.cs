@@ -37,7 +37,7 @@ namespace EmailExtractor.Tests
                         string html = page(context.Request.Url);
                         if (html != null)
                         {
-                            byte[] body = Encoding.UTF8.GetBytes("<html><body>" + html + "</body></html>");
+                            byte[] body = Encoding.UTF8.GetBytes(html);
                             context.Response.ContentLength64 = body.Length;
                             context.Response.OutputStream.Write(body, 0, body.Length);
                         }

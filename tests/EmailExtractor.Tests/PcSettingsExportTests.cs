@@ -6,7 +6,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -42,18 +41,18 @@ namespace EmailExtractor.Tests
                     host.Controls.Add(box);
                     box.Init();
                     host.Show();
-                    Field<TextEdit>(box, "textEditPath").Text = dir;
+                    Ui.Field<TextEdit>(box, "textEditPath").Text = dir;
 
-                    Call(box, "barButtonItemStart_ItemClick");
-                    CloseMessageBox(host);
-                    WaitFor(() => !m.threadPC.IsAlive);
+                    Ui.Call(box, "barButtonItemStart_ItemClick");
+                    Ui.CloseMessageBox(host);
+                    Ui.WaitFor(() => !m.threadPC.IsAlive);
                     Application.DoEvents();
 
-                    DataTable rows = Field<DataTable>(box, "dtPCEmails");
+                    DataTable rows = Ui.Field<DataTable>(box, "dtPCEmails");
                     Assert.Equal(new[] { "alice@example.com", "bob@example.org", "dave@mail.example.com", "heidi@example.com" },
                         Column(rows, "Email"));
                     Assert.EndsWith("doc.docx", (string)rows.Rows[3]["File"]);
-                    Assert.Equal(3, Field<int>(box, "processedFilesCount"));
+                    Assert.Equal(3, Ui.Field<int>(box, "processedFilesCount"));
                     Assert.Equal("", File.ReadAllText(files.AutoSavingFile));
                 }
             }
@@ -75,13 +74,13 @@ namespace EmailExtractor.Tests
                 using (SettingsDlg dlg = new SettingsDlg())
                 {
                     dlg.Show();
-                    Assert.False(Field<Control>(dlg, "proxyBox").Enabled);
-                    Field<MemoEdit>(dlg, "memoEditExcludedDomains").Text = "spam.test\r\nab\r\n";
-                    Field<MemoEdit>(dlg, "memoEditExcludedNames").Text = "noreply";
-                    Field<CheckEdit>(dlg, "checkEditPhone").Checked = true;
-                    Field<TextEdit>(dlg, "textEditPageLength").Text = "abc";
-                    Field<TextEdit>(dlg, "textEditAutoSaveNumber").Text = "50";
-                    Call(dlg, "buttonSave_Click");
+                    Assert.False(Ui.Field<Control>(dlg, "proxyBox").Enabled);
+                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedDomains").Text = "spam.test\r\nab\r\n";
+                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedNames").Text = "noreply";
+                    Ui.Field<CheckEdit>(dlg, "checkEditPhone").Checked = true;
+                    Ui.Field<TextEdit>(dlg, "textEditPageLength").Text = "abc";
+                    Ui.Field<TextEdit>(dlg, "textEditAutoSaveNumber").Text = "50";
+                    Ui.Call(dlg, "buttonSave_Click");
                 }
 
                 m.Settings = Settings.Load();
@@ -116,7 +115,7 @@ namespace EmailExtractor.Tests
                 timer.Interval = 200;
                 timer.Tick += delegate
                 {
-                    Form box = OtherForm(host);
+                    Form box = Ui.OtherForm(host);
                     if (box == null)
                         return;
                     told = !(box is ExportWizard);
@@ -153,50 +152,12 @@ namespace EmailExtractor.Tests
             zip.CloseEntry();
         }
 
-        /// <summary> Waits, pumping the UI thread, for the worker's "search is completed" box and closes it </summary>
-        private static void CloseMessageBox(Form host)
-        {
-            Form box = null;
-            WaitFor(() => (box = OtherForm(host)) != null);
-            box.Invoke(new MethodInvoker(box.Close));
-        }
-
-        private static Form OtherForm(Form host)
-        {
-            foreach (Form form in Application.OpenForms)
-                if (form != host)
-                    return form;
-            return null;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         private static string[] Column(DataTable table, string column)
         {
             string[] values = new string[table.Rows.Count];
             for (int i = 0; i < values.Length; i++)
                 values[i] = (string)table.Rows[i][column];
             return values;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        /// <summary> Runs a button handler as its click does </summary>
-        private static void Call(object owner, string handler)
-        {
-            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, null });
         }
     }
 }

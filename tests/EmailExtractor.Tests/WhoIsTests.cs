@@ -9,6 +9,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using DevExpress.XtraEditors;
 using EmailExtractor;
 using Xunit;
 
@@ -29,21 +30,8 @@ namespace EmailExtractor.Tests
                 "Billing Contact:\r\n   billing@example.com\r\n"
             };
             List<string> queries = new List<string>();
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 43);
-            listener.Start();
-            Thread server = new Thread(() =>
-            {
-                foreach (string reply in replies)
-                    using (TcpClient client = listener.AcceptTcpClient())
-                    {
-                        NetworkStream ns = client.GetStream();
-                        queries.Add(new StreamReader(ns, Encoding.ASCII).ReadLine());
-                        byte[] bytes = Encoding.ASCII.GetBytes(reply);
-                        ns.Write(bytes, 0, bytes.Length);
-                    }
-            });
-            server.IsBackground = true;
-            server.Start();
+            TcpListener listener;
+            Thread server = Serve(replies, queries, out listener);
             try
             {
                 WhoIs wi = new WhoIs();
@@ -63,6 +51,59 @@ namespace EmailExtractor.Tests
                 Assert.Equal("billing@example.com", WhoIs.LookupExactEmails(info, WhoIsBox.billing));
                 Assert.Equal("owner@example.com,ann.lee@example.com,hostmaster@example.net,billing@example.com", WhoIs.LookupEmails(info));
                 Assert.Equal("+1 217 555 0142,+1 217 555 0199", WhoIs.LookupPhones(info));
+            }
+            finally
+            {
+                listener.Stop();
+                m.Settings = new Settings();
+            }
+        }
+
+        /// <summary> A WHOIS server on 127.0.0.1:43 answering one query line with each reply in turn </summary>
+        static Thread Serve(string[] replies, List<string> queries, out TcpListener listener)
+        {
+            TcpListener tcp = new TcpListener(IPAddress.Loopback, 43);
+            tcp.Start();
+            Thread server = new Thread(() =>
+            {
+                foreach (string reply in replies)
+                    using (TcpClient client = tcp.AcceptTcpClient())
+                    {
+                        NetworkStream ns = client.GetStream();
+                        queries.Add(new StreamReader(ns, Encoding.ASCII).ReadLine());
+                        byte[] bytes = Encoding.ASCII.GetBytes(reply);
+                        ns.Write(bytes, 0, bytes.Length);
+                    }
+            });
+            server.IsBackground = true;
+            server.Start();
+            listener = tcp;
+            return server;
+        }
+
+        [Fact]
+        public void TestDialogLooksTheDomainUpOnTheChosenServerAndShowsReplyAndRow()
+        {
+            m.Settings = new Settings();
+            WhoIs.whoisServers = new System.Collections.ArrayList { new string[] { "local", "This computer", "127.0.0.1" } };
+            List<string> queries = new List<string>();
+            TcpListener listener;
+            Serve(new string[] { "Registrant:\r\n   owner@example.com\r\n\r\nPhone: +1 217 555 0142\r\n" }, queries, out listener);
+            try
+            {
+                using (WhoIsTestForm form = new WhoIsTestForm())
+                {
+                    form.Show();
+                    WhoIsTestBox box = Ui.Field<WhoIsTestBox>(form, "whoIsTestBox");
+                    Ui.Field<ComboBoxEdit>(box, "comboBoxEditWhoIsServers").SelectedIndex = 0;
+                    Ui.Field<TextEdit>(box, "textEditDomain").Text = " example.com ";
+                    Ui.Call(box, "simpleButtonSearchByDefault_Click");
+
+                    Assert.Equal(new string[] { "example.com" }, queries.ToArray());
+                    Assert.Contains("owner@example.com", Ui.Field<MemoEdit>(box, "memoEditResult").Text);
+                    System.Data.DataRow row = Ui.Field<System.Data.DataTable>(box, "dtWhoIsEmails").Rows[0];
+                    Assert.Equal(new object[] { "example.com", "127.0.0.1", "owner@example.com", "owner@example.com", "", "", "", "+1 217 555 0142" }, row.ItemArray);
+                }
             }
             finally
             {
