@@ -89,7 +89,7 @@ namespace EmailExtractor.Tests
                 Assert.Equal(50, m.Settings.autoSaveNumber);
 
                 WebPage page = new WebPage("http://site.example/", new ScanResults());
-                page.FindItems("ann@site.example noreply@site.example bob@spam.test call +1 555 123 45 67");
+                page.FindItems("ann@site.example noreply@site.example bob@spam.test call +1 555 123 45 67 or ann@site.example");
                 Assert.Equal(new object[] { "ann@site.example", "+1 555 123 45 67" }, page.Items.ToArray());
             }
             finally

@@ -1,9 +1,7 @@
 /*
- * The rules the crawling and mail jobs rest on: the exclusion lists applied while items are
- * collected from a page, the links of a page resolved against its url, and the From header read
- * from a message's header block.
+ * The rules the crawling and mail jobs rest on: the links of a page resolved against its url (an
+ * excluded one skipped), and the From header read from a message's header block.
  */
-using System.Collections;
 using System.Collections.Specialized;
 using System.Net.Mail;
 using EmailExtractor;
@@ -15,36 +13,6 @@ namespace EmailExtractor.Tests
 {
     public class SharedRulesTests
     {
-        [Fact]
-        public void FindItemsDropsExcludedNamesAndDomainsAndKeepsEachAddressOnce()
-        {
-            m.Settings = new Settings();
-            m.Settings.ExcludeNames = new string[] { "noreply" };
-            m.Settings.ExcludeDomains = new string[] { "spam.example" };
-            WebPage page = new WebPage("http://site.example/", new ScanResults());
-
-            page.FindItems("ann@site.example noreply@site.example bob@spam.example ann@site.example");
-
-            Assert.Equal(new object[] { "ann@site.example" }, page.Items.ToArray());
-            m.Settings = new Settings();
-        }
-
-        [Fact]
-        public void FindItemsCollectsPhonesOnlyWhenTurnedOn()
-        {
-            m.Settings = new Settings();
-            WebPage page = new WebPage("http://site.example/", new ScanResults());
-            page.FindItems("call +1 (555) 123-45-67 or ann@site.example");
-            Assert.Equal(new object[] { "ann@site.example" }, page.Items.ToArray());
-
-            m.Settings.parsePhones = true;
-            page = new WebPage("http://site.example/", new ScanResults());
-            page.FindItems("call +1 (555) 123-45-67 or ann@site.example");
-            Assert.Contains("ann@site.example", page.Items.ToArray());
-            Assert.Equal(2, page.Items.Count);
-            m.Settings = new Settings();
-        }
-
         [Fact]
         public void FindUrlsResolvesRelativeLinksAndSkipsExcludedOnes()
         {
