@@ -56,7 +56,9 @@ namespace EmailExtractor
 
         public Settings()
         {
-            RegularEmail = @"[\w\.\-+]+@[\w\-]+(\.[\w\-]+)*\.[a-zA-Z]{2,}";
+            // the look-behind starts a match only where a run of name characters starts, so a
+            // long run without "@" is read once rather than once from each of its characters
+            RegularEmail = @"(?<![\w\.\-+])[\w\.\-+]+@[\w\-]+(\.[\w\-]+)*\.[a-zA-Z]{2,}";
             RegularPhoneNumber = @"\+?\d{1,3}?[\s\-]?\(?\d{3}\)?[\s\-]?\d{3}[\s\-]?\d{2}[\s\-]?\d{2}";
             RegularSkype = @"skype:(?<name>[\w\.\-]+)";
             RegularCustom = @"(?!)";
