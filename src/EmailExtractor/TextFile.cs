@@ -7,7 +7,6 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Text;
-using System.Text.RegularExpressions;
 
 namespace EmailExtractor
 {
@@ -51,11 +50,7 @@ namespace EmailExtractor
         /// <summary> The addresses in the text, each once </summary>
         public static ArrayList GetEmailsFromText(string text)
         {
-            ArrayList emails = new ArrayList();
-            foreach (Match match in m.Settings.regexEmail.Matches(text))
-                if (!emails.Contains(match.Value))
-                    emails.Add(match.Value);
-            return emails;
+            return EmailTools.FindEmails(text);
         }
 
         public static ArrayList GetEmailsToArrayList(string path)
