@@ -169,7 +169,7 @@ namespace EmailExtractor
             if ((m.Settings.isAutoSave && !m.Registration.IsTrial) && ((this.dtUrlListEmails.Rows.Count / (m.Settings.autoSaveNumber * this.countAutoSaving)) == 1))
             {
                 this.countAutoSaving++;
-                TextFile.SaveDataTableToFile(files.AutoSavingFile, this.dtUrlListEmails, 5);
+                TextFile.SaveDataTableToFile(files.AutoSavingFile, this.dtUrlListEmails, 4);
             }
         }
 
