@@ -62,8 +62,8 @@ namespace CDO
 		}
 
 		/// <summary>
-		/// Copies the whole file into the buffer at offset 0 and rewinds. The file is closed at
-		/// once, so later writes stay in memory.
+		/// Copies the whole file into the buffer at offset 0, rewinds and takes Mode. The file is
+		/// closed at once, so later writes stay in memory.
 		/// </summary>
 		public void Open (string Source,ConnectModeEnum Mode)
 		{
@@ -73,14 +73,21 @@ namespace CDO
 			else if (Mode == ConnectModeEnum.adModeReadWrite)
 				f = new FileStream (Source,FileMode.Open,FileAccess.ReadWrite);
 			else if (Mode == ConnectModeEnum.adModeWrite)
-				f = new FileStream (Source,FileMode.Open,FileAccess.Write);
+				f = new FileStream (Source,FileMode.Open,FileAccess.ReadWrite);
 
-			Byte [] data = new Byte[f.Length];
-			f.Read(data,0,data.Length);
-			stream.Position = 0;
-			stream.Write(data,0,data.Length);
-			stream.Position = 0;
-			f.Close();							
+			try
+			{
+				Byte [] data = new Byte[f.Length];
+				f.Read(data,0,data.Length);
+				stream.Position = 0;
+				stream.Write(data,0,data.Length);
+				stream.Position = 0;
+			}
+			finally
+			{
+				f.Close();
+			}
+			mode = Mode;
 		}		
 
 		public void Close()
@@ -113,7 +120,7 @@ namespace CDO
 			if (this.LineSeparator == LineSeparatorEnum.adCRLF)
 			{
 				Byte [] CRLF = new Byte[2]{13,10};
-				string crlfSep = System.Text.Encoding.Unicode.GetString(CRLF);
+				string crlfSep = System.Text.Encoding.ASCII.GetString(CRLF);
 				if (sStreamContent.IndexOf(crlfSep) > -1 )
 					sStreamContent = sStreamContent.Substring(0,sStreamContent.IndexOf(crlfSep) + 2);
 
@@ -124,7 +131,7 @@ namespace CDO
 			else if (this.LineSeparator == LineSeparatorEnum.adCR)
 			{
 				Byte [] CRLF = new Byte[1]{13};
-				string crlfSep = System.Text.Encoding.Unicode.GetString(CRLF);
+				string crlfSep = System.Text.Encoding.ASCII.GetString(CRLF);
 				if (sStreamContent.IndexOf(crlfSep) > -1 )
 					sStreamContent = sStreamContent.Substring(0,sStreamContent.IndexOf(crlfSep)+1);
 				this.Position += System.Text.Encoding.Convert(System.Text.Encoding.Unicode,enc,System.Text.Encoding.Unicode.GetBytes(sStreamContent)).Length;
@@ -132,7 +139,7 @@ namespace CDO
 			else
 			{
 				Byte [] CRLF = new Byte[1]{10};
-				string crlfSep = System.Text.Encoding.Unicode.GetString(CRLF);
+				string crlfSep = System.Text.Encoding.ASCII.GetString(CRLF);
 				if (sStreamContent.IndexOf(crlfSep) > -1 )
 					sStreamContent = sStreamContent.Substring(0,sStreamContent.IndexOf(crlfSep)+1);
 				this.Position += System.Text.Encoding.Convert(System.Text.Encoding.Unicode,enc,System.Text.Encoding.Unicode.GetBytes(sStreamContent)).Length;
@@ -163,7 +170,7 @@ namespace CDO
 
 		/// <summary>
 		/// Checks the destination's mode and type first, then copies from this stream's Position. A
-		/// binary destination receives all remaining bytes.
+		/// binary destination receives CharNumber bytes, or all remaining ones for -1.
 		/// </summary>
 		public void CopyTo (Stream DestStream,int CharNumber)
 		{
@@ -183,7 +190,7 @@ namespace CDO
 				}
 				else
 				{
-					Byte [] data = new Byte[(int)(stream.Length-stream.Position)];
+					Byte [] data = new Byte[CharNumber];
 				    stream.Read(data,0,data.Length);
 				    DestStream.Write(data);
 				}
@@ -369,13 +376,19 @@ namespace CDO
 		/// </summary>
 		public void LoadFromFile(string FileName)
 		{			
-			FileStream fstream = new FileStream(FileName,FileMode.Open);
-			Byte [] buffer = new byte[fstream.Length];
-			fstream.Read(buffer,0,buffer.Length);
-			stream.SetLength(0);
-			stream.Write(buffer,0,buffer.Length);
-			stream.Position = 0;
-			fstream.Close();
+			FileStream fstream = new FileStream(FileName,FileMode.Open,FileAccess.Read);
+			try
+			{
+				Byte [] buffer = new byte[fstream.Length];
+				fstream.Read(buffer,0,buffer.Length);
+				stream.SetLength(0);
+				stream.Write(buffer,0,buffer.Length);
+				stream.Position = 0;
+			}
+			finally
+			{
+				fstream.Close();
+			}
 		}
 
         /// <summary>
@@ -389,9 +402,9 @@ namespace CDO
         }
 
         /// <summary>
-        /// Decodes everything after Position, keeps at most NumChars characters, and advances
-        /// Position by their byte length in Charset. For utf-8 "héllo" and NumChars 3, "hél" is
-        /// returned and Position moves by 4.
+        /// Decodes everything after Position, keeps at most NumChars characters (all of them for
+        /// -1), and advances Position by their byte length in Charset. For utf-8 "héllo" and
+        /// NumChars 3, "hél" is returned and Position moves by 4.
         /// </summary>
         public string ReadText(int NumChars)
 		{
@@ -406,7 +419,7 @@ namespace CDO
                 this.Position = lCurPos;
                 Encoding enc = System.Text.Encoding.GetEncoding(Charset);
                 string sStreamContent = System.Text.Encoding.Unicode.GetString(System.Text.Encoding.Convert(enc, System.Text.Encoding.Unicode, Buff));
-				if (sStreamContent.Length > NumChars) 
+				if (sStreamContent.Length > NumChars && NumChars != -1)
 					sStreamContent = sStreamContent.Substring(0,NumChars);
 
                 this.Position += System.Text.Encoding.Convert(System.Text.Encoding.Unicode, enc, System.Text.Encoding.Unicode.GetBytes(sStreamContent)).Length;
@@ -418,7 +431,7 @@ namespace CDO
 
 		public void WriteText(String Data, StreamWriteEnum Options)
 		{
-			if (mode == ConnectModeEnum.adModeWrite)
+			if (mode == ConnectModeEnum.adModeRead)
 				throw new System.InvalidOperationException("Connection mode is only for reading.");
             
 			if (this.Type == StreamTypeEnum.adTypeText)

@@ -259,5 +259,132 @@ namespace EmailExtractor.Tests
         }
 
         #endregion
+
+        #region CDO.Stream
+
+        // The parser's own ADO-style stream: modes, text reads and line skips, files and copies.
+
+        private static CDO.Stream TextStream(string text)
+        {
+            CDO.Stream stream = new CDO.Stream();
+            stream.Load(System.Text.Encoding.UTF8.GetBytes(text));
+            return stream;
+        }
+
+        private static string TempFile(string text)
+        {
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(path, text);
+            return path;
+        }
+
+        [Fact]
+        public void StreamWriteText_IsAllowedInWriteModeAndRefusedInReadMode()
+        {
+            CDO.Stream writer = new CDO.Stream();
+            writer.Mode = CDO.ConnectModeEnum.adModeWrite;
+            writer.WriteText("hi", CDO.StreamWriteEnum.adWriteLine);
+
+            Assert.Equal(4, writer.Size);
+            Assert.Throws<InvalidOperationException>(() => new CDO.Stream().WriteText("hi", CDO.StreamWriteEnum.adWriteChar));
+        }
+
+        [Theory]
+        [InlineData(CDO.LineSeparatorEnum.adCRLF, "first\r\nsecond\r\n", 7)]
+        [InlineData(CDO.LineSeparatorEnum.adCR, "first\rsecond\r", 6)]
+        [InlineData(CDO.LineSeparatorEnum.adLF, "first\nsecond\n", 6)]
+        public void StreamSkipLine_SkipsOneLineWithItsSeparator(CDO.LineSeparatorEnum separator, string text, int next)
+        {
+            CDO.Stream stream = TextStream(text);
+            stream.LineSeparator = separator;
+
+            stream.SkipLine();
+
+            Assert.Equal(next, stream.Position);
+        }
+
+        [Fact]
+        public void StreamReadText_WithMinusOneReadsAllTheRest()
+        {
+            CDO.Stream stream = TextStream("h\u00e9llo");
+            stream.Position = 1;
+
+            Assert.Equal("\u00e9llo", stream.ReadText(-1));
+            Assert.True(stream.EOS);
+        }
+
+        [Fact]
+        public void StreamOpen_InWriteModeLoadsTheFileAndTakesTheMode()
+        {
+            string path = TempFile("abc");
+            try
+            {
+                CDO.Stream stream = new CDO.Stream();
+                stream.Open(path, CDO.ConnectModeEnum.adModeWrite);
+
+                Assert.Equal(3, stream.Size);
+                Assert.Equal(CDO.ConnectModeEnum.adModeWrite, stream.Mode);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void StreamOpen_InReadWriteModeAllowsWrite()
+        {
+            string path = TempFile("abc");
+            try
+            {
+                CDO.Stream stream = new CDO.Stream();
+                stream.Open(path, CDO.ConnectModeEnum.adModeReadWrite);
+                stream.Write(new byte[] { (byte)'X' });
+                stream.Position = 0;
+
+                Assert.Equal("Xbc", System.Text.Encoding.ASCII.GetString(stream.Read(3)));
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void StreamLoadFromFile_ReadsAFileThatAnotherReaderSharesForReadingOnly()
+        {
+            string path = TempFile("abc");
+            try
+            {
+                using (new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
+                {
+                    CDO.Stream stream = new CDO.Stream();
+                    stream.LoadFromFile(path);
+
+                    Assert.Equal("abc", stream.ReadText(3));
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void StreamCopyTo_BinaryCopiesOnlyTheBytesAsked()
+        {
+            CDO.Stream source = TextStream("abcde");
+            source.Type = CDO.StreamTypeEnum.adTypeBinary;
+            CDO.Stream dest = new CDO.Stream();
+            dest.Type = CDO.StreamTypeEnum.adTypeBinary;
+            dest.Mode = CDO.ConnectModeEnum.adModeWrite;
+
+            source.CopyTo(dest, 2);
+
+            Assert.Equal(2, dest.Size);
+            Assert.Equal(2, source.Position);
+        }
+
+        #endregion
     }
 }
