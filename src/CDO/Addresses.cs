@@ -116,14 +116,14 @@ namespace CDO
         }
 		public void BuildOn(string straddr)
 		{
+			addrarr.Clear();
 			this.SplitNamesAndEmails(straddr);
 		}
 		#endregion
 
 		#region private method
 		/// <summary>
-		/// Runs after each list edit; it does nothing before InitializeFor, and Addresses_Property
-		/// values other than these four are ignored.
+		/// Runs after each list edit; it does nothing before InitializeFor.
 		/// </summary>
 		private void SynchronizeWithMessage()		// in case of connection with Message object
 		{
@@ -141,6 +141,9 @@ namespace CDO
 						break;
 					case Message.Addresses_Property.replyto:
 						mess.ReplyTo = this.GetAllAddressesTogether();
+						break;
+					case Message.Addresses_Property.to:
+						mess.To = this.GetAllAddressesTogether();
 						break;
 					default:
 						break;
@@ -184,7 +187,7 @@ namespace CDO
 			this.addrarr.Insert(index, addr);
 			this.SynchronizeWithMessage();			// in case of connection with Message object
 		}
-		public void Add(Addresses addr)
+		public void Add(Address addr)
 		{
 			this.addrarr.Add(addr);
 			this.SynchronizeWithMessage();			// in case of connection with Message object
