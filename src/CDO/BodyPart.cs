@@ -1099,15 +1099,15 @@ namespace CDO
 									{
 										value1 = header.Substring(pos+1).Trim();
 									}
-									// Text is recognised only when no Content-Disposition header
-									// exists anywhere in the block, leaving text attachments to
-									// the disposition branch. Subtypes other than plain and html
-									// keep content_type null, so the fallback at the end applies
-									// to them.
-									if(value1.StartsWith("text/") && headersPart.ToLower().IndexOf("content-disposition")==-1)
+									// Text is recognised unless the block holds an attachment
+									// disposition, leaving text attachments to the disposition
+									// branch. Subtypes other than plain and html are kept as
+									// text/plain, with their own transfer encoding and charset.
+									if(value1.StartsWith("text/") && headersPart.ToLower().IndexOf("attachment")==-1)
 									{
 										if(value1.StartsWith("text/plain")) this.content_type = "text/plain";
 										else if(value1.StartsWith("text/html")) this.content_type = "text/html";
+										else this.content_type = "text/plain";
 										string charset="";
 										int pos1 = -1;
 										// For text/plain; charset="utf-8" the value after '=' up
@@ -1140,7 +1140,7 @@ namespace CDO
 									// failing that, the first space; the boundary parameter is
 									// read like charset and prefixed with "--" to match the
 									// delimiter lines.
-									if(value1.StartsWith("multipart"))
+									if(value1.ToLower().StartsWith("multipart"))
 									{
 										int posContTypeEnd=-1;
 										if((posContTypeEnd = value1.IndexOf(";")) ==-1)
