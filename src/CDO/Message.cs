@@ -50,9 +50,8 @@ namespace CDO
 		internal DateTime received ;
 
 		/// <summary>
-		/// Sent time parsed from the Date header. The Data getter only compares it with
-		/// DateTime.MinValue to decide whether to write a Date header; it does not format this
-		/// value.
+		/// Sent time parsed from the Date header. The Data getter writes it, with tZoneSent, as the
+		/// Date header, or the current time while it is DateTime.MinValue.
 		/// </summary>
 		internal DateTime date ;
 
@@ -103,7 +102,7 @@ namespace CDO
 
 		/// <summary>
 		/// Zone text that followed the date in the Date header, extracted the same way as
-		/// tZoneReceived.
+		/// tZoneReceived; setting Date clears it, as the zone no longer belongs to it.
 		/// </summary>
 		internal string tZoneSent ;
 
@@ -327,6 +326,9 @@ namespace CDO
 					{strCharset=TextBodyPart.Charset;}
 					else
 					{strCharset=Encoding.ASCII.EncodingName;}
+					// A part that names no charset is taken as utf-8, as HTMLBody and TextBody do.
+					if(strCharset==null || strCharset.Trim().Length==0)
+					{strCharset="utf-8";}
 
 					string theName=string.Empty;
 					string theEmail=string.Empty;
@@ -349,10 +351,19 @@ namespace CDO
 							buf.Append("From: \""+EncodeMailHeader(theName,strCharset)+"\""+theEmail+"\r\n");
 						}
 					}
-					// To is written exactly as stored, with no encoded-word handling.
+					// To, Cc and Reply-To are written exactly as stored, with no encoded-word
+					// handling; an empty Cc or Reply-To is left out.
 					if(to!=null)
 					{
 						buf.Append("To: "+to+"\r\n");
+					}
+					if(cc!=null && cc.Length>0)
+					{
+						buf.Append("Cc: "+cc+"\r\n");
+					}
+					if(replyTo!=null && replyTo.Length>0)
+					{
+						buf.Append("Reply-To: "+replyTo+"\r\n");
 					}
 					if(subject!=null)
 					{
@@ -361,15 +372,16 @@ namespace CDO
 					// A new content ID is generated on every read, so two reads of Data never
 					// produce the same Message-ID.
 					buf.Append(string.Format("Message-ID: <{0}>\r\n", GetContentID()));
-					// A set Date only switches the header on; its text comes from GetRFCDate,
-					// which uses the current time. An unset Date produces an empty Date header.
+					// A set Date is written with the zone parsed along with it, else the local
+					// offset; an unset Date gets the current time from GetRFCDate.
 					if(Date>DateTime.MinValue)
 					{
-						buf.AppendFormat("Date: {0}\r\n", GetRFCDate());
+						buf.AppendFormat("Date: {0} {1}\r\n", Date.ToString("ddd, dd MMM yyyy HH:mm:ss", new CultureInfo("en-US")),
+							(tZoneSent!=null && tZoneSent.Length>0) ? tZoneSent : Date.ToString("zz00", new CultureInfo("en-US")));
 					}
 					else
 					{
-						buf.Append("Date: \r\n");
+						buf.AppendFormat("Date: {0}\r\n", GetRFCDate());
 					}
 					buf.Append("MIME-Version: 1.0\r\n");				
 					// base.Data supplies the root part's content headers and body, so the message
@@ -508,13 +520,14 @@ namespace CDO
 								else if(mh=="received")
 								{
 									// Only the first Received header that holds a date is used;
-									// once received is set, later ones are ignored.
+									// once received is set, later ones are ignored. A date that
+									// cannot be parsed leaves it unset for the next header.
 									if(received==DateTime.MinValue)
 									{
 										ArrayList dts=FindDateTimes(mHeader);
 										if(dts.Count>0)
 										{
-											received=System.DateTime.Parse((string)dts[0]);
+											System.DateTime.TryParse((string)dts[0], out received);
 											int j2=mHeader.IndexOf((string)dts[0]);
 											j2=mHeader.IndexOf(" ", j2+((string)(dts[0])).Length-1);
 											if(j2!=-1)
@@ -838,12 +851,12 @@ namespace CDO
 			try
 			{
 				// The user name and password are attached to the URI so that the web request can
-				// supply them. A URL that UriBuilder rejects is ignored at this point.
+				// supply them. A URL that UriBuilder rejects returns null.
 				uriBuilder=new UriBuilder(URL);
 				uriBuilder.UserName=UserName;
 				uriBuilder.Password=Password;
 			}
-			catch(Exception){}
+			catch(Exception){return null;}
            
 			WebRequest req=WebRequest.Create(uriBuilder.Uri);
 
@@ -851,9 +864,9 @@ namespace CDO
 			HttpWebResponse hres=null;
 			try
 			{
-				// URLs containing "http:" are fetched over HTTP; anything else is rewritten to the
-				// file scheme and read through a file request.
-				if(URL.IndexOf("http:")!=-1)
+				// URLs containing "http:" or "https:" are fetched over HTTP; anything else is
+				// rewritten to the file scheme and read through a file request.
+				if(URL.IndexOf("http:")!=-1 || URL.IndexOf("https:")!=-1)
 				{
 					req=WebRequest.Create(uriBuilder.Uri);
 					hres=(HttpWebResponse)req.GetResponse();
@@ -891,6 +904,8 @@ namespace CDO
 				lodat.AddRange(alt.GetRange(0, br));
 			}
 			while(br>0);
+			// Closing the stream releases the connection or the file.
+			stream.Close();
 
 			byte[] da=(byte[])lodat.ToArray(typeof(byte));
 			data=da;
@@ -952,11 +967,13 @@ namespace CDO
 				Microsoft.Win32.RegistryKey registry =
 					Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.ClassesRoot, string.Empty);
 				Microsoft.Win32.RegistryKey subkey = registry.OpenSubKey(Path.GetExtension(fileName));
+				registry.Close();
 				if (subkey == null)
 				{ return null; }
 				s = (string)subkey.GetValue("Content Type");
 				if (s == null)
 					s = (string)subkey.GetValue("");
+				subkey.Close();
 			}
 			catch (Exception)
 			{ s = null; }
@@ -1038,6 +1055,10 @@ namespace CDO
 					if(indexOfCharset!=-1)
 					{ 
 						indexOfCharset=indexOfCharset+1;
+						// A value quoted right after the =, as in charset="utf-8", starts after
+						// its opening quote.
+						if(indexOfCharset<toFind.Length && toFind[indexOfCharset]=='"')
+						{indexOfCharset++;}
 						int taz=toFind.IndexOf(">",indexOfCharset);
 						iend=taz;
 						if(taz!=-1)
@@ -1061,7 +1082,7 @@ namespace CDO
 				{
 					strCharset=htmlBody.Substring(tx);
 					tx=strCharset.IndexOf("=");
-					strCharset=strCharset.Substring(tx+1);
+					strCharset=strCharset.Substring(tx+1).TrimStart("\"".ToCharArray());
 					if((tx=strCharset.IndexOf(">"))!=-1)
 					{  strCharset=strCharset.Substring(0,tx);}
 					if((tx=strCharset.IndexOf("\""))!=-1)
@@ -1211,7 +1232,7 @@ namespace CDO
 				{
 					charset=content.Substring(content.IndexOf("charset"));
 					indexs=charset.IndexOf("=");
-					charset=charset.Substring(indexs+1);
+					charset=charset.Substring(indexs+1).TrimStart("\"".ToCharArray());
 					if((indexs=charset.IndexOf(">"))!=-1)
 					{  charset=charset.Substring(0,indexs);}
 					if((indexs=charset.IndexOf("\""))!=-1)
@@ -1312,7 +1333,7 @@ namespace CDO
 		public static string EncodeMailHeader(string header, string charset)
 		{
 			if(charset==null || (charset!=null && charset.Length==0))
-			{ new	ArgumentOutOfRangeException("Charset is not valid");}
+			{ throw new	ArgumentOutOfRangeException("Charset is not valid");}
 			if(header==null || (header!=null && header.Length==0))
 			{new ArgumentOutOfRangeException("Header is empty");}
 			string output;
@@ -1537,8 +1558,10 @@ namespace CDO
 								else
 								{
 									// A leading dot is dropped and a slash is ensured. With prefix
-									// C:\site and value img/a.gif the result is C:\site/img/a.gif,
-									// and every occurrence of img/a.gif in the body is replaced.
+									// C:\site and value img/a.gif or ./img/a.gif the result is
+									// C:\site/img/a.gif, and every occurrence of the value in the
+									// body is replaced.
+									string value=extr;
 									if(extr[0]=='.')
 									{extr=extr.Substring(1);}
 									if(extr[0]!='/' && extr[0]!='\\')
@@ -1546,7 +1569,7 @@ namespace CDO
 									else 
 									{urlpath=extr;}
 									urlpath=finded+urlpath;
-									mmHTMLBody=mmHTMLBody.Replace(extr, urlpath);
+									mmHTMLBody=mmHTMLBody.Replace(value, urlpath);
 								}
 							}
 						}
@@ -1650,8 +1673,8 @@ namespace CDO
 		}
 
 		/// <summary>
-		/// Resets the body and attachment lists and rescans the tree on every read, then returns
-		/// the first collected part whose content type contains text/html, or null.
+		/// Resets the body, attachment and related lists and rescans the tree on every read, then
+		/// returns the first collected part whose content type contains text/html, or null.
 		/// </summary>
 		public IBodyPart HTMLBodyPart
 		{
@@ -1659,6 +1682,7 @@ namespace CDO
 			{
 				TTextHTMLBodies = new ArrayList();
 				TAttachments = new ArrayList();
+				TRelatedobj = new ArrayList();
 				getall(this);
 				foreach(BodyPart b in TTextHTMLBodies)
 				{
@@ -1680,6 +1704,7 @@ namespace CDO
 			{
 				TTextHTMLBodies = new ArrayList();
 				TAttachments = new ArrayList();
+				TRelatedobj = new ArrayList();
 				getall(this);
 				foreach(BodyPart b in TTextHTMLBodies)
 				{
@@ -1713,6 +1738,7 @@ namespace CDO
 			{
 				TTextHTMLBodies = new ArrayList();
 				TAttachments = new ArrayList();
+				TRelatedobj = new ArrayList();
 				getall(this);
 				BodyPart.CBodyParts mmAttachments=new BodyPart.CBodyParts(this, this);
 				foreach(BodyPart b in TAttachments)
@@ -1858,7 +1884,7 @@ namespace CDO
 		public DateTime Date
 		{
 			get {return date;}
-			set{date=value;}
+			set{date=value; tZoneSent=null;}
 		}
 
 		public CdoDSNOptions DSNOptions
