@@ -259,5 +259,157 @@ namespace EmailExtractor.Tests
         }
 
         #endregion
+
+        #region CDO message: addresses, parsing, serializing and HTML helpers
+
+        [Fact]
+        public void Addresses_AddOnALinkedListAppendsTheAddressAndRewritesItsField()
+        {
+            CDO.Message message = new CDO.Message();
+            message.To = "\"Ann\" <ann@example.com>";
+
+            message.addrTo.Add(new CDO.Address("Bob", "bob@example.org"));
+
+            Assert.Equal("\"Ann\" <ann@example.com>, \"Bob\" <bob@example.org>", message.To);
+            Assert.Equal(2, message.addrTo.Count);
+            Assert.Equal("bob@example.org", message.addrTo.Item[1].EmailBox);
+        }
+
+        [Theory]
+        [InlineData("Content-Type: text/plain; charset=utf-8", "Content-Disposition: inline")]
+        [InlineData("Content-Type: text/csv; charset=utf-8", "X-Note: list")]
+        public void Parse_DecodesABase64TextPartWithAnInlineDispositionOrAnotherTextSubtype(string type, string other)
+        {
+            Email email = Parse(
+                "From: ann@example.com",
+                "To: bob@example.org",
+                "Subject: list",
+                "MIME-Version: 1.0",
+                "Content-Type: multipart/mixed; boundary=\"b2\"",
+                "",
+                "--b2",
+                type,
+                other,
+                "Content-Transfer-Encoding: base64",
+                "",
+                "R3LDvMOfZSwgd3JpdGUgdG8gbGlzdEBleGFtcGxlLm9yZw==",
+                "--b2--",
+                "");
+
+            Assert.Equal("Gr\u00fc\u00dfe, write to list@example.org", email.Message.TextBody);
+        }
+
+        [Fact]
+        public void Parse_ReadsTheMessageWhenAReceivedDateCannotBeParsed()
+        {
+            Email email = Parse(
+                "Received: from relay.example.com by mx.example.org; 25.03.2024 10:15:30 +0100",
+                "Received: from client by relay.example.com; Mon, 25 Mar 2024 09:15:00 +0000",
+                "From: ann@example.com",
+                "To: bob@example.org",
+                "Subject: dated",
+                "Content-Type: text/plain; charset=us-ascii",
+                "",
+                "Write to dan@example.net.");
+
+            Assert.Equal("dated", email.Subject);
+            Assert.Equal("Write to dan@example.net.", email.Message.TextBody);
+            Assert.Equal(new DateTime(2024, 3, 25, 9, 15, 0), email.Received);
+        }
+
+        [Fact]
+        public void Data_WritesTheStoredDateWithItsZoneCcAndReplyTo()
+        {
+            Email email = Parse(
+                "From: ann@example.com",
+                "To: bob@example.org",
+                "Cc: carol@example.net",
+                "Reply-To: desk@example.com",
+                "Subject: copy",
+                "Date: Tue, 5 Mar 2024 10:15:02 +0100",
+                "Content-Type: text/plain; charset=us-ascii",
+                "",
+                "x");
+
+            string data = email.Message.Data;
+
+            Assert.Contains("\r\nDate: Tue, 05 Mar 2024 10:15:02 +0100\r\n", data);
+            Assert.Contains("\r\nCc: carol@example.net\r\n", data);
+            Assert.Contains("\r\nReply-To: desk@example.com\r\n", data);
+            Assert.Equal("carol@example.net", new Email(data).Message.CC);
+        }
+
+        [Fact]
+        public void Data_WritesADateHeaderWithATimeForAMessageWithoutDate()
+        {
+            CDO.Message message = new CDO.Message();
+            message.From = "ann@example.com";
+            message.To = "bob@example.org";
+
+            Assert.Matches("\r\nDate: [A-Z][a-z]{2}, \\d{2} [A-Z][a-z]{2} \\d{4} \\d{2}:\\d{2}:\\d{2} [+-]\\d{4}\r\n", message.Data);
+        }
+
+        [Fact]
+        public void Data_WritesAMessageWhoseTextPartNamesNoCharset()
+        {
+            Email email = Parse(
+                "From: ann@example.com",
+                "To: bob@example.org",
+                "Subject: plain",
+                "Content-Type: text/plain",
+                "",
+                "Hello");
+
+            Assert.Contains("\r\nSubject: plain\r\n", email.Message.Data);
+        }
+
+        [Fact]
+        public void CharsetInHtml_IsFoundAndReplacedWhenQuotedRightAfterTheEqualsSign()
+        {
+            string html = "<html><head><meta charset=\"iso-8859-1\"></head><body>x</body></html>";
+            string charset;
+            int start, end;
+
+            CDO.Message.GetCharsetFromHTMLContent(html, out charset, out start, out end);
+            CDO.Message.SetCharsetForHTMLContent(ref html, "utf-8");
+
+            Assert.Equal("iso-8859-1", charset);
+            Assert.Equal("<html><head><meta charset=\"utf-8\"></head><body>x</body></html>", html);
+        }
+
+        [Fact]
+        public void AddPrefixForRelativeSourcesInHTML_ReplacesAValueStartingWithDotSlashWhole()
+        {
+            CDO.Message message = new CDO.Message();
+            message.MimeFormatted = true;
+            message.HTMLBody = "<html><body><img src=\"./img/a.gif\"></body></html>";
+
+            message.AddPrefixForRelativeSourcesInHTML("C:\\site\\");
+
+            Assert.Equal("<html><body><img src=\"C:\\site/img/a.gif\"></body></html>", message.HTMLBody);
+        }
+
+        [Fact]
+        public void AddRelatedBodyPart_ClosesTheFileItRead()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            string path = System.IO.Path.Combine(folder, "logo.gif");
+            System.IO.File.WriteAllBytes(path, new byte[] { 71, 73, 70, 56, 57, 97 });
+            try
+            {
+                CDO.Message message = new CDO.Message();
+                message.MimeFormatted = true;
+
+                Assert.NotNull(message.AddRelatedBodyPart(path, "logo.gif", CDO.CdoReferenceType.cdoRelatedContent, "", ""));
+                using (new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None)) { }
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        #endregion
     }
 }
