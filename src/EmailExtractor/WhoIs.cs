@@ -101,7 +101,7 @@ namespace EmailExtractor
                 {
                     domain = domain.Substring(0, trim);
                 }
-                if (domain.IndexOf(".tv") != -1 || domain.IndexOf(".pro") != -1 || domain.IndexOf(".name") != -1)
+                if (domain.EndsWith(".tv") || domain.EndsWith(".pro") || domain.EndsWith(".name"))
                 {
                     result = "'.pro','.name', and '.tv' domains require an account for a whois";
                 }
@@ -117,25 +117,26 @@ namespace EmailExtractor
                         {
                             whoisServer = whois;
                         }
-                        TcpClient tcpc = new TcpClient();
-
-                        tcpc.Connect(whoisServer, 43);
-                        NetworkStream ns = tcpc.GetStream();
-                        ns.ReadTimeout = 30000;
-                        Byte[] read = new Byte[32000];
-                        Byte[] bytes = Encoding.ASCII.GetBytes(domain + "\r\n");
-                        ns.Write(bytes, 0, bytes.Length);
-                        int count = 0, i = 0;
-                        do
+                        using (TcpClient tcpc = new TcpClient())
                         {
-                            count = ns.Read(read, i, 8192);
-                            i = i + count;
-                            Thread.Sleep(100);
+                            tcpc.Connect(whoisServer, 43);
+                            NetworkStream ns = tcpc.GetStream();
+                            ns.ReadTimeout = 30000;
+                            Byte[] read = new Byte[32000];
+                            Byte[] bytes = Encoding.ASCII.GetBytes(domain + "\r\n");
+                            ns.Write(bytes, 0, bytes.Length);
+                            int count = 0, i = 0;
+                            do
+                            {
+                                count = ns.Read(read, i, Math.Min(8192, read.Length - i));
+                                i = i + count;
+                                Thread.Sleep(100);
+                            }
+                            while (count > 0);
+                            ns.Close();
+                            tcpc.Close();
+                            result = Encoding.ASCII.GetString(read, 0, i);
                         }
-                        while (count > 0);
-                        ns.Close();
-                        tcpc.Close();
-                        result = Encoding.ASCII.GetString(read, 0, i);
                     }
                     else
                     {
@@ -154,6 +155,11 @@ namespace EmailExtractor
             }
             catch (Exception e)
             {
+                result = e.Message;
+                if (lookupComplete != null)
+                {
+                    lookupComplete(this, new WhoisEventArgs(result, whoisServer, domain));
+                }
             }
         }
 

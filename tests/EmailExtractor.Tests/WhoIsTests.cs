@@ -113,6 +113,39 @@ namespace EmailExtractor.Tests
         }
 
         [Fact]
+        public void LookupDeliversAReplyLongerThanThreeReads()
+        {
+            string reply = "Registrant:\r\n   owner@example.com\r\n\r\n" + new string('x', 30000) + "\r\n";
+            List<string> queries = new List<string>();
+            TcpListener listener;
+            Serve(new string[] { reply }, queries, out listener);
+            try
+            {
+                WhoIs wi = new WhoIs();
+                wi.Lookup("example.com", "127.0.0.1");
+                Assert.Equal(reply, wi.result);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void RefusedLookupRaisesTheCompletionEventWithTheError()
+        {
+            List<WhoIs.WhoisEventArgs> events = new List<WhoIs.WhoisEventArgs>();
+            WhoIs wi = new WhoIs();
+            wi.LookupComplete += (sender, e) => events.Add(e);
+            wi.Lookup("example.com", "127.0.0.1");
+            Assert.Single(events);
+            Assert.NotEqual("", events[0].WhoisInfo);
+            Assert.Equal(wi.result, events[0].WhoisInfo);
+            Assert.Equal("example.com", events[0].Domain);
+            Assert.Equal("127.0.0.1", events[0].WhoisServer);
+        }
+
+        [Fact]
         public void LookupOfANameWithoutAZoneAsksNoServer()
         {
             WhoIs wi = new WhoIs();
