@@ -188,8 +188,9 @@ namespace EmailExtractor
                     TextFile.SaveDataTableToFile(files.AutoSavingFile, dtWhoIsEmails, stringArray.Length);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ExMgr.Error(ex);
             }
         }
 
@@ -301,7 +302,7 @@ namespace EmailExtractor
             wi = new WhoIs();
             // Splits on m.delimArray; CalculateArrayCount decides the total shown, while the loop
             // below skips only zero-length entries.
-            String[] arraySites = memoEditDomains.Text.Split(m.delimArray);
+            String[] arraySites = ((string)Invoke(new Func<string>(() => memoEditDomains.Text))).Split(m.delimArray);
 
             Invoke(new VoidIntegerDelegate(InitTotalCount), StringTools.CalculateArrayCount(arraySites));
 

@@ -291,7 +291,7 @@ namespace EmailExtractor
 				// call reaches OnLookupComplete.
 				wi.LookupComplete += new WhoIs.WhoisEventHandler(OnLookupComplete);
 				wi.Lookup(domain, whoisServer);
-				memoEditResult.Text = wi.result.Replace("\n", "\r\n");
+				memoEditResult.Text = wi.result.Replace("\r\n", "\n").Replace("\n", "\r\n");
 			} catch (Exception ex) {
 				MessageBox.Show(ex.Message);
 			}
@@ -334,8 +334,9 @@ namespace EmailExtractor
 				// The memo shows the first record, a separator, then the referred record.
 				whoisString += "\r\n-------------------------------------------------------------------------\r\n";
 				whoisString += wi.result;
-				memoEditResult.Text = whoisString.Replace("\n", "\r\n");
+				memoEditResult.Text = whoisString.Replace("\r\n", "\n").Replace("\n", "\r\n");
 			} catch (Exception ex) {				
+				MessageBox.Show(ex.Message);
 			}
 		}
 		private void OnLookupComplete(object sender, WhoIs.WhoisEventArgs e)
