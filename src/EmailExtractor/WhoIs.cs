@@ -88,6 +88,7 @@ namespace EmailExtractor
             try
             {
                 result = "";
+                whoisServer = "";
                 if (domain.StartsWith("http://"))
                 {
                     domain = domain.Replace("http://", "");
