@@ -20,6 +20,8 @@ namespace EmailExtractor
         string folderUrl;
         /// <summary> Url страинцы </summary>
         private string url = "";
+        /// <summary> Page url, also when the html comes from a cache url </summary>
+        private string pageUrl;
 
         /// <summary>
         /// Страница на сайте
@@ -30,6 +32,7 @@ namespace EmailExtractor
         public WebPage(string _url, ScanResults _Results = null, string _cache_url = null)
         {
             url = (_cache_url == null) ? _url : _cache_url;
+            pageUrl = _url;
             this.Results = _Results;
             folderUrl = UrlTools.GetFolder(_url);
 
@@ -158,12 +161,15 @@ namespace EmailExtractor
                     // scan relative url links
                     if (curl.IndexOf("http://") >= 0 || curl.IndexOf("https://") >= 0)
                         url = curl;
+                    else if (curl.StartsWith("//"))
+                        // protocol-relative url: the scheme of the page
+                        url = curl.Insert(0, folderUrl.Split('/')[0]);
                     else if (curl[0] == '/')
                         // inside url
                         url = curl.Insert(0, DomainUrl);
                     else if (curl[0] == '?')
                     {
-                        string homepage = this.url.Split('?')[0];
+                        string homepage = pageUrl.Split('?')[0];
 
                         url = curl.Insert(0, homepage);
                     }

@@ -75,8 +75,8 @@ namespace EmailExtractor
         public ScanResults Results = new ScanResults();
 
         /// <summary>
-        /// Set by ScanWebsite from the start page and used as substring filters for links. Both
-        /// stay fixed for the whole crawl.
+        /// Set by ScanWebsite from the start page and used as filters for links. Both stay fixed
+        /// for the whole crawl.
         /// </summary>
         private string DomainUrl;
         private string FolderUrl;
@@ -194,18 +194,17 @@ namespace EmailExtractor
 
                 foreach (string url in Page.Urls)
                 {
-                    // Both filters are plain substring tests. A link passes OnlyThisDomain if it
-                    // contains DomainUrl anywhere, and OnlySubfolders if it contains FolderUrl
-                    // anywhere.
+                    // A link passes OnlyThisDomain if its domain is DomainUrl, and OnlySubfolders
+                    // if it starts with FolderUrl.
                     if (OnlyThisDomain)
-                        if (url.IndexOf(DomainUrl) < 0)
+                        if (UrlTools.GetDomain(url) != DomainUrl)
                             continue;
 
                     // проверить папку
                     if (OnlySubfolders)
                     {
                         int idx = url.IndexOf(FolderUrl);
-                        if (idx < 0) continue;
+                        if (idx != 0) continue;
                     }
 
                     // The recursion is depth-first, so one branch is followed to full depth before
