@@ -333,7 +333,8 @@ namespace EmailExtractor
         /// </summary>
         public void Run()
         {
-            string[] sitesList = memoEditWebSites.Text.Split(m.delimArray);
+            // The memo belongs to the UI thread, so its text is read there.
+            string[] sitesList = ((string)this.Invoke(new Func<string>(() => memoEditWebSites.Text))).Split(m.delimArray);
 
             // list of proxy servers
             List<Proxy> specificProxies = m.Settings.proxyList.GetActiveProxy();
@@ -382,7 +383,7 @@ namespace EmailExtractor
         }
         /// <summary>
         /// Normalizes each line of the chosen file into a URL and replaces the whole memo text with
-        /// the result.
+        /// the result; cancelling the dialog leaves the memo as it is.
         /// </summary>
         private void LoadWebUrls()
         {
@@ -398,7 +399,6 @@ namespace EmailExtractor
                 fn = wndOpenFile.FileName;
                 txt = TextFile.ReadFromFile(fn);
             }
-            // When the dialog is not confirmed, txt stays empty, so the memo ends up empty.
             wndOpenFile.Dispose();
             // Splitting on both CR and LF leaves empty strings between them, and the length check
             // below drops those.
@@ -418,7 +418,9 @@ namespace EmailExtractor
                     result.Append("\r\n");
                 }
             }
-            memoEditWebSites.Text = result.ToString();
+            // When the dialog is not confirmed, no file is named and the memo keeps its text.
+            if (fn.Length > 0)
+                memoEditWebSites.Text = result.ToString();
         }
 
         private void barButtonItemClearSites_ItemClick(object sender, ItemClickEventArgs e)
@@ -478,7 +480,7 @@ namespace EmailExtractor
                 GridHitInfo info = view.CalcHitInfo(pt);
                 if (info.InRow || info.InRowCell)
                 {
-                    string stringUrl = dtWebSiteResults.Rows[info.RowHandle]["Url"].ToString();
+                    string stringUrl = ((DataRowView)view.GetRow(info.RowHandle))["Url"].ToString();
                     Tools.ShellExecute(stringUrl);
                 }
             }
