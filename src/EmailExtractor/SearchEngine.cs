@@ -25,7 +25,7 @@ namespace EmailExtractor
             bool good = true;
             for (int i=0; i<ExcludeWords.Count; i++)
             {
-                if (url.IndexOf(ExcludeWords[i].ToString()) > 0)
+                if (url.IndexOf(ExcludeWords[i].ToString()) >= 0)
                     good = false;
             }
 

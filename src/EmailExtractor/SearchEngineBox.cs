@@ -163,7 +163,10 @@ namespace EmailExtractor
 
                 this.Invoke(onAddItemDelegate, new object[] { item, name, source, depth, searchEngineName, i });
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ExMgr.Alert(ex);
+            }
             #endregion
         }
 
@@ -355,7 +358,16 @@ namespace EmailExtractor
         public void StartSE()
         {
             #region
-            string[] keywords = memoEditKeywords.Text.Split(m.delimArray, StringSplitOptions.RemoveEmptyEntries);
+            // The controls belong to the UI thread, so they are read there.
+            string text = null;
+            bool parseOnlyWebsites = false, uniqueDomains = false;
+            this.Invoke(new MethodInvoker(() =>
+            {
+                text = memoEditKeywords.Text;
+                parseOnlyWebsites = radioGroupScan.SelectedIndex == 2;
+                uniqueDomains = checkEditUniqueDomains.Checked;
+            }));
+            string[] keywords = text.Split(m.delimArray, StringSplitOptions.RemoveEmptyEntries);
 
 
             List<Proxy> activeProxy = m.Settings.proxyList.GetActiveProxy();
@@ -375,7 +387,7 @@ namespace EmailExtractor
                 string keyword = keywords[i].Trim();
                 if (keyword.Length > 0)
                 {
-                    Search.Start(keyword, (radioGroupScan.SelectedIndex == 2), checkEditUniqueDomains.Checked);
+                    Search.Start(keyword, parseOnlyWebsites, uniqueDomains);
                 }
             }
             
@@ -476,7 +488,7 @@ namespace EmailExtractor
                 GridHitInfo info = view.CalcHitInfo(pt);
                 if (info.InRow || info.InRowCell)
                 {
-                    string url = dtSEResults.Rows[info.RowHandle]["Source"].ToString();
+                    string url = ((DataRowView)view.GetRow(info.RowHandle))["Source"].ToString();
                     Tools.ShellExecute(url);
                 }
                 #endregion

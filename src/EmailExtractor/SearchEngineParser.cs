@@ -103,8 +103,9 @@ namespace EmailExtractor
         {
             // build final search engine url
             string urlSE = searchEngine.Links[i].ToString();
-            // Every "%s" in the link template is replaced by the unencoded keyword.
-            urlSE = urlSE.Replace("%s", keyword);
+            // Every "%s" in the link template is replaced by the keyword, with the characters that
+            // would end or change the query ("%", "&", "#", "+") escaped.
+            urlSE = urlSE.Replace("%s", keyword.Replace("%", "%25").Replace("&", "%26").Replace("#", "%23").Replace("+", "%2B"));
             
             // parse search engine result urls
             this.matchUrlsOnPage = m.GetUrls(urlSE, true, webSettings);
