@@ -83,6 +83,7 @@ namespace EmailExtractor
             }
             catch (Exception ex)
             {
+                ExMgr.Alert(ex);
             }
         }
     }

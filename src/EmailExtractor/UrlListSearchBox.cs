@@ -267,6 +267,13 @@ namespace EmailExtractor
             {
                 this.components.Dispose();
             }
+            // The UrlListSearch events are static, so the handlers Init added are removed here.
+            if (disposing)
+            {
+                UrlListSearch.ThreadChanged -= new WebSiteParser.DelegateEmail(this.ThreadSafeUpdate);
+                UrlListSearch.ThreadChangedState -= new WebSiteParser.DelegateState(this.ThreadChangedState);
+                UrlListSearch.ThreadChangedProcessedUrl -= new WebSiteParser.DelegateProcessedUrl(this.ThreadChangedProcessedUrl);
+            }
             base.Dispose(disposing);
         }
 
@@ -608,7 +615,8 @@ namespace EmailExtractor
         /// </summary>
         public void ScanUrlList()
         {
-            string[] strArray = this.memoEditUrls.Text.Split(m.delimArray);
+            // The memo belongs to the UI thread, so its text is read there.
+            string[] strArray = ((string)this.Invoke(new Func<string>(() => this.memoEditUrls.Text))).Split(m.delimArray);
             // The total count is set through Invoke because the status bar belongs to the UI
             // thread.
             this.Invoke(new VoidIntegerDelegate(this.InitTotalCount), new object[] { StringTools.CalculateArrayCount(strArray) });
