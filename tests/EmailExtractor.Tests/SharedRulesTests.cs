@@ -24,6 +24,7 @@ namespace EmailExtractor.Tests
                         "<a href=\"?p=2\">" +
                         "<a href=\"../../up.html\">" +
                         "<a href=\"http://other.example/x\">" +
+                        "<a href=\"https://secure.example/y\">" +
                         "<a href=\"/logout\">" +
                         "<img src=\"pic.jpg\">";
 
@@ -35,7 +36,8 @@ namespace EmailExtractor.Tests
                 "http://site.example/top.html",
                 "http://site.example/docs/a/page.html?p=2",
                 "http://site.example/up.html",
-                "http://other.example/x"
+                "http://other.example/x",
+                "https://secure.example/y"
             }, page.Urls.ToArray());
             m.Settings = new Settings();
         }

@@ -1,10 +1,13 @@
 /*
  * The websites tool's crawl (m.WebSiteParser) and the URL list tool's scan (UrlListSearch), each
  * against pages served on 127.0.0.1 and "localhost" by a listener the test starts: the depth
- * limit, the only-this-domain filter, an excluded address and a page over the size limit.
+ * limit, the only-this-domain filter, an excluded address and a page over the size limit; and the
+ * websites tool's site list kept when the load-sites dialog is cancelled.
  */
 using System.Collections.Generic;
 using System.Net;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using EmailExtractor;
 using Xunit;
 
@@ -112,6 +115,33 @@ namespace EmailExtractor.Tests
                 UrlListSearch.ThreadChangedProcessedUrl -= onProcessed;
                 listener.Close();
                 m.Settings = new Settings();
+            }
+        }
+
+        [Fact]
+        public void CancellingTheLoadSitesDialogKeepsTheSiteList()
+        {
+            using (Form host = new Form())
+            using (Timer cancel = new Timer())
+            {
+                WebSiteSearchBox box = new WebSiteSearchBox();
+                host.Controls.Add(box);
+                host.Show();
+                MemoEdit sites = box.memoEditWebSites;
+                sites.Text = "http://site.test/\r\n";
+                // The open-file dialog is closed, as its Cancel button does, once it shows
+                cancel.Interval = 100;
+                cancel.Tick += delegate
+                {
+                    Form dialog = Ui.OtherForm(host);
+                    if (dialog != null)
+                        dialog.Close();
+                };
+                cancel.Start();
+
+                Ui.Call(box, "barButtonItemLoadSites_ItemClick");
+
+                Assert.Equal("http://site.test/\r\n", sites.Text);
             }
         }
     }
