@@ -176,7 +176,7 @@ namespace EmailExtractor
                 {
                     if (this.onlyOneDomainPerPage)
                     {
-                        domain = domain.Replace("http://", "").Replace("www.", "");
+                        domain = domain.Replace("http://", "").Replace("https://", "").Replace("www.", "");
                         if (this.domainsList.Contains(domain))
                         {
                             continue;
@@ -237,7 +237,7 @@ namespace EmailExtractor
         
         public bool IsValidUrl(string url)
         {
-            if (url.StartsWith("http://"))
+            if (url.StartsWith("http://") || url.StartsWith("https://"))
             {
                 return true;
             }

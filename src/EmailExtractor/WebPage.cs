@@ -159,7 +159,7 @@ namespace EmailExtractor
                         curl = curl.Remove(0, 2);
 
                     // scan relative url links
-                    if (curl.IndexOf("http://") >= 0 || curl.IndexOf("https://") >= 0)
+                    if (curl.StartsWith("http://") || curl.StartsWith("https://"))
                         url = curl;
                     else if (curl.StartsWith("//"))
                         // protocol-relative url: the scheme of the page
