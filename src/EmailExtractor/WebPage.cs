@@ -18,7 +18,7 @@ namespace EmailExtractor
 
         /// <summary> Url папки страницы </summary>
         string folderUrl;
-        /// <summary> Url страинцы </summary>
+        /// <summary> Url the html is downloaded from: the page url, or its cache url </summary>
         private string url = "";
         /// <summary> Page url, also when the html comes from a cache url </summary>
         private string pageUrl;
