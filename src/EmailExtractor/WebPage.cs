@@ -18,8 +18,10 @@ namespace EmailExtractor
 
         /// <summary> Url папки страницы </summary>
         string folderUrl;
-        /// <summary> Url страинцы </summary>
+        /// <summary> Url the html is downloaded from: the page url, or its cache url </summary>
         private string url = "";
+        /// <summary> Page url, also when the html comes from a cache url </summary>
+        private string pageUrl;
 
         /// <summary>
         /// Страница на сайте
@@ -30,6 +32,7 @@ namespace EmailExtractor
         public WebPage(string _url, ScanResults _Results = null, string _cache_url = null)
         {
             url = (_cache_url == null) ? _url : _cache_url;
+            pageUrl = _url;
             this.Results = _Results;
             folderUrl = UrlTools.GetFolder(_url);
 
@@ -156,14 +159,17 @@ namespace EmailExtractor
                         curl = curl.Remove(0, 2);
 
                     // scan relative url links
-                    if (curl.IndexOf("http://") >= 0 || curl.IndexOf("https://") >= 0)
+                    if (curl.StartsWith("http://") || curl.StartsWith("https://"))
                         url = curl;
+                    else if (curl.StartsWith("//"))
+                        // protocol-relative url: the scheme of the page
+                        url = curl.Insert(0, folderUrl.Split('/')[0]);
                     else if (curl[0] == '/')
                         // inside url
                         url = curl.Insert(0, DomainUrl);
                     else if (curl[0] == '?')
                     {
-                        string homepage = this.url.Split('?')[0];
+                        string homepage = pageUrl.Split('?')[0];
 
                         url = curl.Insert(0, homepage);
                     }
