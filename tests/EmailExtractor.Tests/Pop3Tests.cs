@@ -4,8 +4,10 @@
  * each address; a refused password ends in the login error state. The POP3 server is a small
  * responder on 127.0.0.1 serving the messages the test holds.
  */
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -68,6 +70,58 @@ namespace EmailExtractor.Tests
             Assert.DoesNotContain(commands, c => c.StartsWith("RETR") || c.StartsWith("DELE"));
         }
 
+        // The client's reading of replies: a hang-up, a single-line -ERR to RETR, UIDs of unequal length.
+
+        [Fact]
+        public void HangUpInsteadOfPasswordReplyEndsInLoginError()
+        {
+            List<string> states = new List<string>();
+            Reply = line => line.StartsWith("PASS") ? "" : null;
+            try
+            {
+                Assert.Empty(Scan("secret", true, true, new List<string>(), states));
+            }
+            finally { Reply = null; }
+
+            Assert.Equal("Login error", states[states.Count - 1]);
+        }
+
+        [Fact]
+        public void ErrToRetrieveEndsTheAccountAtOnce()
+        {
+            List<string> commands = new List<string>();
+            List<string> states = new List<string>();
+            Reply = line => line == "RETR 1" ? "-ERR There's no message 1.\r\n" : null;
+            Stopwatch watch = Stopwatch.StartNew();
+            try
+            {
+                Assert.Empty(Scan("secret", true, false, commands, states));
+            }
+            finally { Reply = null; }
+
+            Assert.InRange(watch.Elapsed.TotalSeconds, 0, 20);
+            Assert.Equal("Account done: tester", states[states.Count - 1]);
+            Assert.DoesNotContain(commands, c => c.StartsWith("DELE") || c == "RETR 2");
+        }
+
+        [Fact]
+        public void ShorterLaterUniqueIdKeepsItsMessage()
+        {
+            List<string> commands = new List<string>();
+            Reply = line => line == "UIDL" ? "+OK\r\n1 uid-0001\r\n2 u2\r\n.\r\n" : null;
+            List<string> found;
+            try
+            {
+                found = Scan("secret", false, true, commands, new List<string>());
+            }
+            finally { Reply = null; }
+
+            Assert.Equal(new[] { "ann@site.example <Ann Lee>", "gina@mail.example <Gina Müller>" }, found);
+        }
+
+        /// <summary> When set, answers a command line in place of the responder: "" hangs up, null leaves it </summary>
+        private static Func<string, string> Reply;
+
         /// <summary>
         /// Scans one checked account (user tester) on a responder whose password is "secret";
         /// gives the addresses announced as "address &lt;name&gt;".
@@ -111,6 +165,14 @@ namespace EmailExtractor.Tests
                 while ((line = reader.ReadLine()) != null)
                 {
                     commands.Add(line);
+                    string reply = Reply == null ? null : Reply(line);
+                    if (reply == "")
+                        return;
+                    if (reply != null)
+                    {
+                        Send(stream, reply);
+                        continue;
+                    }
                     string[] arg = line.Split(' ');
                     int n;
                     int.TryParse(arg.Length > 1 ? arg[1] : "", out n);

@@ -191,7 +191,7 @@ namespace Network.POP3
 
 
 
-                            if (id.Length >= length || count == 0)
+                            if (id.Split(' ').Length > 1)
                             {
                                 Messages.Enqueue(new MessageInfo(id));                                
                                 prev = "";
@@ -243,6 +243,9 @@ namespace Network.POP3
                     String rcvdString = ASCII.GetString(rcvBytes, 0, rcvBytesCount);
                     sb.Append(rcvdString);
                     rcvMsg = sb.ToString();
+                    // a -ERR reply is a single line, even to a multi-line command
+                    if (rcvMsg.StartsWith("-ERR"))
+                        StopSymbol = EOF;
                 }
                 while (rcvMsg.Substring(rcvMsg.Length - StopSymbol.Length, StopSymbol.Length) != StopSymbol && rcvBytesCount > 0);
                 
@@ -288,7 +291,8 @@ namespace Network.POP3
             int endOfMessage = rcvMsg.IndexOf(POP3Engine.EOM);
             try
             {
-                message = rcvMsg.Substring(endOfInfo + 2, rcvMsg.Length - endOfInfo - 7);
+                // undo the dot-stuffing: the server doubles a period that starts a line
+                message = Regex.Replace(rcvMsg.Substring(endOfInfo + 2, rcvMsg.Length - endOfInfo - 7), @"^\.", "", RegexOptions.Multiline);
             }
             catch (Exception e)
             {                
@@ -320,7 +324,15 @@ namespace Network.POP3
         }
         public void Quit()
         {
-            SendCommand("QUIT\r\n");
+            try
+            {
+                SendCommand("QUIT\r\n");
+            }
+            finally
+            {
+                if (sslStream != null) sslStream.Close();
+                if (s != null) s.Close();
+            }
         }
 
         private void SendCommand(string msg)
@@ -390,7 +402,7 @@ namespace Network.POP3
         {
             get
             {
-                return (Status == POP3Status.Ok || Status == POP3Status.Unknown);
+                return Status == POP3Status.Ok;
             }
         }
     }
