@@ -3,9 +3,9 @@
  * ProcessEmails seeds a per-account duplicate list for each account, then calls ReceiveEmails.
  * ReceiveEmails signs in through POP3Engine, retrieves each message, deletes it from the server
  * unless told to keep it, and collects addresses from the whole message or from its From header
- * only. AddEmail keeps each address string once per account and announces it. Progress is reported
- * through events, each raised inside a handler that ignores subscriber exceptions, and Completed
- * fires after the last account.
+ * only. AddEmail keeps each address string once per account and announces it with that account.
+ * Progress is reported through events, each raised inside a handler that ignores subscriber
+ * exceptions, and Completed fires after the last account.
  */
 #region Using directives
 
@@ -115,15 +115,15 @@ namespace EmailExtractor
 					string account_mime;
 					POP3Engine.RetrieveMessageStatus status = pop3.RetrieveMessage(mesagesInfo.ID, out account_mime, flag_scan_all);
 
-					// Any status other than Ok stops the rest of this account's messages. "Account
-					// done" and Quit still follow.
-					if (status != POP3Engine.RetrieveMessageStatus.Ok)
+					// Any status other than Ok or End (an empty message) stops the rest of this
+					// account's messages. "Account done" and Quit still follow.
+					if (status != POP3Engine.RetrieveMessageStatus.Ok && status != POP3Engine.RetrieveMessageStatus.End)
 					{
 						break;
 					}
 
 
-					// A message is deleted only after it was retrieved with status Ok.
+					// A message is deleted only after it was retrieved with status Ok or End.
 					if (account.LeaveMessagesOnServer == false)
 					{
 						pop3.DeleteMessage(mesagesInfo.ID);
@@ -226,7 +226,7 @@ namespace EmailExtractor
 
 						account.EmailsList.Add(mailAddress);
 
-						RaiseThreadUpdateList(mailAddress);
+						RaiseThreadUpdateList(mailAddress, account);
 					}
 		}
 
@@ -282,15 +282,15 @@ namespace EmailExtractor
 			catch { }
 		}
 
-		public delegate void DelegateUpdateList(MailAddress accountEmail);
+		public delegate void DelegateUpdateList(MailAddress accountEmail, EmailExtractor.Network.Account account);
 		public event DelegateUpdateList ThreadUpdateList;
-		internal void RaiseThreadUpdateList(MailAddress accountEmail)
+		internal void RaiseThreadUpdateList(MailAddress accountEmail, EmailExtractor.Network.Account account)
 		{
 			try
 			{
 				if (ThreadUpdateList != null)
 				{
-					ThreadUpdateList(accountEmail);
+					ThreadUpdateList(accountEmail, account);
 				}
 			}
 			catch { }

@@ -1,16 +1,21 @@
 /*
  * The e-mail accounts job: EmailEngine.Open signs in to each checked account, retrieves every
  * message (RETR, or TOP for the From header only), deletes it unless told to keep it, and announces
- * each address; a refused password ends in the login error state. The POP3 server is a small
- * responder on 127.0.0.1 serving the messages the test holds.
+ * each address; a refused password ends in the login error state. The tool's grid lists each
+ * address under the account it was found in, and its export needs a focused account. The POP3
+ * server is a small responder on 127.0.0.1 serving the messages the test holds.
  */
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using EmailExtractor.Controls;
 using EmailExtractor.Network;
 using Xunit;
 
@@ -68,15 +73,125 @@ namespace EmailExtractor.Tests
             Assert.DoesNotContain(commands, c => c.StartsWith("RETR") || c.StartsWith("DELE"));
         }
 
+        [Fact]
+        public void AnEmptyMessageIsPassedOverAndTheNextOneScanned()
+        {
+            List<string> commands = new List<string>();
+            List<string> found = Scan("secret", true, false, commands, new List<string>(), new[] { "", Mailbox[0] });
+
+            Assert.Equal(new[] { "eve@corp.example <>", "ann@site.example <Ann Lee>" }, found);
+            Assert.Equal(new[] { "RETR 1", "DELE 1", "RETR 2", "DELE 2" },
+                commands.FindAll(c => c.StartsWith("RETR") || c.StartsWith("DELE")));
+        }
+
+        [Fact]
+        public void TheToolListsEachAddressUnderItsOwnAccountWhileAnotherRowIsClicked()
+        {
+            Accounts saved = m.Accounts;
+            m.Accounts = new Accounts();
+            List<TcpListener> listeners = new List<TcpListener>();
+            foreach (string user in new[] { "first", "second" })
+            {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                listeners.Add(listener);
+                new Thread(() => { try { Serve(listener, new List<string>()); } catch (SocketException) { } }) { IsBackground = true }.Start();
+                Account account = new Account(true, "127.0.0.1", user, "secret", ((IPEndPoint)listener.LocalEndpoint).Port, false);
+                account.ScanTotal = true;
+                account.LeaveMessagesOnServer = true;
+                ((ArrayList)m.Accounts).Add(account);
+            }
+            try
+            {
+                using (Form host = new Form())
+                {
+                    Pop3SearchBox box = new Pop3SearchBox();
+                    host.Controls.Add(box);
+                    box.Init();
+                    host.Show();
+                    GridView servers = Ui.Field<GridView>(box, "gridViewServers");
+                    servers.FocusedRowHandle = 1;
+                    // the user clicks the first account once the second one is being scanned
+                    Ui.Field<EmailEngine>(box, "engine").ThreadUpdateList += (address, account) =>
+                    {
+                        if (account.User == "second" && servers.FocusedRowHandle == 1)
+                            box.Invoke(new MethodInvoker(() => servers.FocusedRowHandle = 0));
+                    };
+
+                    int boxes = 0;
+                    using (CloseEachMessageBox(host, () => boxes++))
+                    {
+                        Ui.Call(box, "barButtonItemStart_ItemClick");
+                        Ui.WaitFor(() => boxes == 1 && !Ui.Field<Thread>(box, "thread").IsAlive);
+                    }
+
+                    DataTable rows = Ui.Field<DataTable>(box, "dtEmails");
+                    Assert.Equal(8, rows.Rows.Count);
+                    for (int i = 0; i < 8; i++)
+                        Assert.Equal(i < 4 ? "first" : "second", rows.Rows[i]["Account"]);
+                }
+            }
+            finally
+            {
+                listeners.ForEach(l => l.Stop());
+                m.Accounts = saved;
+            }
+        }
+
+        [Fact]
+        public void ExportWithNoAccountIsRefusedInATrialCopyWithoutAnError()
+        {
+            Accounts saved = m.Accounts;
+            m.Accounts = new Accounts();
+            try
+            {
+                using (Form host = new Form())
+                {
+                    Pop3SearchBox box = new Pop3SearchBox();
+                    host.Controls.Add(box);
+                    box.Init();
+                    host.Show();
+                    bool told = false;
+                    using (CloseEachMessageBox(host, () => told = true))
+                        Ui.Call(box, "barButtonItemText_ItemClick");
+                    Assert.True(told);
+                }
+            }
+            finally
+            {
+                m.Accounts = saved;
+            }
+        }
+
         /// <summary>
-        /// Scans one checked account (user tester) on a responder whose password is "secret";
-        /// gives the addresses announced as "address &lt;name&gt;".
+        /// Closes each message box that opens over host, also one the UI thread shows modally
         /// </summary>
-        private static List<string> Scan(string password, bool scanTotal, bool leave, List<string> commands, List<string> states)
+        private static System.Windows.Forms.Timer CloseEachMessageBox(Form host, System.Action closed)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                Form other = Ui.OtherForm(host);
+                if (other == null)
+                    return;
+                other.Close();
+                closed();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// Scans one checked account (user tester) on a responder whose password is "secret",
+        /// serving Mailbox unless another mailbox is given; gives the addresses announced as
+        /// "address &lt;name&gt;".
+        /// </summary>
+        private static List<string> Scan(string password, bool scanTotal, bool leave, List<string> commands, List<string> states, string[] mailbox = null)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            Thread server = new Thread(() => { try { Serve(listener, commands); } catch (SocketException) { } });
+            Thread server = new Thread(() => { try { Serve(listener, commands, mailbox); } catch (SocketException) { } });
             server.IsBackground = true;
             server.Start();
 
@@ -89,7 +204,7 @@ namespace EmailExtractor.Tests
             List<string> found = new List<string>();
             bool completed = false;
             EmailEngine engine = new EmailEngine();
-            engine.ThreadUpdateList += a => found.Add(a.Address + " <" + a.DisplayName + ">");
+            engine.ThreadUpdateList += (a, owner) => found.Add(a.Address + " <" + a.DisplayName + ">");
             engine.ThreadUpdateProgressState += s => states.Add(s);
             engine.Completed += (s, e) => completed = true;
             engine.Open(accounts, false);
@@ -100,8 +215,9 @@ namespace EmailExtractor.Tests
             return found;
         }
 
-        private static void Serve(TcpListener listener, List<string> commands)
+        private static void Serve(TcpListener listener, List<string> commands, string[] mailbox = null)
         {
+            mailbox = mailbox ?? Mailbox;
             using (TcpClient client = listener.AcceptTcpClient())
             {
                 NetworkStream stream = client.GetStream();
@@ -120,19 +236,19 @@ namespace EmailExtractor.Tests
                             Send(stream, arg[1] == "secret" ? "+OK\r\n" : "-ERR [AUTH] Authentication failed.\r\n");
                             break;
                         case "STAT":
-                            Send(stream, "+OK " + Mailbox.Length + " 999\r\n");
+                            Send(stream, "+OK " + mailbox.Length + " 999\r\n");
                             break;
                         case "LIST":
-                            Send(stream, "+OK " + n + " " + Encoding.UTF8.GetByteCount(Mailbox[n - 1]) + "\r\n");
+                            Send(stream, "+OK " + n + " " + Encoding.UTF8.GetByteCount(mailbox[n - 1]) + "\r\n");
                             break;
                         case "UIDL":
                             Send(stream, "+OK\r\n1 uid-0001\r\n2 uid-0002\r\n.\r\n");
                             break;
                         case "RETR":
-                            Send(stream, "+OK\r\n" + Mailbox[n - 1] + ".\r\n");
+                            Send(stream, "+OK\r\n" + mailbox[n - 1] + ".\r\n");
                             break;
                         case "TOP":
-                            string mime = Mailbox[n - 1];
+                            string mime = mailbox[n - 1];
                             Send(stream, "+OK\r\n" + mime.Substring(0, mime.IndexOf("\r\n\r\n") + 4) + ".\r\n");
                             break;
                         case "QUIT":

@@ -176,11 +176,11 @@ namespace EmailExtractor.Controls
         /// Runs on the engine's thread; Invoke blocks it until UpdateList finishes on the UI
         /// thread, and any exception from either is swallowed.
         /// </summary>
-        void engine_ThreadUpdateList(MailAddress accountEmail)
+        void engine_ThreadUpdateList(MailAddress accountEmail, Account account)
         {
             try
             {
-                this.Invoke(onUpdateListDelegate, new object[] { accountEmail});
+                this.Invoke(onUpdateListDelegate, new object[] { accountEmail, account });
             }
             catch
             {
@@ -311,16 +311,15 @@ namespace EmailExtractor.Controls
             }
         }
 
-        delegate void OnUpdateListDelegate(MailAddress mailAddress);
+        delegate void OnUpdateListDelegate(MailAddress mailAddress, Account account);
         OnUpdateListDelegate onUpdateListDelegate;
-        void UpdateList(MailAddress mailAddress)
+        void UpdateList(MailAddress mailAddress, Account account)
         {
             try
             {
                 number++;
-                // The Account column takes the focused account's user, not a value passed by the
-                // engine.
-                dtEmails.Rows.Add(new object[] { number, mailAddress.Address, mailAddress.DisplayName, _currentAccount.User });
+                // The Account column takes the user of the account the engine found the address in.
+                dtEmails.Rows.Add(new object[] { number, mailAddress.Address, mailAddress.DisplayName, account.User });
             }
             catch (Exception)
             {
@@ -472,6 +471,7 @@ namespace EmailExtractor.Controls
 
             barEditItemFoundEmailsCount.EditValue = 0;
             barEditItemProcessedEmailsCount.EditValue = 0;
+            barEditItemAccount.EditValue = 0;
             barStaticItemAccountState.Caption = "";
         }
 
@@ -555,7 +555,9 @@ namespace EmailExtractor.Controls
                 row = (gridViewServers.GetRow(rowIndex) as DataRowView).Row;
                 this._currentAccount = row["AccountObject"] as Account;
 
-                BindEmailsBox();
+                // While a scan runs the list keeps the rows it found, which auto-save counts.
+                if (thread == null || !thread.IsAlive)
+                    BindEmailsBox();
 
             }
             else
@@ -592,7 +594,8 @@ namespace EmailExtractor.Controls
             ExportWizard wiz = new ExportWizard(EmailExtractor.m.columnsPOP3);
             ArrayList listEmails = new ArrayList();
 
-            for (int i = 0; i < _currentAccount.EmailsList.Count; i++)
+            // With no account focused the list stays empty.
+            for (int i = 0; _currentAccount != null && i < _currentAccount.EmailsList.Count; i++)
             {
                 listEmails.Add(new string[] { _currentAccount.EmailsList[i].Address,
                                _currentAccount.EmailsList[i].DisplayName, _currentAccount.User });
