@@ -643,8 +643,8 @@ namespace EmailExtractor
         {
             bool ifFile = false;
 
-            // Any path that is not an existing file goes to SearchFolder, including a folder path,
-            // an empty path or a path that does not exist.
+            // Any path that is not an existing file goes to SearchFolder, including a folder path
+            // or a path that does not exist; an empty path names no folder, so nothing is read.
             if (File.Exists(m.Path))
             {
                 ifFile = true;
@@ -654,7 +654,7 @@ namespace EmailExtractor
             {
                 GetEmailsFromFile(m.Path);
             }
-            else
+            else if (m.Path.Length > 0)
             {
                 SearchFolder(m.Path);
             }
@@ -673,9 +673,10 @@ namespace EmailExtractor
         {
             DirectoryInfo dir = new DirectoryInfo(folder);
 
-            // Files are collected one mask at a time. Under Mono, unlike Windows, a three-letter
-            // extension mask does not match longer extensions that begin with it, so .docx files
-            // come from their own mask, and GetEmailsFromFile sends those to DocxParser.
+            // Files are collected one mask at a time. On Windows a three-letter extension mask also
+            // matches longer extensions that begin with it ("*.htm" gives .html files), unlike
+            // Mono, so only the files whose extension is the mask's own are read; .docx files come
+            // from their own mask, and GetEmailsFromFile sends those to DocxParser.
             foreach (string FileMask in FileMasks)
             {
                 #region Getting files
@@ -694,7 +695,8 @@ namespace EmailExtractor
 
                 foreach (FileInfo fileItem in files)
                 {
-                    GetEmailsFromFile(fileItem.FullName);
+                    if (string.Equals("*" + fileItem.Extension, FileMask, StringComparison.OrdinalIgnoreCase))
+                        GetEmailsFromFile(fileItem.FullName);
                 }
             }
 
@@ -746,9 +748,9 @@ namespace EmailExtractor
         {
             ArrayList emails = new ArrayList();
 
-            // The suffix check is case-sensitive, so only a lower-case .docx suffix goes through
-            // DocxParser, and every other file is read by TextFile.
-            if (path.EndsWith(".docx"))
+            // A .docx suffix in any letter case goes through DocxParser, and every other file is
+            // read by TextFile.
+            if (path.EndsWith(".docx", StringComparison.OrdinalIgnoreCase))
             {
                 DocxParser docxParser = new DocxParser(path);
                 string full = docxParser.ExtractText();

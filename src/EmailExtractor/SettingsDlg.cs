@@ -96,11 +96,11 @@ namespace EmailExtractor
 		private CheckEdit checkEditCustomItem;
 
         /// <summary>
-        /// Matches runs of three or more word characters, dots or vertical bars, so
-        /// "mail.example.com\r\nab" yields only "mail.example.com". Shorter runs, and characters
-        /// such as @ or -, split or drop text.
+        /// Matches runs of three or more characters other than spaces and line breaks, so
+        /// "my-site.example\r\nab" yields only "my-site.example": an entry is kept as typed, and
+        /// shorter runs are dropped.
         /// </summary>
-        private Regex regexLine = new Regex(@"[\w|\.]{3,}",
+        private Regex regexLine = new Regex(@"\S{3,}",
                                                            RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
 		public SettingsDlg()

@@ -1,7 +1,7 @@
 /*
- * The PC tool's scan of a folder tree as its Start button runs it, the settings saved through the
- * settings dialog and read back, with their exclusions applied by a parser, and the export refused
- * in a trial copy.
+ * The PC tool's scan of a folder tree as its Start button runs it (an empty path finds nothing),
+ * the settings saved through the settings dialog and read back, with their exclusions applied by a
+ * parser and kept as typed, and the export refused in a trial copy.
  */
 using System;
 using System.Data;
@@ -66,6 +66,33 @@ namespace EmailExtractor.Tests
         }
 
         [Fact]
+        public void StartWithAnEmptyPathEndsTheScanWithNothingFound()
+        {
+            try
+            {
+                using (Form host = new Form())
+                {
+                    PCSearchBox box = new PCSearchBox();
+                    host.Controls.Add(box);
+                    box.Init();
+                    host.Show();
+
+                    Ui.Call(box, "barButtonItemStart_ItemClick");
+                    Ui.CloseMessageBox(host);
+                    Ui.WaitFor(() => !m.threadPC.IsAlive);
+
+                    Assert.Equal(0, Ui.Field<DataTable>(box, "dtPCEmails").Rows.Count);
+                    Assert.Equal(0, Ui.Field<int>(box, "processedFilesCount"));
+                }
+            }
+            finally
+            {
+                File.Delete(files.SettingsLogFile);
+                File.Delete(files.AutoSavingFile);
+            }
+        }
+
+        [Fact]
         public void SettingsSavedInTheDialogLastAndTheirExclusionsApply()
         {
             m.Settings = new Settings();
@@ -91,6 +118,35 @@ namespace EmailExtractor.Tests
                 WebPage page = new WebPage("http://site.example/", new ScanResults());
                 page.FindItems("ann@site.example noreply@site.example bob@spam.test call +1 555 123 45 67 or ann@site.example");
                 Assert.Equal(new object[] { "ann@site.example", "+1 555 123 45 67" }, page.Items.ToArray());
+            }
+            finally
+            {
+                File.Delete(Path.Combine(Application.StartupPath, "Settings.xml"));
+                m.Settings = new Settings();
+            }
+        }
+
+        [Fact]
+        public void ExclusionsWithAHyphenOrAUrlAreStoredAsTypedAndExcludeNoMore()
+        {
+            m.Settings = new Settings();
+            try
+            {
+                using (SettingsDlg dlg = new SettingsDlg())
+                {
+                    dlg.Show();
+                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedDomains").Text = "my-site.example\r\n";
+                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedUrls").Text = "http://ads.example/\r\n";
+                    Ui.Call(dlg, "buttonSave_Click");
+                }
+
+                m.Settings = Settings.Load();
+                Assert.Equal(new[] { "my-site.example" }, m.Settings.ExcludeDomains);
+                Assert.Equal(new[] { "http://ads.example/" }, m.Settings.ExcludeUrls);
+                Assert.True(Settings.IsExcludedEmail("bob@my-site.example"));
+                Assert.False(Settings.IsExcludedEmail("ann@site.example"));
+                Assert.True(Settings.IsExcludedUrl("http://ads.example/banner"));
+                Assert.False(Settings.IsExcludedUrl("http://site.example/"));
             }
             finally
             {
