@@ -199,28 +199,48 @@ namespace EmailExtractor
 		private void SaveEmailsViaText()
 		{
 			string line = string.Empty;
-			using( StreamWriter sw = new StreamWriter( _fileName, false ) )
+			try
 			{
-				for( int i=0; i < _emailData.Count; i++ )
+				using( StreamWriter sw = new StreamWriter( _fileName, false ) )
 				{
-					line = string.Empty;
-					if( ( _flds & SavedFields.Email ) == SavedFields.Email )
-						line += ( (string[])_emailData[i] )[0] + ',';
-					if( ( _flds & SavedFields.Name ) == SavedFields.Name )
-						line += ( (string[])_emailData[i] )[1] + ',';
-					if( ( _flds & SavedFields.Url ) == SavedFields.Url )
-						line += ( (string[])_emailData[i] )[2] + ',';
+					for( int i=0; i < _emailData.Count; i++ )
+					{
+						line = string.Empty;
+						if( ( _flds & SavedFields.Email ) == SavedFields.Email )
+							line += TextField( ( (string[])_emailData[i] )[0] ) + ',';
+						if( ( _flds & SavedFields.Name ) == SavedFields.Name )
+							line += TextField( ( (string[])_emailData[i] )[1] ) + ',';
+						if( ( _flds & SavedFields.Url ) == SavedFields.Url )
+							line += TextField( ( (string[])_emailData[i] )[2] ) + ',';
 
-					int idx = line.LastIndexOf(',');
-					line = line.Remove( idx );
+						int idx = line.LastIndexOf(',');
+						line = line.Remove( idx );
 
-					sw.WriteLine( line );
-					// The progress control belongs to the UI thread, so the update is marshalled
-					// with Invoke. Invoke blocks until the UI thread has applied it.
-					Invoke( new VoidIntegerDelegate( InitProgress ), new object[] { ++_value } );
+						sw.WriteLine( line );
+						// The progress control belongs to the UI thread, so the update is marshalled
+						// with Invoke. Invoke blocks until the UI thread has applied it.
+						Invoke( new VoidIntegerDelegate( InitProgress ), new object[] { ++_value } );
+					}
 				}
 			}
+			catch( Exception ex )
+			{
+				// A file that can't be written, e.g. one open in another program, is reported.
+				ExMgr.Error( ex );
+			}
+			// Runs even when writing failed, so the user can still finish the wizard.
 			Invoke( new VoidDelegate( EnableButtons ) );
+		}
+
+		/// <summary>
+		/// A value holding a comma, a quote or a line break is quoted, its quotes doubled, so that
+		/// it stays one column.
+		/// </summary>
+		private static string TextField( string value )
+		{
+			if( value.IndexOfAny( new char[] { ',', '"', '\r', '\n' } ) < 0 )
+				return value;
+			return "\"" + value.Replace( "\"", "\"\"" ) + "\"";
 		}
 
 		private void SaveEmailsViaExcel()
@@ -308,7 +328,9 @@ namespace EmailExtractor
                         
 				try
 				{
-					excelWorkbook.Close( false, _fileName, Missing.Value );
+					// A workbook that failed to open is null and has nothing to close.
+					if( excelWorkbook != null )
+						excelWorkbook.Close( false, _fileName, Missing.Value );
 
 					excel.Quit();
 
