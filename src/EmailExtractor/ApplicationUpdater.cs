@@ -81,6 +81,7 @@ namespace EmailExtractor
 				// najit verzi v lokalnim xml
 				var sr = new System.IO.StreamReader(data.XmlPath);
 				var localVersionXml = sr.ReadToEnd();
+				sr.Close();
 
 				xmldoc.LoadXml(localVersionXml);
 				versEl = xmldoc.DocumentElement["VERSION"];

@@ -111,6 +111,7 @@ namespace EmailExtractor
 
 				// Convert.ToString turns a missing Version value into an empty string.
 				string ieVersion = Convert.ToString( pKey.GetValue("Version") );
+				pKey.Close();
 				return ieVersion;
 			}
 			catch {}
@@ -127,6 +128,7 @@ namespace EmailExtractor
 					return string.Empty;
 
 				string mdacVersion = Convert.ToString( pKey.GetValue("Version") );
+				pKey.Close();
 				return mdacVersion;
 			}
 			catch {}

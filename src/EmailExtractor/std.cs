@@ -14,7 +14,7 @@ namespace EmailExtractor
 	/// </summary>
 	public class std
 	{
-		public static string AreYouSure = AreYouSure;
+		public static string AreYouSure = "Are you sure?";
 		/// <summary>
 		/// The filter for plain text files, with an all-files choice.
 		/// </summary>

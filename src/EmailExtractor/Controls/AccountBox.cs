@@ -332,6 +332,7 @@ namespace EmailExtractor.Controls
 			dialog.Open(account);
 			dialog.StartTestPop3();
 			dialog.ShowDialog(this);
+			dialog.Dispose();
 
 			// refresh the view
 			RefreshView();
