@@ -112,10 +112,12 @@ namespace EmailExtractor.Tests
                     GridView servers = Ui.Field<GridView>(box, "gridViewServers");
                     servers.FocusedRowHandle = 1;
                     // the user clicks the first account once the second one is being scanned
+                    bool clicked = false;
                     Ui.Field<EmailEngine>(box, "engine").ThreadUpdateList += (address, account) =>
                     {
-                        if (account.User == "second" && servers.FocusedRowHandle == 1)
+                        if (account.User == "second" && !clicked)
                             box.Invoke(new MethodInvoker(() => servers.FocusedRowHandle = 0));
+                        clicked |= account.User == "second";
                     };
 
                     int boxes = 0;
