@@ -758,7 +758,16 @@ namespace EmailExtractor
             }
             else
             {
-                emails = TextFile.GetEmailsToArrayList(path);
+                try
+                {
+                    emails = TextFile.GetEmailsToArrayList(path);
+                }
+                catch (Exception ex)
+                {
+                    // A file that can't be read, e.g. one locked by another program, gives no
+                    // addresses, as an unreadable Word document does.
+                    ExMgr.Alert(ex);
+                }
             }
             int i = 0;
             foreach (string email in emails)
