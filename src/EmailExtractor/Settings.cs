@@ -113,7 +113,7 @@ namespace EmailExtractor
 
         /// <summary>
         /// An address whose name part holds one of the excluded names, or whose domain holds one
-        /// of the excluded domains.
+        /// of the excluded domains; an entry may keep the @ that joins the two ("info@", "@site").
         /// </summary>
         public static bool IsExcludedEmail(string email)
         {
@@ -124,12 +124,12 @@ namespace EmailExtractor
 
             if (m.Settings.ExcludeNames != null)
                 foreach (string item in m.Settings.ExcludeNames)
-                    if (name.IndexOf(item.ToLower()) >= 0)
+                    if ((name + "@").IndexOf(item.ToLower()) >= 0)
                         return true;
 
             if (m.Settings.ExcludeDomains != null)
                 foreach (string item in m.Settings.ExcludeDomains)
-                    if (domain.IndexOf(item.ToLower()) >= 0)
+                    if (("@" + domain).IndexOf(item.ToLower()) >= 0)
                         return true;
 
             return false;

@@ -96,11 +96,11 @@ namespace EmailExtractor
 		private CheckEdit checkEditCustomItem;
 
         /// <summary>
-        /// Matches runs of three or more characters other than spaces and line breaks, so
-        /// "my-site.example\r\nab" yields only "my-site.example": an entry is kept as typed, and
-        /// shorter runs are dropped.
+        /// Matches runs of three or more characters other than spaces, line breaks, commas and
+        /// semicolons, so "my-site.example\r\nab" yields only "my-site.example": an entry is kept
+        /// as typed, and shorter runs are dropped.
         /// </summary>
-        private Regex regexLine = new Regex(@"\S{3,}",
+        private Regex regexLine = new Regex(@"[^\s,;]{3,}",
                                                            RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
 		public SettingsDlg()

@@ -135,15 +135,16 @@ namespace EmailExtractor.Tests
                 using (SettingsDlg dlg = new SettingsDlg())
                 {
                     dlg.Show();
-                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedDomains").Text = "my-site.example\r\n";
+                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedDomains").Text = "my-site.example, @mail.example\r\n";
                     Ui.Field<MemoEdit>(dlg, "memoEditExcludedUrls").Text = "http://ads.example/\r\n";
                     Ui.Call(dlg, "buttonSave_Click");
                 }
 
                 m.Settings = Settings.Load();
-                Assert.Equal(new[] { "my-site.example" }, m.Settings.ExcludeDomains);
+                Assert.Equal(new[] { "my-site.example", "@mail.example" }, m.Settings.ExcludeDomains);
                 Assert.Equal(new[] { "http://ads.example/" }, m.Settings.ExcludeUrls);
                 Assert.True(Settings.IsExcludedEmail("bob@my-site.example"));
+                Assert.True(Settings.IsExcludedEmail("eve@mail.example"));
                 Assert.False(Settings.IsExcludedEmail("ann@site.example"));
                 Assert.True(Settings.IsExcludedUrl("http://ads.example/banner"));
                 Assert.False(Settings.IsExcludedUrl("http://site.example/"));
