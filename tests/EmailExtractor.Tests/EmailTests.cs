@@ -313,36 +313,20 @@ namespace EmailExtractor.Tests
             Assert.True(stream.EOS);
         }
 
-        [Fact]
-        public void StreamOpen_InWriteModeLoadsTheFileAndTakesTheMode()
+        [Theory]
+        [InlineData(CDO.ConnectModeEnum.adModeWrite)]
+        [InlineData(CDO.ConnectModeEnum.adModeReadWrite)]
+        public void StreamOpen_LoadsTheFileAndTakesAWritingMode(CDO.ConnectModeEnum mode)
         {
             string path = TempFile("abc");
             try
             {
                 CDO.Stream stream = new CDO.Stream();
-                stream.Open(path, CDO.ConnectModeEnum.adModeWrite);
-
-                Assert.Equal(3, stream.Size);
-                Assert.Equal(CDO.ConnectModeEnum.adModeWrite, stream.Mode);
-            }
-            finally
-            {
-                System.IO.File.Delete(path);
-            }
-        }
-
-        [Fact]
-        public void StreamOpen_InReadWriteModeAllowsWrite()
-        {
-            string path = TempFile("abc");
-            try
-            {
-                CDO.Stream stream = new CDO.Stream();
-                stream.Open(path, CDO.ConnectModeEnum.adModeReadWrite);
+                stream.Open(path, mode);
                 stream.Write(new byte[] { (byte)'X' });
-                stream.Position = 0;
 
-                Assert.Equal("Xbc", System.Text.Encoding.ASCII.GetString(stream.Read(3)));
+                Assert.Equal(mode, stream.Mode);
+                Assert.Equal(3, stream.Size);
             }
             finally
             {

@@ -1,7 +1,7 @@
 /*
  * The PC tool's scan of a folder tree as its Start button runs it (an empty path finds nothing),
- * the settings saved through the settings dialog and read back, with their exclusions applied by a
- * parser and kept as typed, and the export refused in a trial copy.
+ * the settings saved through the settings dialog and read back, with their exclusions kept as typed
+ * and applied by a parser, and the export refused in a trial copy.
  */
 using System;
 using System.Data;
@@ -102,7 +102,8 @@ namespace EmailExtractor.Tests
                 {
                     dlg.Show();
                     Assert.False(Ui.Field<Control>(dlg, "proxyBox").Enabled);
-                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedDomains").Text = "spam.test\r\nab\r\n";
+                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedDomains").Text = "spam.test\r\nab\r\nmy-site.example, @mail.example\r\n";
+                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedUrls").Text = "http://ads.example/\r\n";
                     Ui.Field<MemoEdit>(dlg, "memoEditExcludedNames").Text = "noreply";
                     Ui.Field<CheckEdit>(dlg, "checkEditPhone").Checked = true;
                     Ui.Field<TextEdit>(dlg, "textEditPageLength").Text = "abc";
@@ -111,43 +112,16 @@ namespace EmailExtractor.Tests
                 }
 
                 m.Settings = Settings.Load();
-                Assert.Equal(new[] { "spam.test" }, m.Settings.ExcludeDomains);
+                Assert.Equal(new[] { "spam.test", "my-site.example", "@mail.example" }, m.Settings.ExcludeDomains);
+                Assert.Equal(new[] { "http://ads.example/" }, m.Settings.ExcludeUrls);
+                Assert.True(Settings.IsExcludedUrl("http://ads.example/banner"));
+                Assert.False(Settings.IsExcludedUrl("http://site.example/"));
                 Assert.Equal(new Settings().MaxContentLength, m.Settings.MaxContentLength);
                 Assert.Equal(50, m.Settings.autoSaveNumber);
 
                 WebPage page = new WebPage("http://site.example/", new ScanResults());
-                page.FindItems("ann@site.example noreply@site.example bob@spam.test call +1 555 123 45 67 or ann@site.example");
+                page.FindItems("ann@site.example noreply@site.example bob@spam.test cy@my-site.example eve@mail.example call +1 555 123 45 67 or ann@site.example");
                 Assert.Equal(new object[] { "ann@site.example", "+1 555 123 45 67" }, page.Items.ToArray());
-            }
-            finally
-            {
-                File.Delete(Path.Combine(Application.StartupPath, "Settings.xml"));
-                m.Settings = new Settings();
-            }
-        }
-
-        [Fact]
-        public void ExclusionsWithAHyphenOrAUrlAreStoredAsTypedAndExcludeNoMore()
-        {
-            m.Settings = new Settings();
-            try
-            {
-                using (SettingsDlg dlg = new SettingsDlg())
-                {
-                    dlg.Show();
-                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedDomains").Text = "my-site.example, @mail.example\r\n";
-                    Ui.Field<MemoEdit>(dlg, "memoEditExcludedUrls").Text = "http://ads.example/\r\n";
-                    Ui.Call(dlg, "buttonSave_Click");
-                }
-
-                m.Settings = Settings.Load();
-                Assert.Equal(new[] { "my-site.example", "@mail.example" }, m.Settings.ExcludeDomains);
-                Assert.Equal(new[] { "http://ads.example/" }, m.Settings.ExcludeUrls);
-                Assert.True(Settings.IsExcludedEmail("bob@my-site.example"));
-                Assert.True(Settings.IsExcludedEmail("eve@mail.example"));
-                Assert.False(Settings.IsExcludedEmail("ann@site.example"));
-                Assert.True(Settings.IsExcludedUrl("http://ads.example/banner"));
-                Assert.False(Settings.IsExcludedUrl("http://site.example/"));
             }
             finally
             {
