@@ -240,8 +240,7 @@ namespace Network.POP3
                     else
                         rcvBytesCount = s.Receive(rcvBytes, rcvBytes.Length, SocketFlags.None);
 
-                    String rcvdString = ASCII.GetString(rcvBytes, 0, rcvBytesCount);
-                    sb.Append(rcvdString);
+                    sb.Append(ASCII.GetString(rcvBytes, 0, rcvBytesCount));
                     rcvMsg = sb.ToString();
                     // a -ERR reply is a single line, even to a multi-line command
                     if (rcvMsg.StartsWith("-ERR"))

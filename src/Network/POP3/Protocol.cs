@@ -29,10 +29,10 @@ namespace Network.POP3
 		/// The text must contain a space, or the [1] index throws. For example, "3 abc" gives ID
 		/// "3" and SUID "abc".
 		/// </summary>
-		public MessageInfo (string idGuid)
+		public MessageInfo (string uidlLine)
 		{
-			ID = idGuid.Split(' ')[0];
-			SUID = idGuid.Split(' ')[1];
+			ID = uidlLine.Split(' ')[0];
+			SUID = uidlLine.Split(' ')[1];
 		}
 	}
 
@@ -65,7 +65,7 @@ namespace Network.POP3
             }
         }
 
-        public void Add(string idGuid) { }
+        public void Add(string uidlLine) { }
 
         public override void RemoveAt(int idx) 
         { 
