@@ -87,20 +87,20 @@ namespace EmailExtractor
 			if (signIn == true)
 			{
 				 ArrayList mymessages = new ArrayList();
-				 foreach (MessageInfo MeassagesInfo in pop3.Messages)
+				 foreach (MessageInfo messageInfo in pop3.Messages)
 				{
-					mymessages.Add(MeassagesInfo);;
+					mymessages.Add(messageInfo);;
 				}
 						
 				RaiseThreadSetFoundEmailsCount(pop3.Messages.Count);
 
 				for (int i = 0; i < mymessages.Count; i++) 
 				{
-					MessageInfo mesagesInfo=(MessageInfo)mymessages[i];
+					MessageInfo messageInfo=(MessageInfo)mymessages[i];
 
 					RaiseThreadUpdateProgressState("Receiving mail");
 
-					int size = pop3.GetEmailSize(mesagesInfo.ID);
+					int size = pop3.GetEmailSize(messageInfo.ID);
 					bool flag_scan_all = account.ScanTotal;
 
 					pop3.sizeEml = size;
@@ -112,8 +112,8 @@ namespace EmailExtractor
 						flag_scan_all = false;
 					}
 
-					string account_mime;
-					POP3Engine.RetrieveMessageStatus status = pop3.RetrieveMessage(mesagesInfo.ID, out account_mime, flag_scan_all);
+					string mime;
+					POP3Engine.RetrieveMessageStatus status = pop3.RetrieveMessage(messageInfo.ID, out mime, flag_scan_all);
 
 					// Any status other than Ok or End (an empty message) stops the rest of this
 					// account's messages. "Account done" and Quit still follow.
@@ -126,7 +126,7 @@ namespace EmailExtractor
 					// A message is deleted only after it was retrieved with status Ok or End.
 					if (account.LeaveMessagesOnServer == false)
 					{
-						pop3.DeleteMessage(mesagesInfo.ID);
+						pop3.DeleteMessage(messageInfo.ID);
 					}
 
 					if ((status == POP3Engine.RetrieveMessageStatus.Ok) || (status == POP3Engine.RetrieveMessageStatus.End))
@@ -137,11 +137,11 @@ namespace EmailExtractor
 						if (flag_scan_all == true)
 						{
 							Email email = new Email();
-							email.Mime = account_mime;
-							email.SUID = mesagesInfo.SUID;
+							email.Mime = mime;
+							email.SUID = messageInfo.SUID;
 
 							// Parsing email
-							email.Parse(account_mime);
+							email.Parse(mime);
 
 							// Parsing email body, getting emails
 							System.Text.RegularExpressions.MatchCollection mc = EmailExtractor.m.Settings.regexEmail.Matches(email.Body);
@@ -155,18 +155,18 @@ namespace EmailExtractor
 						}
 						else
 						{
-							NameValueCollection hashtable = MessageHeadersParser.ExtractHeaders(account_mime);
+							NameValueCollection headers = MessageHeadersParser.ExtractHeaders(mime);
 
 							string email;
 							email = "";
 
 							// The first header whose key matches FROM in any letter case is taken.
 							// If no such header exists, an empty string is passed on.
-							foreach (string key in hashtable.Keys)
+							foreach (string key in headers.Keys)
 							{
 								if (key.ToUpper() == "FROM")
 								{
-									email = hashtable[key];
+									email = headers[key];
 									break;
 								}
 							}

@@ -31,10 +31,10 @@ namespace EmailExtractor
                         try
                         {
                             // Получаем информацию об этом поле из serializationInfo
-                            object xx = serializationInfo.GetValue(field.Name, field.FieldType);                            
+                            object value = serializationInfo.GetValue(field.Name, field.FieldType);                            
                             
                             // Устанавливаем значение поля для объекта obj
-                            field.SetValue(obj, xx);
+                            field.SetValue(obj, value);
                         }
                         catch (Exception)
                         {

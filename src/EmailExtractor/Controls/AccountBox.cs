@@ -319,8 +319,7 @@ namespace EmailExtractor.Controls
 		{
 			// The test must use the values now on screen, so they are saved into the account
 			// first. If validation fails, no test runs.
-			bool ok = Save();
-			if(!ok)
+			if(!Save())
 				return;
 
 

@@ -47,7 +47,7 @@ namespace EmailExtractor.Controls
         /// Running total of found addresses summed across SetFoundEmailsCount calls, unlike
         /// accountCount, which counts the calls themselves.
         /// </summary>
-        private int tempCount;
+        private int foundEmailsCount;
         /// <summary>
         /// Set by Start from the user's answer and passed to engine.Open.
         /// </summary>
@@ -166,9 +166,7 @@ namespace EmailExtractor.Controls
         }
         object[] GetItem(Account account)
         {
-            object[] item = new object[] { account.Checked, account.Host, account.User, account };
-
-            return item;
+            return new object[] { account.Checked, account.Host, account.User, account };
         }
         
         #region EngineDelegates
@@ -273,8 +271,8 @@ namespace EmailExtractor.Controls
         /// </summary>
         void SetFoundEmailsCount(int totalEmailsCount)
         {
-            tempCount += totalEmailsCount;
-            this.barEditItemFoundEmailsCount.EditValue = tempCount;
+            foundEmailsCount += totalEmailsCount;
+            this.barEditItemFoundEmailsCount.EditValue = foundEmailsCount;
             this.barEditItemAccount.EditValue = ++accountCount;
         }
 
@@ -463,7 +461,7 @@ namespace EmailExtractor.Controls
             number = 0;
             processedEmailsCount = 0;
             accountCount = 0;
-            tempCount = 0;
+            foundEmailsCount = 0;
             dtEmails.Rows.Clear();
             countAutoSaving = 1;
             TextFile.SaveToFile(files.SettingsLogFile, "pop3");
