@@ -213,13 +213,12 @@ namespace EmailExtractor
 						if( ( _flds & SavedFields.Url ) == SavedFields.Url )
 							line += TextField( ( (string[])_emailData[i] )[2] ) + ',';
 
-						int idx = line.LastIndexOf(',');
-						line = line.Remove( idx );
+						line = line.Remove( line.LastIndexOf(',') );
 
 						sw.WriteLine( line );
 						// The progress control belongs to the UI thread, so the update is marshalled
 						// with Invoke. Invoke blocks until the UI thread has applied it.
-						Invoke( new VoidIntegerDelegate( InitProgress ), new object[] { ++_value } );
+						Invoke( new VoidIntegerDelegate( SetProgress ), new object[] { ++_value } );
 					}
 				}
 			}
@@ -251,7 +250,7 @@ namespace EmailExtractor
 
 				// Interop runs under en-US, and the previous culture is restored after Excel is
 				// closed.
-				System.Globalization.CultureInfo ci_ = System.Threading.Thread.CurrentThread.CurrentCulture;
+				System.Globalization.CultureInfo previousCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
 				System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
 
 				Excel._Application excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
@@ -306,7 +305,7 @@ namespace EmailExtractor
 						if ( ( _flds & SavedFields.Url ) == SavedFields.Url )
 							sheet_range(excelWorksheet, row, ++col, ( (string[])_emailData[i] )[2] );
 
-						Invoke( new VoidIntegerDelegate( InitProgress ), new object[] { ++_value } );
+						Invoke( new VoidIntegerDelegate( SetProgress ), new object[] { ++_value } );
 						row++;
 					}
 
@@ -354,7 +353,7 @@ namespace EmailExtractor
 				}
 				Tools.GarbageCollect();
 
-				System.Threading.Thread.CurrentThread.CurrentCulture = ci_;
+				System.Threading.Thread.CurrentThread.CurrentCulture = previousCulture;
 			}
 			catch( Exception ex )
 			{
@@ -377,9 +376,9 @@ namespace EmailExtractor
 		/// <summary>
 		/// Called only through Invoke from the worker thread.
 		/// </summary>
-		private void InitProgress( int valueTS )
+		private void SetProgress( int position )
 		{
-			this.progressBarControl1.Position = valueTS;
+			this.progressBarControl1.Position = position;
 		}
 
 		private void EnableButtons()

@@ -26,9 +26,9 @@ namespace EmailExtractor
 		public string curTabName = null;
 
 		/// <summary>
-		/// tc[i] holds the controls that were on page i, and names[i] holds that page's caption.
+		/// pageControls[i] holds the controls that were on page i, and names[i] holds that page's caption.
 		/// </summary>
-		private Control[][] tc;
+		private Control[][] pageControls;
 		private string[] names;
 
 		private TabControl tabControl;
@@ -56,7 +56,7 @@ namespace EmailExtractor
 
 			// Create arrays for keeping track of tabpage hierarchy
 
-			tc = new Control[tabControl.TabCount][];
+			pageControls = new Control[tabControl.TabCount][];
 			names = new string[tabControl.TabCount];
 			TabPage tp;
 
@@ -70,12 +70,12 @@ namespace EmailExtractor
 				tp = (TabPage)ie.Current;
 
 				names[i] = tp.Text;
-				tc[i] = new Control[tp.Controls.Count];
+				pageControls[i] = new Control[tp.Controls.Count];
 
 				j = 0;
 				foreach (Control c in tp.Controls)
 				{
-					tc[i][j] = c;
+					pageControls[i][j] = c;
 					j++; // Count of controls on a TabPage
 				}
 				i++; // Count of TabPages
@@ -84,14 +84,14 @@ namespace EmailExtractor
 			// Controls are collected first and moved in a second pass. Adding a control to the
 			// panel removes it from its tab page, which would change the collection being
 			// enumerated.
-			for (i = 0; i < tc.Length; i++)
+			for (i = 0; i < pageControls.Length; i++)
 			{
-				for (j = 0; j < tc[i].Length; j++)
+				for (j = 0; j < pageControls[i].Length; j++)
 				{
 					try
 					{
-						panel.Controls.Add(tc[i][j]);
-						tc[i][j].Visible = false;
+						panel.Controls.Add(pageControls[i][j]);
+						pageControls[i][j].Visible = false;
 					}
 					catch (Exception ex)
 					{
@@ -112,17 +112,17 @@ namespace EmailExtractor
 
 			// An index outside the page range throws here. The string overload catches that
 			// exception, but a direct call to this overload does not.
-			for (int j = 0; j < tc[i].Length; j++)
+			for (int j = 0; j < pageControls[i].Length; j++)
 			{
-				tc[i][j].Visible = true;
-				if (tc[i][j]is Label) tc[i][j].SendToBack(); // Problem Keeping the Label Backward
+				pageControls[i][j].Visible = true;
+				if (pageControls[i][j]is Label) pageControls[i][j].SendToBack(); // Problem Keeping the Label Backward
 			}
 
 			if (prevTab >= 0)
 			{
-				for (int j = 0; j < tc[prevTab].Length; j++)
+				for (int j = 0; j < pageControls[prevTab].Length; j++)
 				{
-					tc[prevTab][j].Visible = false;
+					pageControls[prevTab][j].Visible = false;
 				}
 			}
 			panel.ResumeLayout();
@@ -135,7 +135,7 @@ namespace EmailExtractor
 
 				// If two pages have the same caption, the first match wins. If no caption matches,
 				// curTabName still changes but the visible controls stay the same.
-				for (int i = 0; i < tc.Length; i++)
+				for (int i = 0; i < pageControls.Length; i++)
 				{
 					if (names[i] == name)
 					{
