@@ -126,7 +126,7 @@ namespace CDO
 			// than the two handled ones raises ArgumentException.
 			if(this is Message && Interface.Equals("IMessage"))
 			{
-				return (IMessage)this;
+				return this;
 			}
 			else if(Interface.Equals("IBodyPart"))
 			{
@@ -319,14 +319,14 @@ namespace CDO
 
 				if(Index==-1)
 				{
-					bodyparts.Insert(bodyparts.Count,(object)bPart);
+					bodyparts.Insert(bodyparts.Count,bPart);
 					
 				}
 				else
 				{
 					// Positions are one-based: Index 1 inserts at 0. An Index of 0, or one beyond
 					// Count+1, makes ArrayList.Insert throw ArgumentOutOfRangeException.
-					bodyparts.Insert(Index-1,(object)bPart);
+					bodyparts.Insert(Index-1,bPart);
 				}
 				return bPart;
 			}
@@ -730,8 +730,7 @@ namespace CDO
 			// Line breaks inserted by EncodeInBase64 are stripped; malformed input makes
 			// FromBase64String throw FormatException, which DecodeFromContentTranferEncoding turns
 			// into null.
-			string base64tmp = encbase64.Replace("\r\n","");
-			return System.Convert.FromBase64String(base64tmp);
+			return System.Convert.FromBase64String(encbase64.Replace("\r\n",""));
 		}
 
 		private static string EncodeInBase64(byte[] arrb)
@@ -753,23 +752,20 @@ namespace CDO
 				retValue.Append(b64codeND.Substring(i1));
 			}
 			
-			b64codeND= retValue.ToString();
-			return b64codeND;
+			return retValue.ToString();
 		}
 
 		
 		private byte[] Decode7bit(string enc7bit)
 		{
-			System.Text.Encoding ensi= System.Text.Encoding.ASCII ; 
 			// ASCII encoding replaces characters above 127 with '?', so only 7-bit text
 			// round-trips.
-			return ensi.GetBytes(enc7bit);
+			return System.Text.Encoding.ASCII.GetBytes(enc7bit);
 		}
 
 		private static string EncodeIn7bit(byte[] arrb)
 		{
-			System.Text.Encoding ensi= System.Text.Encoding.ASCII ; 
-			return ensi.GetString(arrb);
+			return System.Text.Encoding.ASCII.GetString(arrb);
 		}
 
 		private byte[] Decode8bit(string enc8bit)
@@ -868,9 +864,7 @@ namespace CDO
 		public static byte[] CreateRandomBlock() 
 		{
 			// A fresh GUID provides the random bytes; ToByteArray always returns 16.
-			System.Guid gg = System.Guid.NewGuid();
-			byte[] result = gg.ToByteArray();
-			return result;
+			return System.Guid.NewGuid().ToByteArray();
 		}
 
 		/// <summary>
@@ -930,7 +924,6 @@ namespace CDO
 		/// </summary>
 		public string BuildMimeBody(BodyPart bp, int level)
 		{
-			string mimeBody="";
 			string boundary="";
 			System.Text.StringBuilder mimeB= new System.Text.StringBuilder();
 
@@ -996,8 +989,7 @@ namespace CDO
 				// text part or body part
 				mimeB.Append(bp.content+"\r\n");
 			}
-			mimeBody = mimeB.ToString();
-			return mimeBody;
+			return mimeB.ToString();
 		}
 		
 		public string mimeBody="";

@@ -298,8 +298,7 @@ namespace CDO
 			// Uses the current local time with en-US names. "zz" writes the signed two-digit hour
 			// offset and "00" is literal text, so an offset of three hours gives +0300 and the
 			// minutes of the offset are always written as 00.
-			string date = DateTime.Now.ToString("ddd, dd MMM yyyy HH:mm:ss zz00", new CultureInfo("en-US"));
-			return date;
+			return DateTime.Now.ToString("ddd, dd MMM yyyy HH:mm:ss zz00", new CultureInfo("en-US"));
 		}
 		#endregion
 
@@ -453,8 +452,7 @@ namespace CDO
 								}
 								else if(mh=="from")
 								{
-									string mHm=mHeader.Substring(mHeader.IndexOf(':')+1).Trim();
-									From=CDO.Message.DecodeMailHeader(mHm);
+									From=CDO.Message.DecodeMailHeader(mHeader.Substring(mHeader.IndexOf(':')+1).Trim());
 								}
 								else if(mh=="x-priority")
 								{
@@ -472,8 +470,7 @@ namespace CDO
 								{
 									// Takes the trimmed text after the colon, which may be empty,
 									// then decodes any base64 encoded word.
-									string mHv=mHeader.Substring(mHeader.IndexOf(':')+1).Trim();
-									Subject=CDO.Message.DecodeMailHeader(mHv);
+									Subject=CDO.Message.DecodeMailHeader(mHeader.Substring(mHeader.IndexOf(':')+1).Trim());
 								}
 								else if(mh=="disposition-notification-to")
 								{
@@ -793,7 +790,7 @@ namespace CDO
 			
 			TRelatedobj.Clear();
 
-			ConstructOn((ArrayList)TTextHTMLBodies, (ArrayList)TAttachments, (ArrayList)TRelatedobj);
+			ConstructOn(TTextHTMLBodies, TAttachments, TRelatedobj);
 		}
 
 		#endregion
@@ -813,7 +810,7 @@ namespace CDO
 			
 			TAttachments.Clear();
 
-			ConstructOn((ArrayList)TTextHTMLBodies, (ArrayList)TAttachments, (ArrayList)TRelatedobj);
+			ConstructOn(TTextHTMLBodies, TAttachments, TRelatedobj);
 
 		}
 		#endregion
@@ -907,8 +904,7 @@ namespace CDO
 			// Closing the stream releases the connection or the file.
 			stream.Close();
 
-			byte[] da=(byte[])lodat.ToArray(typeof(byte));
-			data=da;
+			data=(byte[])lodat.ToArray(typeof(byte));
 
 			BodyPart ndata=new BodyPart(this);
 			ndata.content= CDO.BodyPart.EncodeInContentTranferEncoding(data, "base64");
@@ -923,7 +919,7 @@ namespace CDO
 
 			TRelatedobj.Add(ndata);
 
-			ConstructOn((ArrayList)TTextHTMLBodies, (ArrayList)TAttachments, (ArrayList)TRelatedobj);
+			ConstructOn(TTextHTMLBodies, TAttachments, TRelatedobj);
 
 			return ndata;
 		}
@@ -1020,7 +1016,7 @@ namespace CDO
 			mBodyPart.content_transfer_encoding="base64";
 
 			TAttachments.Add(mBodyPart);
-			ConstructOn((ArrayList)TTextHTMLBodies, (ArrayList)TAttachments, (ArrayList)TRelatedobj);
+			ConstructOn(TTextHTMLBodies, TAttachments, TRelatedobj);
 			return mBodyPart;
 		}
 		#endregion
@@ -1322,7 +1318,7 @@ namespace CDO
 					i--;
 				}
 			}
-			ConstructOn((ArrayList)TTextHTMLBodies, (ArrayList)TAttachments, (ArrayList)TRelatedobj);
+			ConstructOn(TTextHTMLBodies, TAttachments, TRelatedobj);
 		}
 
 		/// <summary>
@@ -1777,8 +1773,7 @@ namespace CDO
 					}
 
 					byte[] converted = Encoding.Convert(encoding, Encoding.Unicode, fr);
-					string gg=Encoding.Unicode.GetString(converted);
-					return gg;
+					return Encoding.Unicode.GetString(converted);
 				}
 				return null; 
 			}
@@ -1891,8 +1886,7 @@ namespace CDO
 		{
 			get 
 			{
-				CdoDSNOptions dsnop=CdoDSNOptions.cdoDSNDefault;
-				return dsnop;
+				return CdoDSNOptions.cdoDSNDefault;
 			}
 			set {}
 		}
@@ -2029,7 +2023,7 @@ namespace CDO
 
 				
 				parent=null;
-				for(int k=0;k<((BodyPart.CBodyParts)(Previous.BodyParts)).Count;k++)
+				for(int k=0;k<Previous.BodyParts.Count;k++)
 				{
 					((BodyPart.CBodyParts)(forbodyparts.BodyParts)).AddExistingBody((BodyPart)(((BodyPart.CBodyParts)(Previous.BodyParts))[k]), true);
 				}
@@ -2095,7 +2089,7 @@ namespace CDO
 						TTextHTMLBodies.Add(g);
 					}
 				}
-				ConstructOn((ArrayList)TTextHTMLBodies, (ArrayList)TAttachments, (ArrayList)TRelatedobj);
+				ConstructOn(TTextHTMLBodies, TAttachments, TRelatedobj);
 			}
 		}
 

@@ -155,8 +155,7 @@ namespace CDO
 			if (this.mode == ConnectModeEnum.adModeRead)
 				throw new System.InvalidOperationException("Connection mode is only for reading.");
 			
-			Byte [] temp = Buffer;
-			stream.Write(Buffer,0,temp.Length);
+			stream.Write(Buffer,0,Buffer.Length);
 		}
 
 		public void SetEOS()
@@ -235,27 +234,23 @@ namespace CDO
 				{
 					if (bodyPart.content_transfer_encoding.Length > 0)
 					{
-						string str = BodyPart.EncodeInContentTranferEncoding(data,bodyPart.content_transfer_encoding);
-						bodyPart.content = str;
+						bodyPart.content = BodyPart.EncodeInContentTranferEncoding(data,bodyPart.content_transfer_encoding);
 					}
 				}	
 			}
 			if (ForWhat == StreamFor.content_encoded)
 			{
-				string str = BodyPart.EncodeInContentTranferEncoding(data,"7bit");
-				bodyPart.content = str;
+				bodyPart.content = BodyPart.EncodeInContentTranferEncoding(data,"7bit");
 			}
 			if (ForWhat == StreamFor.entire_bodypart)
 			{
 				if (this.bodyPart is Message)
 				{
-					string str = BodyPart.EncodeInContentTranferEncoding(data,"7bit");
-					((Message)this.bodyPart).mimeBody = str;
+					this.bodyPart.mimeBody = BodyPart.EncodeInContentTranferEncoding(data,"7bit");
 				}
 				else
 				{
-					string str = BodyPart.EncodeInContentTranferEncoding(data,"7bit");
-					bodyPart.mimeBody = str;
+					bodyPart.mimeBody = BodyPart.EncodeInContentTranferEncoding(data,"7bit");
 				}
 			}
 			stream.Flush();
@@ -323,7 +318,7 @@ namespace CDO
 				if (bodyPart is Message)
 				{
 					object data = ((Message)bodyPart).Data;
-					byte[] content = bodyPart.DecodeFromContentTranferEncoding(((Message)bodyPart).mimeBody,"7bit");
+					byte[] content = bodyPart.DecodeFromContentTranferEncoding(bodyPart.mimeBody,"7bit");
 					if (content != null)
 					{
 						this.stream.Write(content,0,content.Length);
