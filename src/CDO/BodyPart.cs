@@ -728,7 +728,7 @@ namespace CDO
 		private byte[] DecodeBase64(string encbase64)
 		{
 			// Line breaks inserted by EncodeInBase64 are stripped; malformed input makes
-			// FromBase64String throw FormatException, which DecodeFromContentTranferEncoding turns
+			// FromBase64String throw FormatException, which DecodeFromContentTransferEncoding turns
 			// into null.
 			return System.Convert.FromBase64String(encbase64.Replace("\r\n",""));
 		}
@@ -779,7 +779,7 @@ namespace CDO
 			return System.Text.Encoding.UTF8.GetString(arrb);
 		}
 
-		public byte[] DecodeFromContentTranferEncoding(string encodingstring, string encoder)
+		public byte[] DecodeFromContentTransferEncoding(string encodingstring, string encoder)
 		{
 			try
 			{
@@ -806,7 +806,7 @@ namespace CDO
 			}
 		}
 
-		public static string EncodeInContentTranferEncoding(byte[] array, string encoder)
+		public static string EncodeInContentTransferEncoding(byte[] array, string encoder)
 		{
 			try
 			{				

@@ -438,23 +438,23 @@ namespace CDO
 							int iix=mHeader.IndexOf(':');
 							if(iix!=-1)
 							{
-								string mh=mHeader.Substring(0, iix);
-								mh=mh.Trim();
-								mh=mh.ToLower();
+								string headerName=mHeader.Substring(0, iix);
+								headerName=headerName.Trim();
+								headerName=headerName.ToLower();
 
-								if(mh=="bcc")
+								if(headerName=="bcc")
 								{
 									BCC=mHeader.Substring(mHeader.IndexOf(':')+1).Trim();
 								}
-								else if(mh=="cc")
+								else if(headerName=="cc")
 								{
 									CC=mHeader.Substring(mHeader.IndexOf(':')+1).Trim();
 								}
-								else if(mh=="from")
+								else if(headerName=="from")
 								{
 									From=CDO.Message.DecodeMailHeader(mHeader.Substring(mHeader.IndexOf(':')+1).Trim());
 								}
-								else if(mh=="x-priority")
+								else if(headerName=="x-priority")
 								{
 									// The whole line, header name included, is searched for the
 									// digits 1, 3 and 5 in that order, and the last one found
@@ -466,21 +466,21 @@ namespace CDO
 									if(mHeader.IndexOf("5")!=-1)
 									{Priority=cdoPriorityValues.cdoPriorityNonUrgent;}
 								}
-								else if(mh=="subject")
+								else if(headerName=="subject")
 								{
 									// Takes the trimmed text after the colon, which may be empty,
 									// then decodes any base64 encoded word.
 									Subject=CDO.Message.DecodeMailHeader(mHeader.Substring(mHeader.IndexOf(':')+1).Trim());
 								}
-								else if(mh=="disposition-notification-to")
+								else if(headerName=="disposition-notification-to")
 								{
 									Notification=mHeader;
 								}
-								else if(mh=="to")
+								else if(headerName=="to")
 								{
 									To=mHeader.Substring(mHeader.IndexOf(':')+1).Trim();
 								}
-								else if(mh=="date")
+								else if(headerName=="date")
 								{
 									// The first date-like substring is parsed; if DateTime.Parse
 									// fails, the current time is used so the message still gets a
@@ -514,7 +514,7 @@ namespace CDO
 										}
 									}
 								}
-								else if(mh=="received")
+								else if(headerName=="received")
 								{
 									// Only the first Received header that holds a date is used;
 									// once received is set, later ones are ignored. A date that
@@ -542,7 +542,7 @@ namespace CDO
 										}
 									}
 								}
-								else if(mh=="message-id")
+								else if(headerName=="message-id")
 								{
 									// Surrounding angle brackets are removed, so the stored ID
 									// matches the bare form that the Data getter writes inside
@@ -551,7 +551,7 @@ namespace CDO
 									messageId=messageId.Trim(">".ToCharArray());
 									messageId=messageId.Trim("<".ToCharArray());
 								}
-								else if(mh=="return-path")
+								else if(headerName=="return-path")
 								{
 									// The first address-shaped substring of Return-Path becomes
 									// Sender; a header with no such address leaves Sender
@@ -562,15 +562,15 @@ namespace CDO
 										Sender=(string)al[0];
 									}
 								}
-								else if(mh=="reply-to")
+								else if(headerName=="reply-to")
 								{
 									ReplyTo=mHeader.Substring(mHeader.IndexOf(':')+1).Trim();
 								}
-								else if(mh=="x-loop")
+								else if(headerName=="x-loop")
 								{
 									XLoop=mHeader.Substring(mHeader.IndexOf(':')+1).Trim();
 								}
-								else if(mh == "fea-x-loop")
+								else if(headerName == "fea-x-loop")
 								{
 									FEAXLoop=mHeader.Substring(mHeader.IndexOf(':') + 1).Trim();
 								}
@@ -906,22 +906,22 @@ namespace CDO
 
 			data=(byte[])lodat.ToArray(typeof(byte));
 
-			BodyPart ndata=new BodyPart(this);
-			ndata.content= CDO.BodyPart.EncodeInContentTranferEncoding(data, "base64");
+			BodyPart relatedPart=new BodyPart(this);
+			relatedPart.content= CDO.BodyPart.EncodeInContentTransferEncoding(data, "base64");
 			// The MIME type comes from the registry entry for the extension of the last '/'
 			// segment of Reference, and Reference also becomes the content location that HTML can
 			// refer to.
 			string[] names=Reference.Split("/".ToCharArray());
-			ndata.content_type=GetTypeFor(names[names.Length-1]);
-			ndata.content_transfer_encoding="base64";
-			ndata.content_location=Reference;
-			ndata.SetfilenameHeaderFromContentlocationHeader();
+			relatedPart.content_type=GetTypeFor(names[names.Length-1]);
+			relatedPart.content_transfer_encoding="base64";
+			relatedPart.content_location=Reference;
+			relatedPart.SetfilenameHeaderFromContentlocationHeader();
 
-			TRelatedobj.Add(ndata);
+			TRelatedobj.Add(relatedPart);
 
 			ConstructOn(TTextHTMLBodies, TAttachments, TRelatedobj);
 
-			return ndata;
+			return relatedPart;
 		}
 		#endregion
 
@@ -1005,7 +1005,7 @@ namespace CDO
 				if(FileInByteFormat!=null)
 				{
 					string file=Path.GetFileName(URL);
-					mBodyPart.content=CDO.BodyPart.EncodeInContentTranferEncoding(FileInByteFormat, "base64");
+					mBodyPart.content=CDO.BodyPart.EncodeInContentTransferEncoding(FileInByteFormat, "base64");
 					mBodyPart.content_type= GetTypeFor(file);
 					mBodyPart.filename=file;
 				}
@@ -1055,9 +1055,9 @@ namespace CDO
 						// its opening quote.
 						if(indexOfCharset<toFind.Length && toFind[indexOfCharset]=='"')
 						{indexOfCharset++;}
-						int taz=toFind.IndexOf(">",indexOfCharset);
-						iend=taz;
-						if(taz!=-1)
+						int tagEnd=toFind.IndexOf(">",indexOfCharset);
+						iend=tagEnd;
+						if(tagEnd!=-1)
 						{ 
 							int w=toFind.IndexOf("\"",indexOfCharset,iend-indexOfCharset);
 							if(w!=-1)
@@ -1116,12 +1116,12 @@ namespace CDO
 				if(indexOfBase!=-1)
 				{
 					// The cut runs from the tag's opening < through the first > after it.
-					int bb=toFind.IndexOf(">",indexOfBase+"<base".Length);
-					if(bb!=-1)
+					int baseTagEnd=toFind.IndexOf(">",indexOfBase+"<base".Length);
+					if(baseTagEnd!=-1)
 					{
 						StringBuilder buf=new StringBuilder();
 						buf.Append(htmlBody.Substring(0,indexOfBase));
-						buf.Append(htmlBody.Substring(bb+">".Length));
+						buf.Append(htmlBody.Substring(baseTagEnd+">".Length));
 						htmlBody=buf.ToString();
 					}
 					else
@@ -1370,24 +1370,24 @@ namespace CDO
 			if(index1<0 || index2<0 || index3<0)
 			{return header;}
 			
-			// For Re: =?utf-8?B?XXXX?= tail, tmp is "Re: ", tmp2 is the charset utf-8, tmp3 is the
-			// base64 payload XXXX and tmp4 is " tail".
-			string tmp=header.Substring(0,index1);
-			string tmp2=header.Substring(index1+2, index2-index1-2);
-			string tmp3=header.Substring(index2+3, index3-index2-3);
-			string tmp4=header.Substring(index3+2);
+			// For Re: =?utf-8?B?XXXX?= tail, before is "Re: ", charsetName is the charset utf-8,
+			// payload is the base64 payload XXXX and after is " tail".
+			string before=header.Substring(0,index1);
+			string charsetName=header.Substring(index1+2, index2-index1-2);
+			string payload=header.Substring(index2+3, index3-index2-3);
+			string after=header.Substring(index3+2);
 
-			string retur=tmp;
-			retur+=Encoding.Unicode.GetString(Encoding.Convert(Encoding.GetEncoding(tmp2), Encoding.Unicode, Convert.FromBase64String(tmp3)));
-			retur+=tmp4;
-			return retur;
+			string result=before;
+			result+=Encoding.Unicode.GetString(Encoding.Convert(Encoding.GetEncoding(charsetName), Encoding.Unicode, Convert.FromBase64String(payload)));
+			result+=after;
+			return result;
 		}
 		/// <summary>
 		/// Returns true when the text converted into the charset and back is unchanged, that is,
 		/// when the charset can represent every character. It throws on an empty charset or empty
 		/// text.
 		/// </summary>
-		public static bool ChatsetIsValid(string charset, string text)
+		public static bool CharsetIsValid(string charset, string text)
 		{
 			if(charset==null || (charset!=null && charset.Length==0))
 			{throw new Exception("charset is not valid");}
@@ -1466,7 +1466,7 @@ namespace CDO
 				int iStart=-1;
 				string mmHTMLBody=this.HTMLBody;
 				string urlpath="";
-				string finded=prefix;
+				string basePrefix=prefix;
 				string extr="";
 				int i=-1;
 				iStart=0;
@@ -1564,7 +1564,7 @@ namespace CDO
 									{ urlpath="/"+extr;}
 									else 
 									{urlpath=extr;}
-									urlpath=finded+urlpath;
+									urlpath=basePrefix+urlpath;
 									mmHTMLBody=mmHTMLBody.Replace(value, urlpath);
 								}
 							}
@@ -1766,7 +1766,7 @@ namespace CDO
 					Encoding encoding = Encoding.GetEncoding(mBP.charset);
 					byte[] fr;
 
-					fr = mBP.DecodeFromContentTranferEncoding(s, mBP.content_transfer_encoding);
+					fr = mBP.DecodeFromContentTransferEncoding(s, mBP.content_transfer_encoding);
 					if(fr==null)
 					{
 						return "";
@@ -1792,7 +1792,7 @@ namespace CDO
 					Encoding encoding = Encoding.GetEncoding(bp.charset);
 					byte[] conv=Encoding.Unicode.GetBytes(value);
 					byte[] converted = Encoding.Convert(Encoding.Unicode, encoding, conv);
-					((BodyPart)HTMLBodyPart).content = CDO.BodyPart.EncodeInContentTranferEncoding(converted, bp.content_transfer_encoding);
+					((BodyPart)HTMLBodyPart).content = CDO.BodyPart.EncodeInContentTransferEncoding(converted, bp.content_transfer_encoding);
 				}
 			}
 		}
@@ -1817,7 +1817,7 @@ namespace CDO
 						}
 						Encoding encoding = Encoding.GetEncoding(mBP.charset);
 						byte[] fr;
-						fr = mBP.DecodeFromContentTranferEncoding(ss, mBP.content_transfer_encoding);
+						fr = mBP.DecodeFromContentTransferEncoding(ss, mBP.content_transfer_encoding);
 						if(fr==null)
 						{
 							return null;
@@ -1852,18 +1852,18 @@ namespace CDO
 						|| ( mbp.content_transfer_encoding!=null && mbp.content_transfer_encoding.Length==0))
 					{
 						mbp.content_transfer_encoding="quoted-printable";
-						mbp.content = CDO.BodyPart.EncodeInContentTranferEncoding(converted, mbp.content_transfer_encoding);
+						mbp.content = CDO.BodyPart.EncodeInContentTransferEncoding(converted, mbp.content_transfer_encoding);
 					}
 					else
 					{
 						try
 						{
-							mbp.content = CDO.BodyPart.EncodeInContentTranferEncoding(converted, mbp.content_transfer_encoding);
+							mbp.content = CDO.BodyPart.EncodeInContentTransferEncoding(converted, mbp.content_transfer_encoding);
 						}
 						catch(Exception)
 						{
 							mbp.content_transfer_encoding="quoted-printable";
-							mbp.content = CDO.BodyPart.EncodeInContentTranferEncoding(converted, mbp.content_transfer_encoding);
+							mbp.content = CDO.BodyPart.EncodeInContentTransferEncoding(converted, mbp.content_transfer_encoding);
 						}
 					}
 				}
@@ -2043,8 +2043,8 @@ namespace CDO
 			}
 			set
 			{
-				bool oByTeHTML=false;
-				bool oByText=false;
+				bool hasHtml=false;
+				bool hasPlainText=false;
 				TTextHTMLBodies = new ArrayList();
 				TAttachments = new ArrayList();
 				TRelatedobj = new ArrayList();
@@ -2054,16 +2054,16 @@ namespace CDO
 					// These tests compare the whole content type string, so a value that carries
 					// parameters after the type counts as neither HTML nor plain text here.
 					if(((BodyPart)TTextHTMLBodies[i]).content_type=="text/html")
-					{ oByTeHTML=true; }
+					{ hasHtml=true; }
 					else if(((BodyPart)TTextHTMLBodies[i]).content_type=="text/plain")
-					{oByText=true;}
+					{hasPlainText=true;}
 				}
 				// True adds an empty text/html part only if none exists, which leaves any existing
 				// HTML untouched.
 				if(value==true)
 				{
 					//если mime
-					if(oByTeHTML==false)
+					if(hasHtml==false)
 					{
 						BodyPart g=new BodyPart(this);
 						g.content_type="text/html";
@@ -2082,7 +2082,7 @@ namespace CDO
 					// Switching to plain text removes the first HTML part and all related
 					// resources, and adds an empty text/plain part if there is none.
 					TRelatedobj.Clear();
-					if(oByText==false)
+					if(hasPlainText==false)
 					{
 						BodyPart g=new BodyPart(this);
 						g.content_type="text/plain";

@@ -119,10 +119,10 @@ namespace CDO
 			// the end.
 			if (this.LineSeparator == LineSeparatorEnum.adCRLF)
 			{
-				Byte [] CRLF = new Byte[2]{13,10};
-				string crlfSep = System.Text.Encoding.ASCII.GetString(CRLF);
-				if (sStreamContent.IndexOf(crlfSep) > -1 )
-					sStreamContent = sStreamContent.Substring(0,sStreamContent.IndexOf(crlfSep) + 2);
+				Byte [] separatorBytes = new Byte[2]{13,10};
+				string separator = System.Text.Encoding.ASCII.GetString(separatorBytes);
+				if (sStreamContent.IndexOf(separator) > -1 )
+					sStreamContent = sStreamContent.Substring(0,sStreamContent.IndexOf(separator) + 2);
 
 				// The advance is the kept text's length in Charset bytes, not in characters: in
 				// utf-8, "é" is one character but moves Position by 2.
@@ -130,18 +130,18 @@ namespace CDO
 			}
 			else if (this.LineSeparator == LineSeparatorEnum.adCR)
 			{
-				Byte [] CRLF = new Byte[1]{13};
-				string crlfSep = System.Text.Encoding.ASCII.GetString(CRLF);
-				if (sStreamContent.IndexOf(crlfSep) > -1 )
-					sStreamContent = sStreamContent.Substring(0,sStreamContent.IndexOf(crlfSep)+1);
+				Byte [] separatorBytes = new Byte[1]{13};
+				string separator = System.Text.Encoding.ASCII.GetString(separatorBytes);
+				if (sStreamContent.IndexOf(separator) > -1 )
+					sStreamContent = sStreamContent.Substring(0,sStreamContent.IndexOf(separator)+1);
 				this.Position += System.Text.Encoding.Convert(System.Text.Encoding.Unicode,enc,System.Text.Encoding.Unicode.GetBytes(sStreamContent)).Length;
 			}
 			else
 			{
-				Byte [] CRLF = new Byte[1]{10};
-				string crlfSep = System.Text.Encoding.ASCII.GetString(CRLF);
-				if (sStreamContent.IndexOf(crlfSep) > -1 )
-					sStreamContent = sStreamContent.Substring(0,sStreamContent.IndexOf(crlfSep)+1);
+				Byte [] separatorBytes = new Byte[1]{10};
+				string separator = System.Text.Encoding.ASCII.GetString(separatorBytes);
+				if (sStreamContent.IndexOf(separator) > -1 )
+					sStreamContent = sStreamContent.Substring(0,sStreamContent.IndexOf(separator)+1);
 				this.Position += System.Text.Encoding.Convert(System.Text.Encoding.Unicode,enc,System.Text.Encoding.Unicode.GetBytes(sStreamContent)).Length;
 			}
 		}
@@ -217,7 +217,7 @@ namespace CDO
 
 		/// <summary>
 		/// Reads the whole buffer from offset 0, which leaves Position at the end, and stores it
-		/// back on the bound body part through BodyPart.EncodeInContentTranferEncoding.
+		/// back on the bound body part through BodyPart.EncodeInContentTransferEncoding.
 		/// Content_decoded uses the part's own transfer encoding and is skipped when none is set.
 		/// The other two cases use "7bit" and write content or mimeBody.
 		/// </summary>
@@ -234,23 +234,23 @@ namespace CDO
 				{
 					if (bodyPart.content_transfer_encoding.Length > 0)
 					{
-						bodyPart.content = BodyPart.EncodeInContentTranferEncoding(data,bodyPart.content_transfer_encoding);
+						bodyPart.content = BodyPart.EncodeInContentTransferEncoding(data,bodyPart.content_transfer_encoding);
 					}
 				}	
 			}
 			if (ForWhat == StreamFor.content_encoded)
 			{
-				bodyPart.content = BodyPart.EncodeInContentTranferEncoding(data,"7bit");
+				bodyPart.content = BodyPart.EncodeInContentTransferEncoding(data,"7bit");
 			}
 			if (ForWhat == StreamFor.entire_bodypart)
 			{
 				if (this.bodyPart is Message)
 				{
-					this.bodyPart.mimeBody = BodyPart.EncodeInContentTranferEncoding(data,"7bit");
+					this.bodyPart.mimeBody = BodyPart.EncodeInContentTransferEncoding(data,"7bit");
 				}
 				else
 				{
-					bodyPart.mimeBody = BodyPart.EncodeInContentTranferEncoding(data,"7bit");
+					bodyPart.mimeBody = BodyPart.EncodeInContentTransferEncoding(data,"7bit");
 				}
 			}
 			stream.Flush();
@@ -293,7 +293,7 @@ namespace CDO
 				{
 					if (bodyPart.content_transfer_encoding.Length > 0)
 					{
-						byte[] decodedContent = bodyPart.DecodeFromContentTranferEncoding(bodyPart.content,bodyPart.content_transfer_encoding);
+						byte[] decodedContent = bodyPart.DecodeFromContentTransferEncoding(bodyPart.content,bodyPart.content_transfer_encoding);
 						if (decodedContent != null)
 						{
 							stream.Write(decodedContent,0,decodedContent.Length);    
@@ -305,7 +305,7 @@ namespace CDO
 		
 			if (forwhat == StreamFor.content_encoded)
 			{
-				byte[] encodedContent = bodyPart.DecodeFromContentTranferEncoding(bodyPart.content,"7bit");
+				byte[] encodedContent = bodyPart.DecodeFromContentTransferEncoding(bodyPart.content,"7bit");
 				if (encodedContent != null)
 				{
 					stream.Write(encodedContent,0,encodedContent.Length);
@@ -318,7 +318,7 @@ namespace CDO
 				if (bodyPart is Message)
 				{
 					object data = ((Message)bodyPart).Data;
-					byte[] content = bodyPart.DecodeFromContentTranferEncoding(bodyPart.mimeBody,"7bit");
+					byte[] content = bodyPart.DecodeFromContentTransferEncoding(bodyPart.mimeBody,"7bit");
 					if (content != null)
 					{
 						this.stream.Write(content,0,content.Length);
@@ -327,7 +327,7 @@ namespace CDO
 				}
 				else
 				{
-					byte[] content = bodyPart.DecodeFromContentTranferEncoding(this.bodyPart.mimeBody,"7bit");
+					byte[] content = bodyPart.DecodeFromContentTransferEncoding(this.bodyPart.mimeBody,"7bit");
 					if (content != null)
 					{
 						stream.Write(content,0,content.Length);
