@@ -76,11 +76,9 @@ namespace EmailExtractor
                 if (webResponse.StatusCode == HttpStatusCode.OK)
                 {
                     Stream newStream = webResponse.GetResponseStream();
-                    StreamReader sr;
                     using (newStream)
                     {
-                        sr = new StreamReader(newStream);
-                        return sr.ReadToEnd();
+                        return new StreamReader(newStream).ReadToEnd();
                     }
                 }
                 else return null;
@@ -113,13 +111,12 @@ namespace EmailExtractor
                 cookieContainer,
                 new object[] { });
             ArrayList keys = new ArrayList(table.Keys);
-            foreach (string keyObj in keys)
+            foreach (string key in keys)
             {
-                string key = keyObj as string;
                 if (key[0] == '.')
                 {
                     string newKey = key.Remove(0, 1);
-                    table[newKey] = table[keyObj];
+                    table[newKey] = table[key];
                 }
             }
         }

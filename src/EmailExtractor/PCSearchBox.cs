@@ -753,8 +753,7 @@ namespace EmailExtractor
             if (path.EndsWith(".docx", StringComparison.OrdinalIgnoreCase))
             {
                 DocxParser docxParser = new DocxParser(path);
-                string full = docxParser.ExtractText();
-                emails = TextFile.GetEmailsFromText(full);
+                emails = TextFile.GetEmailsFromText(docxParser.ExtractText());
             }
             else
             {

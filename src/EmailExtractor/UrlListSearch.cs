@@ -55,9 +55,7 @@ namespace EmailExtractor
                 RaiseThreadChangedState("Opening " + url);
 
 
-                ScanResults Results = new ScanResults();
-                
-                WebPage webpage = new WebPage(url, Results);
+                WebPage webpage = new WebPage(url, new ScanResults());
 
 
                 WebSettings webSettings = new WebSettings(UrlTools.GetDomain(url), false, "");

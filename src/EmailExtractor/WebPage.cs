@@ -148,9 +148,7 @@ namespace EmailExtractor
 
                     if (curl.Length < 3) continue;
 
-                    Match findBadExtension = m.regexExcludeNonTextFiles.Match(curl);
-
-                    if (findBadExtension.Success) continue;
+                    if (m.regexExcludeNonTextFiles.Match(curl).Success) continue;
 
                     if (Settings.IsExcludedUrl(curl)) continue;
 
@@ -169,9 +167,7 @@ namespace EmailExtractor
                         url = curl.Insert(0, DomainUrl);
                     else if (curl[0] == '?')
                     {
-                        string homepage = pageUrl.Split('?')[0];
-
-                        url = curl.Insert(0, homepage);
+                        url = curl.Insert(0, pageUrl.Split('?')[0]);
                     }
                     else
                     {

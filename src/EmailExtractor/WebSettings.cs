@@ -40,8 +40,7 @@ namespace EmailExtractor
             this.useCookies = _useCookies;
             this.reffer = _reffer;
             // юзер агент устанавлевается случайно
-            int numOfHttp = Random.GetNumber(m.UserAgents.Length);
-            this.HttpUserAgent = m.UserAgents[numOfHttp];
+            this.HttpUserAgent = m.UserAgents[Random.GetNumber(m.UserAgents.Length)];
 
 
 

@@ -203,8 +203,7 @@ namespace EmailExtractor
                     // проверить папку
                     if (OnlySubfolders)
                     {
-                        int idx = url.IndexOf(FolderUrl);
-                        if (idx != 0) continue;
+                        if (url.IndexOf(FolderUrl) != 0) continue;
                     }
 
                     // The recursion is depth-first, so one branch is followed to full depth before

@@ -337,10 +337,9 @@ namespace EmailExtractor
             string[] sitesList = ((string)this.Invoke(new Func<string>(() => memoEditWebSites.Text))).Split(m.delimArray);
 
             // list of proxy servers
-            List<Proxy> specificProxies = m.Settings.proxyList.GetActiveProxy();
             // The parser gets the active proxies and its index is set to 0, so every run begins
             // from the first entry.
-            m.WebSiteParser.ActiveProxyList = specificProxies;
+            m.WebSiteParser.ActiveProxyList = m.Settings.proxyList.GetActiveProxy();
             m.WebSiteParser.ProxyIndex = 0;
 
             // websites
@@ -480,8 +479,7 @@ namespace EmailExtractor
                 GridHitInfo info = view.CalcHitInfo(pt);
                 if (info.InRow || info.InRowCell)
                 {
-                    string stringUrl = ((DataRowView)view.GetRow(info.RowHandle))["Url"].ToString();
-                    Tools.ShellExecute(stringUrl);
+                    Tools.ShellExecute(((DataRowView)view.GetRow(info.RowHandle))["Url"].ToString());
                 }
             }
             catch (Exception ex)
