@@ -56,7 +56,7 @@ namespace EmailExtractor
                 webRequest.Headers.Add(System.Net.HttpRequestHeader.AcceptLanguage, "en-us;q=0.5,en;q=0.3");
 
                 webRequest.Headers.Add(System.Net.HttpRequestHeader.AcceptCharset, "windows-1252,utf-8;q=0.7,*;q=0.7");
-                webRequest.Referer = webSettings.reffer;
+                webRequest.Referer = webSettings.referer;
                 if (webSettings.useCookies)
                 {
                     webRequest.CookieContainer = webSettings.Cookies;

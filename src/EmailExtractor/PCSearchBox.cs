@@ -459,12 +459,12 @@ namespace EmailExtractor
             // Index 0 must parse as an integer, or Convert.ToInt32 throws.
             for (int i = 0; i < dataArray.Count; i++)
             {
-                int number = Convert.ToInt32(((string[])dataArray[i])[0]);
+                int rowNumber = Convert.ToInt32(((string[])dataArray[i])[0]);
                 string email = ((string[])dataArray[i])[1];
                 string name = ((string[])dataArray[i])[2];
                 string filename = ((string[])dataArray[i])[3];
 
-                this.dtPCEmails.Rows.Add(number, email, name, filename);
+                this.dtPCEmails.Rows.Add(rowNumber, email, name, filename);
             }
         }
         /// <summary>
@@ -641,16 +641,16 @@ namespace EmailExtractor
         /// </summary>
         public void RunPC()
         {
-            bool ifFile = false;
+            bool isFile = false;
 
             // Any path that is not an existing file goes to SearchFolder, including a folder path
             // or a path that does not exist; an empty path names no folder, so nothing is read.
             if (File.Exists(m.Path))
             {
-                ifFile = true;
+                isFile = true;
             }
 
-            if (ifFile)
+            if (isFile)
             {
                 GetEmailsFromFile(m.Path);
             }

@@ -584,9 +584,9 @@ namespace EmailExtractor
         /// Parsing runs synchronously on the calling worker thread. Results reach the grid only
         /// through the static UrlListSearch events wired in Init.
         /// </summary>
-        private void ScanUrl(string sParent)
+        private void ScanUrl(string url)
         {
-            UrlListSearch search = new UrlListSearch(sParent);
+            UrlListSearch search = new UrlListSearch(url);
             search.ParseSingleUrl();
         }
 
@@ -598,15 +598,15 @@ namespace EmailExtractor
         public void ScanUrlList()
         {
             // The memo belongs to the UI thread, so its text is read there.
-            string[] strArray = ((string)this.Invoke(new Func<string>(() => this.memoEditUrls.Text))).Split(m.delimArray);
+            string[] urls = ((string)this.Invoke(new Func<string>(() => this.memoEditUrls.Text))).Split(m.delimArray);
             // The total count is set through Invoke because the status bar belongs to the UI
             // thread.
-            this.Invoke(new VoidIntegerDelegate(this.InitTotalCount), new object[] { StringTools.CalculateArrayCount(strArray) });
-            for (int i = 0; i < strArray.Length; i++)
+            this.Invoke(new VoidIntegerDelegate(this.InitTotalCount), new object[] { StringTools.CalculateArrayCount(urls) });
+            for (int i = 0; i < urls.Length; i++)
             {
-                if (strArray[i].Length != 0)
+                if (urls[i].Length != 0)
                 {
-                    this.ScanUrl(strArray[i]);
+                    this.ScanUrl(urls[i]);
                 }
             }
             Dialogs.Information(messages.Search_is_completed_);

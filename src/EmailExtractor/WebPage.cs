@@ -104,9 +104,9 @@ namespace EmailExtractor
                     if(nextMatch.Groups.Count > 1)
                     {
                         groupNames = regexPattern.GetGroupNames();
-                        foreach (string z in groupNames)
+                        foreach (string groupName in groupNames)
                         {
-                            if (z == "name")
+                            if (groupName == "name")
                             {
                                 htmlItem = nextMatch.Groups["name"].Value.Trim();
                                 break;
@@ -143,7 +143,7 @@ namespace EmailExtractor
             {
                 try
                 {
-                    string url = "";
+                    string absoluteUrl = "";
                     string curl = nextMatch.Value;
 
                     if (curl.Length < 3) continue;
@@ -158,16 +158,16 @@ namespace EmailExtractor
 
                     // scan relative url links
                     if (curl.StartsWith("http://") || curl.StartsWith("https://"))
-                        url = curl;
+                        absoluteUrl = curl;
                     else if (curl.StartsWith("//"))
                         // protocol-relative url: the scheme of the page
-                        url = curl.Insert(0, folderUrl.Split('/')[0]);
+                        absoluteUrl = curl.Insert(0, folderUrl.Split('/')[0]);
                     else if (curl[0] == '/')
                         // inside url
-                        url = curl.Insert(0, DomainUrl);
+                        absoluteUrl = curl.Insert(0, DomainUrl);
                     else if (curl[0] == '?')
                     {
-                        url = curl.Insert(0, pageUrl.Split('?')[0]);
+                        absoluteUrl = curl.Insert(0, pageUrl.Split('?')[0]);
                     }
                     else
                     {
@@ -179,12 +179,12 @@ namespace EmailExtractor
                             newFolder = UrlTools.GetSubFolder(newFolder);
                         }
 
-                        url = curl.Insert(0, newFolder + '/');
+                        absoluteUrl = curl.Insert(0, newFolder + '/');
                     }
-                    if (!this.Results.Urls.Contains(url))
+                    if (!this.Results.Urls.Contains(absoluteUrl))
                     {
-                        this.Results.Urls.Add(url);
-                        this.Urls.Add(url);
+                        this.Results.Urls.Add(absoluteUrl);
+                        this.Urls.Add(absoluteUrl);
                     }
                 }
                 catch (Exception)

@@ -14,7 +14,7 @@ namespace EmailExtractor
         /// <summary>
         /// Обратный адрес
         /// </summary>
-        public string reffer;
+        public string referer;
         /// <summary>
         /// Куки
         /// </summary>
@@ -31,14 +31,14 @@ namespace EmailExtractor
         /// <summary>
         /// WebSettings
         /// </summary>
-        /// <param name="_reffer">Обратный адрес</param>
+        /// <param name="_referer">Обратный адрес</param>
         /// <param name="_useCookies">Стоит ставить куки, или нет</param>
         /// <param name="seName">Поисковая система</param>
-        public WebSettings(string _reffer = "", bool _useCookies = false, string seName = "")
+        public WebSettings(string _referer = "", bool _useCookies = false, string seName = "")
         {
 
             this.useCookies = _useCookies;
-            this.reffer = _reffer;
+            this.referer = _referer;
             // юзер агент устанавлевается случайно
             this.HttpUserAgent = m.UserAgents[Random.GetNumber(m.UserAgents.Length)];
 

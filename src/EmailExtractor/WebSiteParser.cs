@@ -161,7 +161,7 @@ namespace EmailExtractor
             {
                 // подставить гугль кэш
                 string googlecache = string.Format("http://www.google.com/search?q=cache:{0}", pageUrl);
-                conf.reffer = "http://www.google.com/";
+                conf.referer = "http://www.google.com/";
                 Page = new WebPage(pageUrl, Results, googlecache);
                 // For example, once GoogleErrorsCnt reaches 3 the cache page object is still
                 // created but never downloaded. Its Html stays null, so the page is skipped.

@@ -209,13 +209,13 @@ namespace EmailExtractor
         {
             for (int i = 0; i < dataArray.Count; i++)
             {
-                int number = Convert.ToInt32(((string[])dataArray[i])[0]);
+                int rowNumber = Convert.ToInt32(((string[])dataArray[i])[0]);
                 string url = ((string[])dataArray[i])[1];
                 string name = ((string[])dataArray[i])[2];
                 string item = ((string[])dataArray[i])[3];
                 int depth = Convert.ToInt32(((string[])dataArray[i])[4]);
 
-                dtWebSiteResults.Rows.Add(number, url, name, item, depth);
+                dtWebSiteResults.Rows.Add(rowNumber, url, name, item, depth);
             }
         }
 
