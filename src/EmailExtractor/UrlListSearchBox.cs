@@ -350,21 +350,13 @@ namespace EmailExtractor
             this.gridColumnNumber.Name = "gridColumnNumber";
             this.ribbonControl.ExpandCollapseItem.Id = 0;
             this.ribbonControl.ExpandCollapseItem.Name = "";
-            RibbonBarItems items = this.ribbonControl.Items;
-            BarItem[] barItems = new BarItem[] { this.ribbonControl.ExpandCollapseItem, this.barButtonItemStart, this.barButtonItemSave, this.barButtonItemClear, this.barButtonItemSettings, this.barButtonItemHelpHelp, this.barButtonItemHelpFAQ, this.barButtonItemHelpHome, this.barStaticItemState, this.barButtonItemHelpBuyNow, this.barButtonItemHelpRegistration, this.barEditItemFoundEmailsCount, this.barButtonItemLoadUrl, this.barButtonItemClearUrl, this.barEditItemProcessedUrlsCount, this.barStaticItem2, this.barEditItemTotalUrlsCount, this.barButtonItemText, this.barButtonItemExcel };
-            items.AddRange(barItems);
+            this.ribbonControl.Items.AddRange(new BarItem[] { this.ribbonControl.ExpandCollapseItem, this.barButtonItemStart, this.barButtonItemSave, this.barButtonItemClear, this.barButtonItemSettings, this.barButtonItemHelpHelp, this.barButtonItemHelpFAQ, this.barButtonItemHelpHome, this.barStaticItemState, this.barButtonItemHelpBuyNow, this.barButtonItemHelpRegistration, this.barEditItemFoundEmailsCount, this.barButtonItemLoadUrl, this.barButtonItemClearUrl, this.barEditItemProcessedUrlsCount, this.barStaticItem2, this.barEditItemTotalUrlsCount, this.barButtonItemText, this.barButtonItemExcel });
             resources.ApplyResources(this.ribbonControl, "ribbonControl");
             this.ribbonControl.MaxItemId = 40;
             this.ribbonControl.Name = "ribbonControl";
-            RibbonPageCategoryCollection pageCategories = this.ribbonControl.PageCategories;
-            RibbonPageCategory[] ribbonPageCategoryArray2 = new RibbonPageCategory[] { this.ribbonPageCategory1 };
-            pageCategories.AddRange(ribbonPageCategoryArray2);
-            RibbonPageCollection pages = this.ribbonControl.Pages;
-            RibbonPage[] pageArray2 = new RibbonPage[] { this.ribbonPage1 };
-            pages.AddRange(pageArray2);
-            RepositoryItemCollection repositoryItems = this.ribbonControl.RepositoryItems;
-            RepositoryItem[] itemArray2 = new RepositoryItem[] { this.repositoryItemButtonEdit1, this.repositoryItemTextEdit1, this.repositoryItemTextEdit2, this.repositoryItemButtonEdit2, this.repositoryItemTextEdit3, this.repositoryItemTextEdit4, this.repositoryItemTextEdit5, this.repositoryItemTextEdit6 };
-            repositoryItems.AddRange(itemArray2);
+            this.ribbonControl.PageCategories.AddRange(new RibbonPageCategory[] { this.ribbonPageCategory1 });
+            this.ribbonControl.Pages.AddRange(new RibbonPage[] { this.ribbonPage1 });
+            this.ribbonControl.RepositoryItems.AddRange(new RepositoryItem[] { this.repositoryItemButtonEdit1, this.repositoryItemTextEdit1, this.repositoryItemTextEdit2, this.repositoryItemButtonEdit2, this.repositoryItemTextEdit3, this.repositoryItemTextEdit4, this.repositoryItemTextEdit5, this.repositoryItemTextEdit6 });
             this.ribbonControl.ShowPageHeadersMode = ShowPageHeadersMode.Hide;
             this.ribbonControl.StatusBar = this.ribbonStatusBar;
             this.ribbonControl.ToolbarLocation = RibbonQuickAccessToolbarLocation.Hidden;
@@ -461,9 +453,7 @@ namespace EmailExtractor
             this.repositoryItemTextEdit6.ReadOnly = true;
             resources.ApplyResources(this.ribbonPageCategory1, "ribbonPageCategory1");
             this.ribbonPageCategory1.Name = "ribbonPageCategory1";
-            RibbonPageGroupCollection groups = this.ribbonPage1.Groups;
-            RibbonPageGroup[] ribbonPageGroupArray2 = new RibbonPageGroup[] { this.ribbonPageGroup1 };
-            groups.AddRange(ribbonPageGroupArray2);
+            this.ribbonPage1.Groups.AddRange(new RibbonPageGroup[] { this.ribbonPageGroup1 });
             this.ribbonPage1.Name = "ribbonPage1";
             resources.ApplyResources(this.ribbonPage1, "ribbonPage1");
             this.ribbonPageGroup1.ItemLinks.Add(this.barButtonItemStart);
@@ -476,16 +466,12 @@ namespace EmailExtractor
             this.repositoryItemButtonEdit1.AllowFocused = false;
             resources.ApplyResources(this.repositoryItemButtonEdit1, "repositoryItemButtonEdit1");
             this.repositoryItemButtonEdit1.BorderStyle = BorderStyles.NoBorder;
-            EditorButtonCollection buttons = this.repositoryItemButtonEdit1.Buttons;
-            EditorButton[] buttonArray2 = new EditorButton[] { new EditorButton() };
-            buttons.AddRange(buttonArray2);
+            this.repositoryItemButtonEdit1.Buttons.AddRange(new EditorButton[] { new EditorButton() });
             this.repositoryItemButtonEdit1.Name = "repositoryItemButtonEdit1";
             resources.ApplyResources(this.repositoryItemTextEdit1, "repositoryItemTextEdit1");
             this.repositoryItemTextEdit1.Name = "repositoryItemTextEdit1";
             resources.ApplyResources(this.repositoryItemButtonEdit2, "repositoryItemButtonEdit2");
-            EditorButtonCollection editorButtons2 = this.repositoryItemButtonEdit2.Buttons;
-            EditorButton[] buttonArray3 = new EditorButton[] { new EditorButton() };
-            editorButtons2.AddRange(buttonArray3);
+            this.repositoryItemButtonEdit2.Buttons.AddRange(new EditorButton[] { new EditorButton() });
             this.repositoryItemButtonEdit2.Name = "repositoryItemButtonEdit2";
             resources.ApplyResources(this.repositoryItemTextEdit3, "repositoryItemTextEdit3");
             this.repositoryItemTextEdit3.Name = "repositoryItemTextEdit3";
@@ -502,9 +488,7 @@ namespace EmailExtractor
             resources.ApplyResources(this.gridColumnUrl, "gridColumnUrl");
             this.gridColumnUrl.FieldName = "Url";
             this.gridColumnUrl.Name = "gridColumnUrl";
-            GridColumnCollection columns = this.gridViewUrlList.Columns;
-            GridColumn[] columnArray3 = new GridColumn[] { this.gridColumnNumber, this.gridColumnUrl, this.gridColumnName, this.gridColumnEmail };
-            columns.AddRange(columnArray3);
+            this.gridViewUrlList.Columns.AddRange(new GridColumn[] { this.gridColumnNumber, this.gridColumnUrl, this.gridColumnName, this.gridColumnEmail });
             this.gridViewUrlList.GridControl = this.gridControlUrlList;
             this.gridViewUrlList.Name = "gridViewUrlList";
             this.gridViewUrlList.OptionsBehavior.Editable = false;
@@ -519,9 +503,7 @@ namespace EmailExtractor
             resources.ApplyResources(this.gridControlUrlList, "gridControlUrlList");
             this.gridControlUrlList.MainView = this.gridViewUrlList;
             this.gridControlUrlList.Name = "gridControlUrlList";
-            ViewRepositoryCollection viewCollection = this.gridControlUrlList.ViewCollection;
-            BaseView[] viewArray2 = new BaseView[] { this.gridViewUrlList };
-            viewCollection.AddRange(viewArray2);
+            this.gridControlUrlList.ViewCollection.AddRange(new BaseView[] { this.gridViewUrlList });
             this.panelControlMain.Controls.Add(this.gridControlUrlList);
             this.panelControlMain.Controls.Add(this.panelControlMainTop);
             resources.ApplyResources(this.panelControlMain, "panelControlMain");
@@ -602,9 +584,9 @@ namespace EmailExtractor
         /// Parsing runs synchronously on the calling worker thread. Results reach the grid only
         /// through the static UrlListSearch events wired in Init.
         /// </summary>
-        private void ScanUrl(string sParent)
+        private void ScanUrl(string url)
         {
-            UrlListSearch search = new UrlListSearch(sParent);
+            UrlListSearch search = new UrlListSearch(url);
             search.ParseSingleUrl();
         }
 
@@ -616,15 +598,15 @@ namespace EmailExtractor
         public void ScanUrlList()
         {
             // The memo belongs to the UI thread, so its text is read there.
-            string[] strArray = ((string)this.Invoke(new Func<string>(() => this.memoEditUrls.Text))).Split(m.delimArray);
+            string[] urls = ((string)this.Invoke(new Func<string>(() => this.memoEditUrls.Text))).Split(m.delimArray);
             // The total count is set through Invoke because the status bar belongs to the UI
             // thread.
-            this.Invoke(new VoidIntegerDelegate(this.InitTotalCount), new object[] { StringTools.CalculateArrayCount(strArray) });
-            for (int i = 0; i < strArray.Length; i++)
+            this.Invoke(new VoidIntegerDelegate(this.InitTotalCount), new object[] { StringTools.CalculateArrayCount(urls) });
+            for (int i = 0; i < urls.Length; i++)
             {
-                if (strArray[i].Length != 0)
+                if (urls[i].Length != 0)
                 {
-                    this.ScanUrl(strArray[i]);
+                    this.ScanUrl(urls[i]);
                 }
             }
             Dialogs.Information(messages.Search_is_completed_);

@@ -104,9 +104,9 @@ namespace EmailExtractor
                     if(nextMatch.Groups.Count > 1)
                     {
                         groupNames = regexPattern.GetGroupNames();
-                        foreach (string z in groupNames)
+                        foreach (string groupName in groupNames)
                         {
-                            if (z == "name")
+                            if (groupName == "name")
                             {
                                 htmlItem = nextMatch.Groups["name"].Value.Trim();
                                 break;
@@ -143,14 +143,12 @@ namespace EmailExtractor
             {
                 try
                 {
-                    string url = "";
+                    string absoluteUrl = "";
                     string curl = nextMatch.Value;
 
                     if (curl.Length < 3) continue;
 
-                    Match findBadExtension = m.regexExcludeNonTextFiles.Match(curl);
-
-                    if (findBadExtension.Success) continue;
+                    if (m.regexExcludeNonTextFiles.Match(curl).Success) continue;
 
                     if (Settings.IsExcludedUrl(curl)) continue;
 
@@ -160,18 +158,16 @@ namespace EmailExtractor
 
                     // scan relative url links
                     if (curl.StartsWith("http://") || curl.StartsWith("https://"))
-                        url = curl;
+                        absoluteUrl = curl;
                     else if (curl.StartsWith("//"))
                         // protocol-relative url: the scheme of the page
-                        url = curl.Insert(0, folderUrl.Split('/')[0]);
+                        absoluteUrl = curl.Insert(0, folderUrl.Split('/')[0]);
                     else if (curl[0] == '/')
                         // inside url
-                        url = curl.Insert(0, DomainUrl);
+                        absoluteUrl = curl.Insert(0, DomainUrl);
                     else if (curl[0] == '?')
                     {
-                        string homepage = pageUrl.Split('?')[0];
-
-                        url = curl.Insert(0, homepage);
+                        absoluteUrl = curl.Insert(0, pageUrl.Split('?')[0]);
                     }
                     else
                     {
@@ -183,12 +179,12 @@ namespace EmailExtractor
                             newFolder = UrlTools.GetSubFolder(newFolder);
                         }
 
-                        url = curl.Insert(0, newFolder + '/');
+                        absoluteUrl = curl.Insert(0, newFolder + '/');
                     }
-                    if (!this.Results.Urls.Contains(url))
+                    if (!this.Results.Urls.Contains(absoluteUrl))
                     {
-                        this.Results.Urls.Add(url);
-                        this.Urls.Add(url);
+                        this.Results.Urls.Add(absoluteUrl);
+                        this.Urls.Add(absoluteUrl);
                     }
                 }
                 catch (Exception)
