@@ -195,13 +195,10 @@ namespace EmailExtractor
         private void LoadKeywords()
         {
             #region
-            string path = string.Empty;
-
             OpenFileDialog dlg = new OpenFileDialog();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                path = dlg.FileName;
-                memoEditKeywords.Text = TextFile.ReadFromFile(path);
+                memoEditKeywords.Text = TextFile.ReadFromFile(dlg.FileName);
             }
             dlg.Dispose();
             #endregion

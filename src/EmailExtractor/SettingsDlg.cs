@@ -179,8 +179,7 @@ namespace EmailExtractor
                     for (Match nextMatch = regexLine.Match(str); nextMatch.Success; nextMatch = nextMatch.NextMatch())
                     {
                         // Group 0 holds the whole match, so this is the matched token itself.
-                        string result = nextMatch.Groups[0].Captures[0].Value;
-                        resultArray.Add(result);
+                        resultArray.Add(nextMatch.Groups[0].Captures[0].Value);
                     }
                 res = (string[])resultArray.ToArray(typeof (string));
                 }

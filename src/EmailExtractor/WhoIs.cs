@@ -166,8 +166,7 @@ namespace EmailExtractor
 
         private string getWhoisServer(string domainName)
         {
-            string domainCopy = domainName;
-            string[] segments = domainCopy.Split('.');
+            string[] segments = domainName.Split('.');
             string tld = segments[segments.Length - 1];
             string ret;
 
@@ -223,26 +222,22 @@ namespace EmailExtractor
             }
 
 
-            string result = source.Substring(first1, last - first1);
-            return result;
+            return source.Substring(first1, last - first1);
         }
 
         public static string LookupExactEmails(string source, string first_word)
         {
-            string res = WhoIs.LookUp(source, first_word, "\r\n\r\n");
-            return WhoIs.LookupEmails(res);            
+            return WhoIs.LookupEmails(WhoIs.LookUp(source, first_word, "\r\n\r\n"));
         }
 
         public static String LookupEmails(string source)
         {
-            ArrayList arr = EmailTools.FindEmails(source);
-            return ConvertToString(arr);
+            return ConvertToString(EmailTools.FindEmails(source));
         }
 
         public static string LookupPhones(string source)
         {
-            ArrayList arr = EmailTools.FindPhones(source);
-            return ConvertToString(arr);
+            return ConvertToString(EmailTools.FindPhones(source));
         }
 
         public static string ConvertToString(ArrayList arr)

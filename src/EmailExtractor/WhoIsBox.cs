@@ -210,15 +210,12 @@ namespace EmailExtractor
 
         private void LoadDomains()
         {
-            string selectedFile = String.Empty;
-            
             OpenFileDialog fdlg = new OpenFileDialog();
             
             if (fdlg.ShowDialog() == DialogResult.OK)
             {
-                selectedFile = fdlg.FileName;
                 // Replaces any domains already in the memo rather than appending.
-                memoEditDomains.Text = TextFile.ReadFromFile(selectedFile);
+                memoEditDomains.Text = TextFile.ReadFromFile(fdlg.FileName);
             }
             fdlg.Dispose();
         }
@@ -358,9 +355,7 @@ namespace EmailExtractor
                 // the WHOIS text; a null download keeps the original reply.
                 if (m.specialWhoIsSrv.Contains(whois_root))
                 {
-                    string str = "";
-                    str = UrlTools.FindLastUrl(whoIsInfo);
-                    Uri url = new Uri(str);
+                    Uri url = new Uri(UrlTools.FindLastUrl(whoIsInfo));
 
                     Downloader wc = new Downloader();
                     string str2 = wc.DownloadHTML(url, new WebSettings("", false, ""));

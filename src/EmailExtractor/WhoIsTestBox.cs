@@ -321,10 +321,7 @@ namespace EmailExtractor
 				// that page is passed to Add_Email. OnLookupComplete skips these servers, so no
 				// second row is added.
 				if (m.specialWhoIsSrv.Contains(whoisServer)) {
-					string last_url = "";
-					
-					last_url = UrlTools.FindLastUrl(wi.result);
-					Uri checkUrl = new Uri(last_url);
+					Uri checkUrl = new Uri(UrlTools.FindLastUrl(wi.result));
 					Downloader dl = new Downloader();
 					string htm_source = dl.DownloadHTML(checkUrl, new WebSettings("", false, ""));
 					if (htm_source != null) {
