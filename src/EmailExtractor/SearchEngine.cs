@@ -22,17 +22,17 @@ namespace EmailExtractor
 
         public bool IsTargetWebsiteUrl(string url)
         {
-            bool good = true;
+            bool noExcludeWordFound = true;
             for (int i=0; i<ExcludeWords.Count; i++)
             {
                 if (url.IndexOf(ExcludeWords[i].ToString()) >= 0)
-                    good = false;
+                    noExcludeWordFound = false;
             }
 
             if (Good)
-                return !good;
+                return !noExcludeWordFound;
             else
-                return good;
+                return noExcludeWordFound;
         }
 
         /// <summary>

@@ -82,9 +82,9 @@ namespace EmailExtractor
             }
         }
 
-        public void Lookup(string Domain, string whois)
+        public void Lookup(string domainName, string server)
         {
-            domain = Domain;
+            domain = domainName;
             try
             {
                 result = "";
@@ -110,33 +110,33 @@ namespace EmailExtractor
                 {
                     if (domain.IndexOf(".") != -1)
                     {
-                        if (whois == "")
+                        if (server == "")
                         {
                             whoisServer = getWhoisServer(domain);
                         }
                         else
                         {
-                            whoisServer = whois;
+                            whoisServer = server;
                         }
                         using (TcpClient tcpc = new TcpClient())
                         {
                             tcpc.Connect(whoisServer, 43);
                             NetworkStream ns = tcpc.GetStream();
                             ns.ReadTimeout = 30000;
-                            Byte[] read = new Byte[32000];
+                            Byte[] buffer = new Byte[32000];
                             Byte[] bytes = Encoding.ASCII.GetBytes(domain + "\r\n");
                             ns.Write(bytes, 0, bytes.Length);
                             int count = 0, i = 0;
                             do
                             {
-                                count = ns.Read(read, i, Math.Min(8192, read.Length - i));
+                                count = ns.Read(buffer, i, Math.Min(8192, buffer.Length - i));
                                 i = i + count;
                                 Thread.Sleep(100);
                             }
                             while (count > 0);
                             ns.Close();
                             tcpc.Close();
-                            result = Encoding.ASCII.GetString(read, 0, i);
+                            result = Encoding.ASCII.GetString(buffer, 0, i);
                         }
                     }
                     else
@@ -201,7 +201,7 @@ namespace EmailExtractor
             return ret;
         }
 
-        public static String LookUp(String source, String first_word, String sec_word)
+        public static String GetSection(String source, String first_word, String sec_word)
         {
             int first1 = source.ToLower().IndexOf(first_word.ToLower());
 
@@ -227,7 +227,7 @@ namespace EmailExtractor
 
         public static string LookupExactEmails(string source, string first_word)
         {
-            return WhoIs.LookupEmails(WhoIs.LookUp(source, first_word, "\r\n\r\n"));
+            return WhoIs.LookupEmails(WhoIs.GetSection(source, first_word, "\r\n\r\n"));
         }
 
         public static String LookupEmails(string source)

@@ -38,7 +38,7 @@ namespace EmailExtractor
         /// Section keys handed to WhoIs.LookupExactEmails to pick the registrant, administrative,
         /// technical and billing e-mails out of a reply.
         /// </summary>
-        public const string registant = "registrant";
+        public const string registrant = "registrant";
         public const string admin = "admin";
         public const string tech = "tech";
         public const string billing = "billing";
@@ -129,7 +129,7 @@ namespace EmailExtractor
             contact_phones = String.Empty;
             try
             {
-                reg_email = WhoIs.LookupExactEmails(info, registant); //Контактный email регистратора
+                reg_email = WhoIs.LookupExactEmails(info, registrant); //Контактный email регистратора
                 admin_email = WhoIs.LookupExactEmails(info, admin); //Административный email
                 tech_email = WhoIs.LookupExactEmails(info, tech); //Технический email
                 billing_email = WhoIs.LookupExactEmails(info, billing); //Биллинговый email
@@ -142,8 +142,8 @@ namespace EmailExtractor
                     contact_phones = WhoIs.LookupPhones(info); //Phones
                 }
                 else{    
-                    string[] str = new string[]{reg_email, admin_email, tech_email, billing_email};
-                    contact_emails = StringTools.RemoveDublicates(str);
+                    string[] roleEmails = new string[]{reg_email, admin_email, tech_email, billing_email};
+                    contact_emails = StringTools.RemoveDublicates(roleEmails);
                 }
 
                 // The order here must match the table columns and the captions used by Save.

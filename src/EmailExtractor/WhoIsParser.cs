@@ -15,14 +15,14 @@ namespace EmailExtractor
             {
                 wi.Lookup(domain, "");
                 result = wi.result;
-                string res = "";
+                string whoisServer = "";
                 int _begin = result.IndexOf("Whois Server:");
                 if (_begin >= 0)
                 {
                     int _end = result.IndexOf("\n", _begin);
-                    res = result.Substring(_begin + 13, _end - _begin - 13).Trim();
+                    whoisServer = result.Substring(_begin + 13, _end - _begin - 13).Trim();
                 }
-                wi.Lookup(domain, res);
+                wi.Lookup(domain, whoisServer);
                 result = wi.result;
 
             }

@@ -21,7 +21,7 @@ namespace EmailExtractor
 		/// These serve as grid field names, data table column names and the labels passed to
 		/// WhoIs.LookupExactEmails, so changing one changes all three.
 		/// </summary>
-		public const string registant = "Registrant";
+		public const string registrant = "Registrant";
 		public const string admin = "Admin";
 		public const string tech = "Tech";
 		public const string billing = "Billing";
@@ -192,7 +192,7 @@ namespace EmailExtractor
             // gridColumnRegistrant
             // 
             resources.ApplyResources(this.gridColumnRegistrant, "gridColumnRegistrant");
-            this.gridColumnRegistrant.FieldName = WhoIsTestBox.registant;
+            this.gridColumnRegistrant.FieldName = WhoIsTestBox.registrant;
             this.gridColumnRegistrant.Name = "gridColumnRegistrant";
             // 
             // gridColumnAdmin
@@ -263,7 +263,7 @@ namespace EmailExtractor
 			dtWhoIsEmails.Columns.Add("Domain", System.Type.GetType("System.String"));
 			dtWhoIsEmails.Columns.Add("Server", System.Type.GetType("System.String"));
 			dtWhoIsEmails.Columns.Add("Emails", System.Type.GetType("System.String"));
-			dtWhoIsEmails.Columns.Add(WhoIsTestBox.registant, System.Type.GetType("System.String"));
+			dtWhoIsEmails.Columns.Add(WhoIsTestBox.registrant, System.Type.GetType("System.String"));
 			dtWhoIsEmails.Columns.Add(WhoIsTestBox.admin, System.Type.GetType("System.String"));
 			dtWhoIsEmails.Columns.Add(WhoIsTestBox.tech, System.Type.GetType("System.String"));
 			dtWhoIsEmails.Columns.Add(WhoIsTestBox.billing, System.Type.GetType("System.String"));
@@ -357,7 +357,7 @@ namespace EmailExtractor
 				contact_emails = WhoIs.LookupEmails(info);
 				contact_phones = WhoIs.LookupPhones(info);
 			}
-			reg_email = WhoIs.LookupExactEmails(info, WhoIsTestBox.registant);
+			reg_email = WhoIs.LookupExactEmails(info, WhoIsTestBox.registrant);
 			admin_email = WhoIs.LookupExactEmails(info, WhoIsTestBox.admin);
 			tech_email = WhoIs.LookupExactEmails(info, WhoIsTestBox.tech);
 			billing_email = WhoIs.LookupExactEmails(info, WhoIsTestBox.billing);

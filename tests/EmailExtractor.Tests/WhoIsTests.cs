@@ -45,7 +45,7 @@ namespace EmailExtractor.Tests
                 Assert.Equal(new string[] { "example.com", "example.com" }, queries.ToArray());
                 Assert.Equal("example.com", wi.Domain);
                 Assert.Equal("127.0.0.1", wi.WhoisServer);
-                Assert.Equal("owner@example.com", WhoIs.LookupExactEmails(info, WhoIsBox.registant));
+                Assert.Equal("owner@example.com", WhoIs.LookupExactEmails(info, WhoIsBox.registrant));
                 Assert.Equal("ann.lee@example.com", WhoIs.LookupExactEmails(info, WhoIsBox.admin));
                 Assert.Equal("hostmaster@example.net", WhoIs.LookupExactEmails(info, WhoIsBox.tech));
                 Assert.Equal("billing@example.com", WhoIs.LookupExactEmails(info, WhoIsBox.billing));
