@@ -96,7 +96,7 @@ namespace EmailExtractor
             #region
             if (i >= 0)
             {
-                if (i == m.NuberPages)
+                if (i == m.NumberPages)
                 {
                     fs.Close();
                     return;

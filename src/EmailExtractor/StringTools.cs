@@ -16,7 +16,7 @@ namespace EmailExtractor
 		/// Contains compares with Equals, so strings match by value and case; e.g. {"a","b","a"}
 		/// gives "a,b".
 		/// </summary>
-		public static string RemoveDublicates(System.Collections.ArrayList arr)
+		public static string RemoveDuplicates(System.Collections.ArrayList arr)
 		{
 			System.Collections.ArrayList newArray = new System.Collections.ArrayList();
 
@@ -27,7 +27,7 @@ namespace EmailExtractor
 			return ConvertToString(newArray);
 		}
 
-		public static string RemoveDublicates(string[] str)
+		public static string RemoveDuplicates(string[] str)
 		{
 			System.Collections.ArrayList newArray = new System.Collections.ArrayList();
 			for(int i = 0; i < str.Length; i++)

@@ -121,9 +121,9 @@ namespace EmailExtractor
             // search in WhoIS
             if (m.Settings.SearchWhoIS) {
                 // WHOIS results are reported with depth 1, using the start page as their source.
-                string strDomenInfo = WhoIsParser.ScanDomen(DomainUrl, new WhoIs());
+                string whoIsText = WhoIsParser.ScanDomain(DomainUrl, new WhoIs());
                 WebPage Page = new WebPage(_startPage, this.Results, null);
-                Page.FindItems(strDomenInfo);
+                Page.FindItems(whoIsText);
 
                 // просигналить о новом мейле
                 foreach (string item in Page.Items)

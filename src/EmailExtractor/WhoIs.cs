@@ -242,7 +242,7 @@ namespace EmailExtractor
 
         public static string ConvertToString(ArrayList arr)
         {
-            return StringTools.RemoveDublicates(arr).Replace("\r", "").Replace("\n", "").Replace("\t", " ").Trim();
+            return StringTools.RemoveDuplicates(arr).Replace("\r", "").Replace("\n", "").Replace("\t", " ").Trim();
         }
 
     }

@@ -143,7 +143,7 @@ namespace EmailExtractor
                 }
                 else{    
                     string[] roleEmails = new string[]{reg_email, admin_email, tech_email, billing_email};
-                    contact_emails = StringTools.RemoveDublicates(roleEmails);
+                    contact_emails = StringTools.RemoveDuplicates(roleEmails);
                 }
 
                 // The order here must match the table columns and the captions used by Save.
@@ -309,7 +309,7 @@ namespace EmailExtractor
             for (int i = 0; i < arraySites.Length; i++)
             {
                 if(arraySites[i].Length > 0)
-                    ScanDomen(arraySites[i].Trim());
+                    ScanDomain(arraySites[i].Trim());
             }
 
             Dialogs.Information(messages.Search_is_completed_);
@@ -329,7 +329,7 @@ namespace EmailExtractor
         /// label is trimmed to whois.example.net. With no label, whois_root stays empty and the
         /// second lookup repeats the default query.
         /// </summary>
-        private void ScanDomen(string domain)
+        private void ScanDomain(string domain)
         {
             string whoIsInfo = string.Empty;
             try

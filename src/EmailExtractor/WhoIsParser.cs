@@ -7,7 +7,7 @@ namespace EmailExtractor
     {
 
         // Скан домена
-        public static string ScanDomen(string domain, WhoIs wi)
+        public static string ScanDomain(string domain, WhoIs wi)
         {
             string result = string.Empty;
 

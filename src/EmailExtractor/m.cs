@@ -72,7 +72,7 @@ namespace EmailExtractor
         static Regex regexAbsoluteUrl = new Regex(@"https?://[^""'\s<>]+", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
         /// <summary> Page number marker; SearchEngineBox drops an item whose page equals it (the parser passes 0) </summary>
-        public static int NuberPages = -1;
+        public static int NumberPages = -1;
 
         /// <summary>
         /// Downloads a results page and returns the links in it: absolute ones when onlyAbsolute,

@@ -1,6 +1,6 @@
 /*
  * The WHOIS job: a domain looked up through WhoIs.Lookup on a loopback server (port 43, as Lookup
- * connects there), the "Whois Server:" referral followed as WhoIsBox.ScanDomen follows it, and the
+ * connects there), the "Whois Server:" referral followed as WhoIsBox.ScanDomain follows it, and the
  * row's role e-mails, all e-mails and phones taken out of the referred reply as the tool takes them.
  */
 using System.Collections.Generic;
