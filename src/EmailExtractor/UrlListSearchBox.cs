@@ -377,11 +377,11 @@ namespace EmailExtractor
             this.popupMenu.Name = "popupMenu";
             this.popupMenu.Ribbon = this.ribbonControl;
             resources.ApplyResources(this.barButtonItemText, "barButtonItemText");
-            this.barButtonItemText.Id = 0x25;
+            this.barButtonItemText.Id = 37;
             this.barButtonItemText.Name = "barButtonItemText";
             this.barButtonItemText.ItemClick += new ItemClickEventHandler(this.barButtonItemText_ItemClick);
             resources.ApplyResources(this.barButtonItemExcel, "barButtonItemExcel");
-            this.barButtonItemExcel.Id = 0x27;
+            this.barButtonItemExcel.Id = 39;
             this.barButtonItemExcel.Name = "barButtonItemExcel";
             this.barButtonItemExcel.ItemClick += new ItemClickEventHandler(this.barButtonItemExcel_ItemClick);
             resources.ApplyResources(this.barButtonItemClear, "barButtonItemClear");
@@ -403,50 +403,50 @@ namespace EmailExtractor
             resources.ApplyResources(this.barButtonItemHelpHome, "barButtonItemHelpHome");
             this.barButtonItemHelpHome.Id = 8;
             this.barButtonItemHelpHome.Name = "barButtonItemHelpHome";
-            this.barStaticItemState.Id = 0x11;
+            this.barStaticItemState.Id = 17;
             this.barStaticItemState.Name = "barStaticItemState";
             this.barStaticItemState.TextAlignment = StringAlignment.Near;
             resources.ApplyResources(this.barButtonItemHelpBuyNow, "barButtonItemHelpBuyNow");
-            this.barButtonItemHelpBuyNow.Id = 0x15;
+            this.barButtonItemHelpBuyNow.Id = 21;
             this.barButtonItemHelpBuyNow.Name = "barButtonItemHelpBuyNow";
             resources.ApplyResources(this.barButtonItemHelpRegistration, "barButtonItemHelpRegistration");
-            this.barButtonItemHelpRegistration.Id = 0x16;
+            this.barButtonItemHelpRegistration.Id = 22;
             this.barButtonItemHelpRegistration.Name = "barButtonItemHelpRegistration";
             this.barEditItemFoundEmailsCount.Alignment = BarItemLinkAlignment.Right;
             resources.ApplyResources(this.barEditItemFoundEmailsCount, "barEditItemFoundEmailsCount");
             this.barEditItemFoundEmailsCount.Edit = this.repositoryItemTextEdit2;
             this.barEditItemFoundEmailsCount.EditValue = 0;
-            this.barEditItemFoundEmailsCount.Id = 0x18;
+            this.barEditItemFoundEmailsCount.Id = 24;
             this.barEditItemFoundEmailsCount.Name = "barEditItemFoundEmailsCount";
             resources.ApplyResources(this.repositoryItemTextEdit2, "repositoryItemTextEdit2");
             this.repositoryItemTextEdit2.Name = "repositoryItemTextEdit2";
             this.repositoryItemTextEdit2.ReadOnly = true;
             resources.ApplyResources(this.barButtonItemLoadUrl, "barButtonItemLoadUrl");
-            this.barButtonItemLoadUrl.Id = 0x19;
+            this.barButtonItemLoadUrl.Id = 25;
             this.barButtonItemLoadUrl.LargeGlyph = Resources.Load;
             this.barButtonItemLoadUrl.Name = "barButtonItemLoadUrl";
             this.barButtonItemLoadUrl.ItemClick += new ItemClickEventHandler(this.barButtonItemLoadUrl_ItemClick);
             resources.ApplyResources(this.barButtonItemClearUrl, "barButtonItemClearUrl");
-            this.barButtonItemClearUrl.Id = 0x1a;
+            this.barButtonItemClearUrl.Id = 26;
             this.barButtonItemClearUrl.LargeGlyph = Resources.SE;
             this.barButtonItemClearUrl.Name = "barButtonItemClearUrl";
             this.barButtonItemClearUrl.ItemClick += new ItemClickEventHandler(this.barButtonItemClearUrl_ItemClick);
             this.barEditItemProcessedUrlsCount.Alignment = BarItemLinkAlignment.Right;
             resources.ApplyResources(this.barEditItemProcessedUrlsCount, "barEditItemProcessedUrlsCount");
             this.barEditItemProcessedUrlsCount.Edit = this.repositoryItemTextEdit5;
-            this.barEditItemProcessedUrlsCount.Id = 0x22;
+            this.barEditItemProcessedUrlsCount.Id = 34;
             this.barEditItemProcessedUrlsCount.Name = "barEditItemProcessedUrlsCount";
             resources.ApplyResources(this.repositoryItemTextEdit5, "repositoryItemTextEdit5");
             this.repositoryItemTextEdit5.Name = "repositoryItemTextEdit5";
             this.repositoryItemTextEdit5.ReadOnly = true;
             this.barStaticItem2.Alignment = BarItemLinkAlignment.Right;
             resources.ApplyResources(this.barStaticItem2, "barStaticItem2");
-            this.barStaticItem2.Id = 0x23;
+            this.barStaticItem2.Id = 35;
             this.barStaticItem2.Name = "barStaticItem2";
             this.barStaticItem2.TextAlignment = StringAlignment.Near;
             this.barEditItemTotalUrlsCount.Alignment = BarItemLinkAlignment.Right;
             this.barEditItemTotalUrlsCount.Edit = this.repositoryItemTextEdit6;
-            this.barEditItemTotalUrlsCount.Id = 0x24;
+            this.barEditItemTotalUrlsCount.Id = 36;
             this.barEditItemTotalUrlsCount.Name = "barEditItemTotalUrlsCount";
             resources.ApplyResources(this.repositoryItemTextEdit6, "repositoryItemTextEdit6");
             this.repositoryItemTextEdit6.Name = "repositoryItemTextEdit6";
@@ -694,7 +694,7 @@ namespace EmailExtractor
         /// </summary>
         private void Update_ProcessedUrlCount()
         {
-            this.barEditItemProcessedUrlsCount.EditValue = this.processedUrlsCount = this.processedUrlsCount + 1;
+            this.barEditItemProcessedUrlsCount.EditValue = ++this.processedUrlsCount;
         }
 
         private void Update_State(string state)
