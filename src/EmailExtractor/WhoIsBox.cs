@@ -357,11 +357,11 @@ namespace EmailExtractor
                 {
                     Uri url = new Uri(UrlTools.FindLastUrl(whoIsInfo));
 
-                    Downloader wc = new Downloader();
-                    string str2 = wc.DownloadHTML(url, new WebSettings("", false, ""));
+                    Downloader downloader = new Downloader();
+                    string html = downloader.DownloadHTML(url, new WebSettings("", false, ""));
 
-                    if (str2 != null)
-                        whoIsInfo = str2;
+                    if (html != null)
+                        whoIsInfo = html;
                 }
             }
             catch (Exception ex)
