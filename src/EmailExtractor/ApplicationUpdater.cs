@@ -121,13 +121,13 @@ namespace EmailExtractor
 
 		public static bool KillProcess()
 		{
-			var proceses = System.Diagnostics.Process.GetProcesses();
-			for (int i = 0; i < proceses.Length; i++)
+			var processes = System.Diagnostics.Process.GetProcesses();
+			for (int i = 0; i < processes.Length; i++)
 			{
 				// Only the first match is killed before returning true.
-				if (proceses[i].ProcessName.Equals(System.Configuration.ConfigurationSettings.AppSettings["ProgramName"]))
+				if (processes[i].ProcessName.Equals(System.Configuration.ConfigurationSettings.AppSettings["ProgramName"]))
 				{
-					proceses[i].Kill();
+					processes[i].Kill();
 					return true;
 				}
 			}

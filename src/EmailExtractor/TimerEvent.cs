@@ -12,7 +12,7 @@ namespace EmailExtractor
 	/// All three parameters are strings passed by position, so callers must keep the order source,
 	/// info, description.
 	/// </summary>
-	public delegate void delegateWriteToLog(string source, string info, string desription);
-	public delegate void delegateSendWebBugReport(string report, string message, string desription);
-	public delegate void delegateSendBugReport(string message, string desription);
+	public delegate void delegateWriteToLog(string source, string info, string description);
+	public delegate void delegateSendWebBugReport(string report, string message, string description);
+	public delegate void delegateSendBugReport(string message, string description);
 }
